@@ -1,0 +1,9 @@
+namespace CYVIREN.FrameWork.Biblioteca.DataBase
+{
+    public class Replicacao
+    {
+        public virtual void ReplicacaoDados()
+        {
+        }
+    }
+}
