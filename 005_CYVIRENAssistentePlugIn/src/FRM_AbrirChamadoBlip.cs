@@ -9,7 +9,7 @@ namespace CYVIREN.Assistente.PlugIn
 {
     public class FRM_AbrirChamadoBlip : Form
     {
-        private readonly CYVIREN.Apoio.Criptografia _criptografia = new CYVIREN.Apoio.Criptografia();
+        private readonly CYVIREN.FrameWork.Biblioteca.Criptografia.Criptografia _criptografia = new CYVIREN.FrameWork.Biblioteca.Criptografia.Criptografia();
         private readonly string _autor;
         private readonly string _identificacaoEquipamento;
         private readonly string _pesCodigoCliente;

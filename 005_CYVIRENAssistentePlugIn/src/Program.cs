@@ -34,12 +34,12 @@ namespace CYVIREN.Assistente.PlugIn
                             comando += arg.TrimEnd() + " ";
                         }
                         comando = comando.TrimEnd();
-                        FRM_Servico.EnviaComando(comando);
+                        FRM_Principal.EnviaComando(comando);
                     }
                     else if (args.Length == 0)
                     {
                         EventLog.WriteEntry("CYVIREN Assistente", "Encontrado processo " + processo + " sendo executado à " + minutos + " minutos\r\nChamando Instancia sem parametro.", EventLogEntryType.Information);
-                        FRM_Servico.Instancia(args);
+                        FRM_Principal.Instancia(args);
                     }
                 }
                 else
@@ -47,7 +47,7 @@ namespace CYVIREN.Assistente.PlugIn
                     EventLog.WriteEntry("CYVIREN Assistente", "Não foi encontrado processo " + processo + " sendo executado.\r\nCriando instancia e passando parametro:\r\n" + paramentro, EventLogEntryType.Information);
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
-                    var frmPrincipal = FRM_Servico.Instancia(args);
+                    var frmPrincipal = FRM_Principal.Instancia(args);
                     Application.Run(frmPrincipal);
                 }
 
@@ -66,6 +66,9 @@ namespace CYVIREN.Assistente.PlugIn
                 EventLog.WriteEntry("CYVIREN Assistente", "Erro ao Instanciar aplicativo plugin.exe: " + erroAtendimento, EventLogEntryType.Error);
 
             }
+            // Under Mono, System.Messaging's RabbitMQ provider keeps its connection threads running,
+            // so the process is ended here once the window or the command is done.
+            Environment.Exit(0);
         }
 
     }

@@ -1,0 +1,20 @@
+#!/bin/bash
+# README's test command: builds the solution and runs the xunit tests under Mono and Xvfb.
+# Needs RabbitMQ running on this machine (see .ci/run).
+set -e
+cd "$(dirname "$0")/.."
+dotnet build CYVIREN.sln -nologo -v q
+export MONO_IOMAP=all
+export MONO_MESSAGING_PROVIDER=Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ
+export MONO_EVENTLOG_TYPE="local:$(mktemp -d)"
+pacotes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+resultado=$(mktemp --suffix=.xml)
+status=0
+xvfb-run -a -s "-screen 0 1024x768x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/CYVIREN.Testes/bin/Debug/net48/CYVIREN.Testes.dll -parallel none -noshadow -xml "$resultado" || status=$?
+python3 - "$resultado" <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse(sys.argv[1]).getroot().find('assembly')
+print(f"{a.get('passed')} passed, {a.get('failed')} failed, {a.get('skipped')} skipped")
+PY
+exit $status
