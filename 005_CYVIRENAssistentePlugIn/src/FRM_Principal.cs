@@ -104,7 +104,7 @@ namespace CYVIREN.Assistente.PlugIn
             try
             {
                 string texto = mq.EndReceive(resultado).Body.ToString().TrimEnd();
-                if (mq.Path == FilasServico[1])
+                if (mq == aFilasServico[1])
                     aUltimaMensagemAgente = texto;
                 AppendLog(texto);
             }
