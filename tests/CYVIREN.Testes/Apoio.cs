@@ -8,6 +8,7 @@ using System.Threading;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using CYVIREN.Assistente.PlugIn;
+using Xunit;
 
 namespace CYVIREN.Testes
 {
@@ -107,7 +108,7 @@ namespace CYVIREN.Testes
 
     /// <summary>
     /// The plug-in's main window, as the program creates it (FRM_Principal.Instancia), shown on one
-    /// thread of its own that runs every test body of the class, as a program's UI thread would.
+    /// thread of its own that runs every window test, as a program's single UI thread would.
     /// </summary>
     public sealed class TelaPrincipal : IDisposable
     {
@@ -160,5 +161,10 @@ namespace CYVIREN.Testes
             Thread.Sleep(500);
             aTarefas.CompleteAdding();
         }
+    }
+
+    [CollectionDefinition("Tela")]
+    public class ColecaoTela : ICollectionFixture<TelaPrincipal>
+    {
     }
 }

@@ -51,7 +51,8 @@ namespace CYVIREN.Testes
     }
 
     /// <summary>The plug-in's main window: its command queue, its log and the screens it opens.</summary>
-    public class PlugInTestes : IClassFixture<TelaPrincipal>
+    [Collection("Tela")]
+    public class PlugInTestes
     {
         private readonly TelaPrincipal tela;
 

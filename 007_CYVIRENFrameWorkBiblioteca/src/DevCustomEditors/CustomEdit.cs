@@ -1,10 +1,6 @@
 using DevExpress.Utils;
-using DevExpress.Utils.Validation;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
-using DevExpress.Utils.Serializing;
 using System.ComponentModel;
-using DevExpress.Accessibility;
 
 namespace CYVIREN.FrameWork.Biblioteca.DevCustomEditors
 {

@@ -1,8 +1,6 @@
 using System;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
-using DevExpress.XtraGrid.Templates;
-using DevExpress.XtraGrid.Blending;
 
 
 namespace CYVIREN.FrameWork.Biblioteca.Templates

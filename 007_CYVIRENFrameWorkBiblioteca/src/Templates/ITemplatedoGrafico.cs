@@ -2,8 +2,6 @@ using System;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
-using DevExpress.XtraGrid.Templates;
-using DevExpress.XtraGrid.Blending;
 using DevExpress.XtraLayout;
 using DevExpress.XtraCharts;
 

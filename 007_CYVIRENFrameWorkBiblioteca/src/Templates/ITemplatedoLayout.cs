@@ -1,8 +1,6 @@
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Data;
-using DevExpress.XtraGrid.Templates;
-using DevExpress.XtraGrid.Blending;
 using DevExpress.XtraLayout;
 
 namespace CYVIREN.FrameWork.Biblioteca.Templates

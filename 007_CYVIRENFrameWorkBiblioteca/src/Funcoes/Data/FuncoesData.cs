@@ -228,8 +228,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Funcoes.Data
             // closing the period that started in the October of year.
             DateTime target = firstDate.AddDays(14);
 
-            // Carnival Sunday is computed for year, not year + 1, while target falls in year + 1.
-            if (target != ObterDomingoDeCarnaval(year))
+            // Carnival Sunday is computed for year + 1, the year in which target falls.
+            if (target != ObterDomingoDeCarnaval(year + 1))
             {
                 return target;
             }
