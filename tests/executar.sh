@@ -6,7 +6,11 @@ cd "$(dirname "$0")/.."
 dotnet build CYVIREN.sln -nologo -v q
 export MONO_IOMAP=all
 export MONO_MESSAGING_PROVIDER=Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ
-export MONO_EVENTLOG_TYPE="local:$(mktemp -d)"
+# Event log in a folder of its own, with the program's source registered beforehand, as its
+# installer does on Windows: under Mono two starts that register it at once collide.
+eventos=$(mktemp -d)
+mkdir -p "$eventos/Application/CYVIREN Assistente"
+export MONO_EVENTLOG_TYPE="local:$eventos"
 pacotes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 resultado=$(mktemp --suffix=.xml)
 status=0

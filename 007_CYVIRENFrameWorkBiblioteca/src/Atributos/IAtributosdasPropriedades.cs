@@ -53,6 +53,80 @@ namespace CYVIREN.FrameWork.Biblioteca.Atributos
         Imagem,
         DataSemHora,
         DataSemHoraAnulavel,
-        TimeSpan
+        TimeSpan,
+        /// <summary>
+        /// Date and time to the second (dd/MM/yyyy HH:mm:ss).
+        /// </summary>
+        DataHora,
+        /// <summary>
+        /// Upper-case text.
+        /// </summary>
+        String_Maisculo,
+        /// <summary>
+        /// CPF or CNPJ, masked in the text editor.
+        /// </summary>
+        Cpf,
+        /// <summary>
+        /// Process number, masked in the text editor.
+        /// </summary>
+        MascaraProcesso,
+        /// <summary>
+        /// Value shown as a progress bar.
+        /// </summary>
+        Progressbar,
+
+        /// <summary>
+        /// From here on, other names the modules use for the same types; each equals its member.
+        /// </summary>
+        Moeda = ValorMonetario2CasasDecimais,
+        Moeda3 = ValorMonetario3CasasDecimais,
+        Moeda_3 = ValorMonetario3CasasDecimais,
+        Moeda_3D = ValorMonetario3CasasDecimais,
+        MoedaPrecisao3casas = ValorMonetario3CasasDecimais,
+        Numerico = NumeroFormatado2Decimais,
+        Numerico_2D = NumeroFormatado2Decimais,
+        Decimal = NumeroFormatado2Decimais,
+        Numerico3 = NumeroFormatado3Decimais,
+        Numerico_3D = NumeroFormatado3Decimais,
+        NumericoPrecisao3casas = NumeroFormatado3Decimais,
+        Decimal_3 = NumeroFormatado3Decimais,
+        Inteiro = NumeroInteiro,
+        Int = NumeroInteiro,
+        INT = NumeroInteiro,
+        cINT = NumeroInteiro,
+        Int32 = NumeroInteiro,
+        Int64 = NumeroInteiro,
+        UInteger = NumeroInteiro,
+        Numerico_0D = NumeroInteiro,
+        Null = NumeroSemFormatacaoDecimais,
+        PercentualPrecisao4casas = NumeroFormatadoComDecimaisSeHouver,
+        Porcentagem = Percentual,
+        String = Texto,
+        STRING = Texto,
+        cSTRING = Texto,
+        String50 = Texto,
+        Caracter = Texto,
+        Descricao = Texto,
+        data = Texto,
+        Enum = Enumerador,
+        Lista = Enumerador,
+        ListaComboBox = Enumerador,
+        Combobox = Enumerador,
+        Logico = Boleano,
+        cBOOL = Boleano,
+        DataHoraAteSegundos = DataHora,
+        DataHoraSemFormatarParaExibicao = DataHora,
+        DataAnoAtual = DataHora,
+        cDATETIME = DataHora,
+        DataAbreviada = DataSemHora,
+        Datinha = DataSemHora,
+        DataMes = DataSemHora,
+        DataSmall = DataSemHora,
+        DataInglesaSemFormatarParaExibicao = DataSemHora,
+        Hora = TimeSpan,
+        Time = TimeSpan,
+        SenhaTexto = Senha,
+        ImagemEdit = Imagem,
+        CpfCnpj = Cpf
     } 
 }

@@ -19,7 +19,7 @@ namespace CYVIREN.FrameWork.Biblioteca.Templates
     /// Extension methods that read display attributes from a property of an entity. They fall back
     /// to fixed defaults when the property has no attribute.
     /// </summary>
-    public static class Templates
+    public static partial class Templates
     {
         #region Propriedades Privadas
 

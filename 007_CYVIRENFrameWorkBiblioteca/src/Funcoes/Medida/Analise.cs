@@ -7,6 +7,14 @@ namespace CYVIREN.FrameWork.Biblioteca.Funcoes.Medida {
         Semanal = 1,
         Mensal = 2,
         Trimestral = 3,
-        Anual = 4
+        Anual = 4,
+        /// <summary>
+        /// Upper-case names the chart uses for the same periods.
+        /// </summary>
+        DIA = Diária,
+        SEMANA = Semanal,
+        MES = Mensal,
+        TRIMESTRE = Trimestral,
+        ANO = Anual
     }
 }

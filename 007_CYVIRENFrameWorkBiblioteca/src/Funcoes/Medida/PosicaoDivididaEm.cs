@@ -5,6 +5,11 @@ namespace CYVIREN.FrameWork.Biblioteca.Funcoes.Medida {
     public enum PosicaoDivididaEm {
         Nenhum = 1,
         Cem = 100,
-        Mil = 1000
+        Mil = 1000,
+        /// <summary>
+        /// Other names for values kept whole, divided by 1.
+        /// </summary>
+        INTEIRO = Nenhum,
+        Meses = Nenhum
     }
 }
