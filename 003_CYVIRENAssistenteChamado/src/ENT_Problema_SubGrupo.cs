@@ -1,7 +1,7 @@
 using System;
 using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
-using CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
+using static CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
 using CYVIREN.FrameWork.Biblioteca.Templates;
 using CYVIREN.FrameWork.Biblioteca.Templates.Templates;
 

@@ -14,7 +14,7 @@ using CYVIREN.FrameWork.Biblioteca.Forms;
 using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using CYVIREN.FrameWork.Biblioteca.Atributos.Enumeradores;
 using CYVIREN.FrameWork.GridControl;
-using CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
+using static CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
 using CYVIREN.FrameWork.Biblioteca.Attributes;
 using CYVIREN.FrameWork.ImpressaoPadrao;
 using CYVIREN.FrameWork.Biblioteca.Criptografia;

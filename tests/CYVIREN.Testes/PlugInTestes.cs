@@ -9,20 +9,22 @@ using Xunit;
 namespace CYVIREN.Testes
 {
     /// <summary>The plug-in program started as its user starts it.</summary>
+    [Collection("Tela")]
     public class InicioPlugInTestes
     {
         [Fact]
         public void SegundoInicioSemComandoNaoAbreOutraJanela()
         {
+            int antes = Apoio.JanelasVisiveis("CYVIREN Assistente");
             using (Process primeiro = Apoio.IniciaPlugIn())
                 try
                 {
-                    Assert.True(Apoio.Aguarda(() => Apoio.JanelasVisiveis("CYVIREN Assistente") == 1), "the main window did not open");
+                    Assert.True(Apoio.Aguarda(() => Apoio.JanelasVisiveis("CYVIREN Assistente") == antes + 1), "the main window did not open");
 
                     using (Process segundo = Apoio.IniciaPlugIn())
                         Assert.True(segundo.WaitForExit(15000), "the second start did not end");
                     Assert.False(primeiro.HasExited);
-                    Assert.Equal(1, Apoio.JanelasVisiveis("CYVIREN Assistente"));
+                    Assert.Equal(antes + 1, Apoio.JanelasVisiveis("CYVIREN Assistente"));
                 }
                 finally
                 {
@@ -34,10 +36,11 @@ namespace CYVIREN.Testes
         public void SegundoInicioComComandoPoeOComandoNaFila()
         {
             Apoio.Esvazia(Apoio.FilaComandos);
+            int antes = Apoio.JanelasVisiveis("CYVIREN Assistente");
             using (Process primeiro = Apoio.IniciaPlugIn())
                 try
                 {
-                    Assert.True(Apoio.Aguarda(() => Apoio.JanelasVisiveis("CYVIREN Assistente") == 1), "the main window did not open");
+                    Assert.True(Apoio.Aguarda(() => Apoio.JanelasVisiveis("CYVIREN Assistente") == antes + 1), "the main window did not open");
 
                     using (Process segundo = Apoio.IniciaPlugIn("PegaIPWAN"))
                         Assert.True(segundo.WaitForExit(15000), "the second start did not end");
