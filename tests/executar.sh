@@ -1,6 +1,6 @@
 #!/bin/bash
 # README's test command: builds the solution and runs the xunit tests under Mono and Xvfb.
-# Needs RabbitMQ running on this machine (see .ci/run).
+# Needs RabbitMQ and PostgreSQL running on this machine (see .ci/run).
 set -e
 cd "$(dirname "$0")/.."
 dotnet build CYVIREN.sln -nologo -v q
@@ -12,6 +12,11 @@ eventos=$(mktemp -d)
 mkdir -p "$eventos/Application/CYVIREN Assistente"
 export MONO_EVENTLOG_TYPE="local:$eventos"
 pacotes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+# The SQL Server stand-in over the PostgreSQL of this machine (see README), for the data tests.
+dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll > "$(mktemp --suffix=-sqlserver.log)" 2>&1 &
+sqlserver=$!
+trap 'kill $sqlserver 2>/dev/null' EXIT
+for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
 resultado=$(mktemp --suffix=.xml)
 status=0
 xvfb-run -a -s "-screen 0 1024x768x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
