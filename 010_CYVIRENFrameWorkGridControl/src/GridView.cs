@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Mask;
-using DevExpress.XtraRichEdit.Repository;
 using DevExpress.Data;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
 using CYVIREN.FrameWork.Biblioteca.Templates;

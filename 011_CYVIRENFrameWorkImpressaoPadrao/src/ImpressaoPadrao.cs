@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraPrinting.Preview;
 
 namespace CYVIREN.FrameWork.ImpressaoPadrao

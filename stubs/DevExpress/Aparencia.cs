@@ -21,10 +21,17 @@ namespace DevExpress.Utils
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseTextOptions { get; set; }
     }
 
     public class AppearanceObject
     {
         public TextOptions TextOptions { get; } = new TextOptions();
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
     }
 }

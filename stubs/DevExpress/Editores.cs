@@ -172,6 +172,7 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemMemoExEdit : RepositoryItemTextEdit { }
     public class RepositoryItemLookUpEdit : RepositoryItemTextEdit { }
     public class RepositoryItemFontEdit : RepositoryItemTextEdit { }
+    public class RepositoryItemRichTextEdit : RepositoryItemTextEdit { }
 
     public class RepositoryItemImageEdit : RepositoryItemTextEdit
     {

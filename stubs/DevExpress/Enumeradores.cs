@@ -5,6 +5,10 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public enum DefaultBoolean { True, False, Default }
+
+    public enum VertAlignment { Default, Top, Center, Bottom }
 }
 
 namespace DevExpress.Data
@@ -24,9 +28,27 @@ namespace DevExpress.XtraLayout
     public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 }
 
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum InsertLocation { After, Before }
+
+    public enum LayoutType { Horizontal, Vertical }
+}
+
 namespace DevExpress.XtraGrid.Columns
 {
     public enum FixedStyle { None, Left, Right }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GroupFooterShowMode { VisibleIfExpanded, VisibleAlways, Hidden }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    /// <summary>The part of the grid a point is on.</summary>
+    public enum GridHitTest { None, Column, RowCell, Footer, FilterPanel }
 }
 
 namespace DevExpress.XtraEditors.Mask
