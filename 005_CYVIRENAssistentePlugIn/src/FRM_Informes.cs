@@ -8,7 +8,7 @@ using DevExpress.XtraBars.Alerter;
 using DevExpress.XtraGrid.Columns;
 using CYVIREN.Apoio;
 using CYVIREN.FrameWork.GridControl;
-using DevExpress.Data.Filtering;
+using CYVIREN.FrameWork.Biblioteca.Criptografia;
 using System.Drawing.Drawing2D;
 
 namespace CYVIREN.Assistente.PlugIn

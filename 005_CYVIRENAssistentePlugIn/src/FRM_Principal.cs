@@ -2,12 +2,16 @@ using System;
 using System.Drawing;
 using System.Messaging;
 using System.Windows.Forms;
+using CYVIREN.Apoio;
+using CYVIREN.FrameWork.UI.Alerta;
 
 namespace CYVIREN.Assistente.PlugIn
 {
     /// <summary>
     /// Janela principal do plug-in: envia os comandos do usuário ao serviço pela fila ComandosPlugin e
-    /// mostra no log o que o serviço publica nas filas Monitoramento, Assistente e Socket.
+    /// mostra no log o que o serviço publica nas filas Monitoramento, Assistente e Socket: as linhas
+    /// InformesLista| vão para DAL.ListaInformes, as InventarioInforme| viram alertas e uma
+    /// MensagemAgente abre FRM_MensagemAgente.
     /// </summary>
     public class FRM_Principal : Form
     {
@@ -20,6 +24,7 @@ namespace CYVIREN.Assistente.PlugIn
         private readonly MessageQueue[] aFilasServico = new MessageQueue[FilasServico.Length];
         private bool aIniciaOculto;
         private string aUltimaMensagemAgente = "";
+        private readonly ENT_ControleAlerta aAlerta = new ENT_ControleAlerta();
 
         private MenuStrip msMenu;
         private TextBox txtLog;
@@ -103,10 +108,28 @@ namespace CYVIREN.Assistente.PlugIn
             MessageQueue mq = (MessageQueue)resultado.AsyncState;
             try
             {
-                string texto = mq.EndReceive(resultado).Body.ToString().TrimEnd();
-                if (mq == aFilasServico[1])
-                    aUltimaMensagemAgente = texto;
-                AppendLog(texto);
+                System.Messaging.Message mensagem = mq.EndReceive(resultado);
+                object corpo;
+                try
+                {
+                    corpo = mensagem.Body;
+                }
+                catch (InvalidOperationException)
+                {
+                    // Not a text: the Assistente queue also brings a MensagemAgente. Read with a
+                    // formatter of its own, since Mono's formatter tries only its first type.
+                    mensagem.Formatter = new XmlMessageFormatter(new Type[] { typeof(MensagemAgente) });
+                    corpo = mensagem.Body;
+                }
+                if (corpo is MensagemAgente)
+                    BeginInvoke(new Action<MensagemAgente>(MostraMensagemAgente), (MensagemAgente)corpo);
+                else
+                {
+                    string texto = corpo.ToString().TrimEnd();
+                    if (mq == aFilasServico[1])
+                        aUltimaMensagemAgente = texto;
+                    BeginInvoke(new Action<string>(TrataLinha), texto);
+                }
             }
             catch (Exception ex)
             {
@@ -116,6 +139,37 @@ namespace CYVIREN.Assistente.PlugIn
             }
             if (!IsDisposed)
                 mq.BeginReceive(MessageQueue.InfiniteTimeout, mq, RecebeMensagem);
+        }
+
+        /// <summary>
+        /// Registra a linha recebida e atende os informes que ela traz.
+        /// </summary>
+        private void TrataLinha(string texto)
+        {
+            AppendLog(texto);
+            int posicao = texto.IndexOf("InformesLista|");
+            if (posicao >= 0)
+                DAL.ListaInformes.Add(new ENT_Informes { pInf_MensagemCompleta = texto.Substring(posicao + "InformesLista|".Length) });
+            posicao = texto.IndexOf("InventarioInforme|");
+            if (posicao >= 0)
+                aAlerta.MostraAlerta(this, "Informe", texto.Substring(posicao + "InventarioInforme|".Length));
+        }
+
+        private void MostraMensagemAgente(MensagemAgente mensagem)
+        {
+            AppendLog(mensagem.Msg_Titulo + ": " + mensagem.Msg_Texto);
+            new FRM_MensagemAgente(mensagem.Msg_Titulo, mensagem.Msg_Texto).Show(this);
+        }
+
+        /// <summary>
+        /// Abre a lista de informes e pede ao serviço que a envie de novo.
+        /// </summary>
+        private void AbreInformes()
+        {
+            DAL.ListaInformes.Clear();
+            if (aMQComandosPlugin != null)
+                aMQComandosPlugin.Send("Informes");
+            new FRM_Informes().Show(this);
         }
 
         /// <summary>
@@ -162,6 +216,7 @@ namespace CYVIREN.Assistente.PlugIn
                 niBandeja.Visible = false;
                 niBandeja.Dispose();
                 tmFilas.Dispose();
+                aAlerta.Dispose();
                 if (aMQComandosPlugin != null)
                     aMQComandosPlugin.Dispose();
                 foreach (MessageQueue mq in aFilasServico)
@@ -180,6 +235,7 @@ namespace CYVIREN.Assistente.PlugIn
 
             msMenu.Items.Add("Inventário completo", null, (s, e) => new FRM_Configuracao(this).Show(this)).Name = "miInventario";
             msMenu.Items.Add("Atendimento", null, (s, e) => new FRM_AbrirChamadoBlip(Environment.MachineName, Environment.UserName).Show(this)).Name = "miAtendimento";
+            msMenu.Items.Add("Informes", null, (s, e) => AbreInformes()).Name = "miInformes";
             msMenu.Items.Add("Mensagem do agente", null, (s, e) => new FRM_MensagemAgente("Mensagem do agente", aUltimaMensagemAgente).Show(this)).Name = "miMensagemAgente";
 
             txtLog.Name = "txtLog";
@@ -192,6 +248,9 @@ namespace CYVIREN.Assistente.PlugIn
             niBandeja.Text = "CYVIREN Assistente";
             niBandeja.Icon = SystemIcons.Application;
             niBandeja.DoubleClick += (s, e) => MostraJanela();
+
+            aAlerta.pListaImagens = new ImageList();
+            aAlerta.pListaImagens.Images.Add(Properties.Resources.icon_cyviren);
 
             tmFilas.Interval = 15000;
             tmFilas.Tick += (s, e) => PreparaFilas();

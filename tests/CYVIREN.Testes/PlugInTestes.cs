@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Messaging;
 using System.Windows.Forms;
+using CYVIREN.Apoio;
 using CYVIREN.Assistente.PlugIn;
+using DevExpress.XtraGrid.Views.Base;
 using Xunit;
 
 namespace CYVIREN.Testes
@@ -146,6 +148,49 @@ namespace CYVIREN.Testes
                 Assert.True(Apoio.Aguarda(() => chat.Controls.OfType<Label>().Any(l => l.Text == "Erro: configure BlipAppKey no App.config")));
                 Assert.Contains("AppKey não encontrada. Configure BlipAppKey no App.config.", Log(principal));
                 chat.Close();
+            });
+        }
+
+        [Fact]
+        public void InformesDoServicoAparecemAposBuscarEInformeViraAlerta()
+        {
+            tela.Executa(principal =>
+            {
+                Apoio.Esvazia(Apoio.FilaComandos);
+                principal.MainMenuStrip.Items["miInformes"].PerformClick();
+                Assert.Equal("Informes", Apoio.Recebe(Apoio.FilaComandos));
+                FRM_Informes informes = Application.OpenForms.OfType<FRM_Informes>().Last();
+
+                using (MessageQueue monitoramento = Apoio.Fila(".\\Private$\\Monitoramento"))
+                {
+                    monitoramento.Send("13/12/2026 22:40 - InformesLista|Manutenção da rede no sábado\r\n");
+                    monitoramento.Send("13/12/2026 22:41 - InventarioInforme|Backup de ontem não concluído\r\n");
+                }
+                Assert.True(Apoio.Aguarda(() => Application.OpenForms.OfType<Form>().Any(f => f.Text == "Informe"
+                    && f.Controls.OfType<Label>().Any(l => l.Text == "Backup de ontem não concluído"))), "log: " + Log(principal));
+
+                Controle<Button>(informes, b => b.Text == "Buscar").PerformClick();
+                ColumnView vista = (ColumnView)Controle<DevExpress.XtraGrid.GridControl>(informes, g => true).MainView;
+                Assert.Equal(1, vista.RowCount);
+                Assert.Equal("Manutenção da rede no sábado", vista.GetRowCellDisplayText(0, vista.Columns[0]));
+                informes.Close();
+            });
+        }
+
+        [Fact]
+        public void MensagemAgenteDaFilaAssistenteAbreAJanela()
+        {
+            tela.Executa(principal =>
+            {
+                using (MessageQueue assistente = Apoio.Fila(".\\Private$\\Assistente"))
+                {
+                    assistente.Formatter = new XmlMessageFormatter(new[] { typeof(MensagemAgente) });
+                    assistente.Send(new MensagemAgente { Msg_ID = 7, Msg_Titulo = "Manutenção", Msg_Texto = "O servidor reinicia às 20h.", Msg_Importante = 'S' });
+                }
+                Assert.True(Apoio.Aguarda(() => Application.OpenForms.OfType<Form>().Any(f => f.GetType().Name == "FRM_MensagemAgente"
+                    && f.Controls.OfType<RichTextBox>().Any(t => t.Text == "O servidor reinicia às 20h."))), "log: " + Log(principal));
+                foreach (Form janela in Application.OpenForms.OfType<Form>().Where(f => f.GetType().Name == "FRM_MensagemAgente").ToList())
+                    janela.Close();
             });
         }
     }
