@@ -46,8 +46,8 @@ namespace CYVIREN.FrameWork.Grafico
         /// <param name="data">Data contendo o parametro para ser agrupado pela respectiva semana</param>
         protected override Int32 DataChave(DateTime data)
         {
-            //Primeiro calcula-se a quantidade de semanas que existe dentro do ano e depois é acrecentada mais a quantidade de semanas
-            return (data.Year * 52) + ((data.DayOfYear - 1) / 7 + 1);
+            //Ano multiplicado pela quantidade máxima de semanas do ano (53: os dias 365 e 366 caem na 53ª), acrescentado da semana do ano
+            return (data.Year * 53) + ((data.DayOfYear - 1) / 7 + 1);
         }
     }
 }

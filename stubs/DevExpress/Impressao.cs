@@ -1,9 +1,11 @@
 // STAND-IN for DevExpress printing (XtraPrinting, not served by any registry), on System.Drawing
 // and System.Windows.Forms: a printing system whose component link lays a grid out in pages (the
-// main view's visible columns, its rows as the view shows them, column headers on every page) with
-// the page-info bricks the caller draws in its area events; a preview window that draws those
-// pages; and PDF export, written here (PDF's standard fonts in WinAnsi, uncompressed). Paper,
-// orientation and margins are plain properties. Only the members the project calls.
+// main view's visible columns, its rows as the view shows them, column headers on every page), or
+// prints a chart's bitmap on a page (stretched over the printable area when the chart's
+// OptionsPrint.SizeMode is Stretch), with the page-info bricks the caller draws in its area events;
+// a preview window that draws those pages; and PDF export, written here (PDF's standard fonts in
+// WinAnsi, uncompressed; images as RGB, deflated). Paper, orientation and margins are plain
+// properties. Only the members the project calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -14,6 +16,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using System.IO.Compression;
+using DevExpress.XtraCharts;
+using DevExpress.XtraCharts.Printing;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraPrinting.Control;
@@ -125,8 +130,10 @@ namespace DevExpress.XtraPrinting
     /// <summary>
     /// Prints a component: for a grid, the main view's visible columns (by VisibleIndex, widths in
     /// proportion to the columns' Width across the page) and each row's display text, as many rows
-    /// a page as fit between the page header and the bottom margin. CreateMarginalHeaderArea draws
-    /// the bricks of the top and bottom margins and of the page header, repeated on every page.
+    /// a page as fit between the page header and the bottom margin; for a chart, its bitmap on one
+    /// page under the page header, at its own size (one pixel a page pixel) or, with
+    /// OptionsPrint.SizeMode Stretch, over the rest of the printable area. CreateMarginalHeaderArea
+    /// draws the bricks of the top and bottom margins and of the page header, repeated on every page.
     /// </summary>
     public class PrintableComponentLink
     {
@@ -176,10 +183,11 @@ namespace DevExpress.XtraPrinting
         public readonly List<ItemImpresso> Itens = new List<ItemImpresso>();
     }
 
-    /// <summary>A text in a box: its background, optional border and link.</summary>
+    /// <summary>A text in a box: its background, optional border and link; or an image filling the box.</summary>
     internal class ItemImpresso
     {
         public RectangleF Area;
+        public Bitmap Imagem;
         public string Texto = "";
         public Font Fonte;
         public Color Cor = Color.Black;
@@ -269,28 +277,42 @@ namespace DevExpress.XtraPrinting
             float topoGrade = cabecalhoPagina.Count == 0 ? conteudo.Top : cabecalhoPagina.Max(i => i.Area.Bottom) + 6;
 
             List<PaginaImpressa> paginas = new List<PaginaImpressa>();
-            ColumnView vista = (aLink.Component as DevExpress.XtraGrid.GridControl)?.MainView as ColumnView;
-            List<GridColumn> colunas = vista == null ? new List<GridColumn>()
-                : vista.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
-            float[] larguras = Larguras(colunas, conteudo.Width);
-            float alturaCabecalho = FonteCabecalhoGrade.GetHeight(96f) + 6, alturaLinha = FonteGrade.GetHeight(96f) + 6;
-            int linhas = vista == null ? 0 : vista.RowCount, linha = 0;
-            do
+            if (aLink.Component is ChartControl grafico)
             {
                 PaginaImpressa p = new PaginaImpressa { Tamanho = pagina };
                 p.Itens.AddRange(cabecalhoPagina);
-                float y = topoGrade;
-                if (colunas.Count > 0)
-                {
-                    Linha(p, colunas.Select(c => string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption).ToArray(), larguras, conteudo.Left, y, alturaCabecalho, FonteCabecalhoGrade, Color.Gainsboro);
-                    y += alturaCabecalho;
-                    // At least one row a page, so a page too short for any row still moves on.
-                    for (int n = 0; linha < linhas && (n == 0 || y + alturaLinha <= conteudo.Bottom); n++, linha++, y += alturaLinha)
-                        Linha(p, colunas.Select(c => vista.GetRowCellDisplayText(linha, c) ?? "").ToArray(), larguras, conteudo.Left, y, alturaLinha, FonteGrade, Color.Transparent);
-                }
+                Bitmap imagem = grafico.CopiaBitmap();
+                RectangleF area = RectangleF.FromLTRB(conteudo.Left, topoGrade, conteudo.Right, conteudo.Bottom);
+                if (grafico.OptionsPrint.SizeMode != PrintSizeMode.Stretch)
+                    area.Size = imagem.Size;
+                p.Itens.Add(new ItemImpresso { Area = area, Imagem = imagem });
                 paginas.Add(p);
             }
-            while (linha < linhas);
+            else
+            {
+                ColumnView vista = (aLink.Component as DevExpress.XtraGrid.GridControl)?.MainView as ColumnView;
+                List<GridColumn> colunas = vista == null ? new List<GridColumn>()
+                    : vista.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
+                float[] larguras = Larguras(colunas, conteudo.Width);
+                float alturaCabecalho = FonteCabecalhoGrade.GetHeight(96f) + 6, alturaLinha = FonteGrade.GetHeight(96f) + 6;
+                int linhas = vista == null ? 0 : vista.RowCount, linha = 0;
+                do
+                {
+                    PaginaImpressa p = new PaginaImpressa { Tamanho = pagina };
+                    p.Itens.AddRange(cabecalhoPagina);
+                    float y = topoGrade;
+                    if (colunas.Count > 0)
+                    {
+                        Linha(p, colunas.Select(c => string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption).ToArray(), larguras, conteudo.Left, y, alturaCabecalho, FonteCabecalhoGrade, Color.Gainsboro);
+                        y += alturaCabecalho;
+                        // At least one row a page, so a page too short for any row still moves on.
+                        for (int n = 0; linha < linhas && (n == 0 || y + alturaLinha <= conteudo.Bottom); n++, linha++, y += alturaLinha)
+                            Linha(p, colunas.Select(c => vista.GetRowCellDisplayText(linha, c) ?? "").ToArray(), larguras, conteudo.Left, y, alturaLinha, FonteGrade, Color.Transparent);
+                    }
+                    paginas.Add(p);
+                }
+                while (linha < linhas);
+            }
 
             for (int n = 0; n < paginas.Count; n++)
                 foreach (PageInfoBrick brick in aBricks)
@@ -361,6 +383,8 @@ namespace DevExpress.XtraPrinting
                 if (item.Fundo.A > 0)
                     using (Brush fundo = new SolidBrush(item.Fundo))
                         g.FillRectangle(fundo, item.Area);
+                if (item.Imagem != null)
+                    g.DrawImage(item.Imagem, item.Area);
                 if (item.Borda)
                     g.DrawRectangle(Pens.Gray, item.Area.X, item.Area.Y, item.Area.Width, item.Area.Height);
                 if (item.Texto.Length == 0)
@@ -381,7 +405,8 @@ namespace DevExpress.XtraPrinting
     /// <summary>
     /// A PDF 1.4 file of the pages: one content stream a page, uncompressed, with PDF's standard
     /// fonts (Helvetica, Times, Courier by the font's family) in WinAnsi; a brick with a Url gets a
-    /// link annotation. One pixel of the page is 0.75 point.
+    /// link annotation; an image is an RGB XObject, deflated and written in hex. One pixel of the
+    /// page is 0.75 point.
     /// </summary>
     internal static class EscritorPdf
     {
@@ -425,7 +450,7 @@ namespace DevExpress.XtraPrinting
             return s.Append(')').ToString();
         }
 
-        private static string Conteudo(PaginaImpressa pagina, List<string> anotacoes)
+        private static string Conteudo(PaginaImpressa pagina, List<string> anotacoes, List<Bitmap> imagens)
         {
             float h = pagina.Tamanho.Height;
             StringBuilder s = new StringBuilder();
@@ -435,6 +460,11 @@ namespace DevExpress.XtraPrinting
                 string retangulo = N(a.X * 0.75f) + " " + N((h - a.Bottom) * 0.75f) + " " + N(a.Width * 0.75f) + " " + N(a.Height * 0.75f) + " re";
                 if (item.Fundo.A > 0)
                     s.AppendLine(Cor(item.Fundo) + " rg " + retangulo + " f");
+                if (item.Imagem != null)
+                {
+                    s.AppendLine("q " + N(a.Width * 0.75f) + " 0 0 " + N(a.Height * 0.75f) + " " + N(a.X * 0.75f) + " " + N((h - a.Bottom) * 0.75f) + " cm /Im" + imagens.Count + " Do Q");
+                    imagens.Add(item.Imagem);
+                }
                 if (item.Borda)
                     s.AppendLine("0.5 0.5 0.5 RG 0.5 w " + retangulo + " S");
                 if (item.Texto.Length == 0)
@@ -453,22 +483,97 @@ namespace DevExpress.XtraPrinting
             return s.ToString();
         }
 
+        /// <summary>An image XObject: its RGB rows, top to bottom, in a zlib stream written as hex.</summary>
+        private static string Imagem(Bitmap imagem)
+        {
+            int largura = imagem.Width, altura = imagem.Height;
+            byte[] rgb = new byte[largura * altura * 3];
+            using (Bitmap copia = new Bitmap(largura, altura, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                using (Graphics g = Graphics.FromImage(copia))
+                {
+                    g.Clear(Color.White);
+                    g.DrawImage(imagem, 0, 0, largura, altura);
+                }
+                System.Drawing.Imaging.BitmapData dados = copia.LockBits(new Rectangle(0, 0, largura, altura), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                try
+                {
+                    byte[] linha = new byte[Math.Abs(dados.Stride)];
+                    for (int y = 0; y < altura; y++)
+                    {
+                        System.Runtime.InteropServices.Marshal.Copy(dados.Scan0 + y * dados.Stride, linha, 0, linha.Length);
+                        for (int x = 0; x < largura; x++)
+                        {
+                            // GDI+ keeps a pixel as blue, green, red.
+                            rgb[(y * largura + x) * 3] = linha[x * 3 + 2];
+                            rgb[(y * largura + x) * 3 + 1] = linha[x * 3 + 1];
+                            rgb[(y * largura + x) * 3 + 2] = linha[x * 3];
+                        }
+                    }
+                }
+                finally
+                {
+                    copia.UnlockBits(dados);
+                }
+            }
+            string hex = Zlib(rgb) + ">";
+            return "<< /Type /XObject /Subtype /Image /Width " + largura + " /Height " + altura + " /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter [/ASCIIHexDecode /FlateDecode] /Length " + hex.Length + " >>\nstream\n" + hex + "\nendstream";
+        }
+
+        /// <summary>The bytes deflated in a zlib stream (header, deflate data, Adler-32), as hex digits.</summary>
+        private static string Zlib(byte[] dados)
+        {
+            using (MemoryStream saida = new MemoryStream())
+            {
+                saida.WriteByte(0x78);
+                saida.WriteByte(0x9C);
+                using (DeflateStream deflate = new DeflateStream(saida, CompressionMode.Compress, true))
+                    deflate.Write(dados, 0, dados.Length);
+                uint a = 1, b = 0;
+                foreach (byte d in dados)
+                {
+                    a = (a + d) % 65521;
+                    b = (b + a) % 65521;
+                }
+                uint adler = (b << 16) | a;
+                saida.WriteByte((byte)(adler >> 24));
+                saida.WriteByte((byte)(adler >> 16));
+                saida.WriteByte((byte)(adler >> 8));
+                saida.WriteByte((byte)adler);
+                StringBuilder hex = new StringBuilder();
+                byte[] bytes = saida.ToArray();
+                for (int i = 0; i < bytes.Length; i++)
+                {
+                    hex.Append(bytes[i].ToString("x2"));
+                    if (i % 64 == 63)
+                        hex.Append('\n');
+                }
+                return hex.ToString();
+            }
+        }
+
         public static void Grava(IList<PaginaImpressa> paginas, string caminho)
         {
             // Objects: 1 catalog, 2 page tree, 3..14 fonts, then a page and its content for each page.
             List<string> objetos = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", null };
             foreach (string fonte in Fontes)
                 objetos.Add("<< /Type /Font /Subtype /Type1 /BaseFont /" + fonte + " /Encoding /WinAnsiEncoding >>");
-            string recursos = "<< /Font << " + string.Join(" ", Fontes.Select((f, i) => "/F" + i + " " + (3 + i) + " 0 R")) + " >> >>";
+            string fontes = "/Font << " + string.Join(" ", Fontes.Select((f, i) => "/F" + i + " " + (3 + i) + " 0 R")) + " >>";
             List<int> kids = new List<int>();
             foreach (PaginaImpressa pagina in paginas)
             {
                 List<string> anotacoes = new List<string>();
-                string conteudo = Conteudo(pagina, anotacoes);
-                kids.Add(objetos.Count + 1);
+                List<Bitmap> imagens = new List<Bitmap>();
+                string conteudo = Conteudo(pagina, anotacoes, imagens);
+                int numero = objetos.Count + 1;
+                kids.Add(numero);
+                // The page's images follow its content: /Im0 is object numero + 2, and so on.
+                string recursos = "<< " + fontes + (imagens.Count > 0 ? " /XObject << " + string.Join(" ", imagens.Select((im, i) => "/Im" + i + " " + (numero + 2 + i) + " 0 R")) + " >>" : "") + " >>";
                 objetos.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + N(pagina.Tamanho.Width * 0.75f) + " " + N(pagina.Tamanho.Height * 0.75f) + "] /Resources " + recursos
                     + " /Contents " + (objetos.Count + 2) + " 0 R" + (anotacoes.Count > 0 ? " /Annots [" + string.Join(" ", anotacoes) + "]" : "") + " >>");
                 objetos.Add("<< /Length " + conteudo.Length + " >>\nstream\n" + conteudo + "endstream");
+                foreach (Bitmap imagem in imagens)
+                    objetos.Add(Imagem(imagem));
             }
             objetos[1] = "<< /Type /Pages /Kids [" + string.Join(" ", kids.Select(k => k + " 0 R")) + "] /Count " + kids.Count + " >>";
 
