@@ -18,11 +18,9 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2Environment
     {
-        public string UserDataFolder { get; private set; }
-
         public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, object options = null)
         {
-            return Task.FromResult(new CoreWebView2Environment { UserDataFolder = userDataFolder });
+            return Task.FromResult(new CoreWebView2Environment());
         }
     }
 
@@ -57,7 +55,6 @@ namespace Microsoft.Web.WebView2.Core
         private readonly SynchronizationContext contexto = SynchronizationContext.Current;
 
         public CoreWebView2Profile Profile { get; } = new CoreWebView2Profile();
-        public string Source { get; private set; } = "about:blank";
         public List<string> ExecutedScripts { get; } = new List<string>();
 
         public event EventHandler<CoreWebView2WebMessageReceivedEventArgs> WebMessageReceived;
@@ -71,7 +68,6 @@ namespace Microsoft.Web.WebView2.Core
         /// <summary>No page is fetched: the navigation completes, as the real control does, after this call returns.</summary>
         public void Navigate(string uri)
         {
-            Source = uri;
             SendOrPostCallback conclui = _ => NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs { IsSuccess = true });
             if (contexto != null)
                 contexto.Post(conclui, null);
