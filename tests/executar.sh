@@ -1,6 +1,6 @@
 #!/bin/bash
 # README's test command: builds the solution and runs the xunit tests under Mono and Xvfb.
-# Needs RabbitMQ and PostgreSQL running on this machine (see .ci/run).
+# Needs RabbitMQ and PostgreSQL running on this machine, and Debian's python3-aiosmtpd (see .ci/run).
 set -e
 cd "$(dirname "$0")/.."
 dotnet build CYVIREN.sln -nologo -v q
@@ -15,11 +15,16 @@ pacotes=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 # The SQL Server stand-in over the PostgreSQL of this machine (see README), for the data tests.
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll > "$(mktemp --suffix=-sqlserver.log)" 2>&1 &
 sqlserver=$!
-trap 'kill $sqlserver 2>/dev/null' EXIT
-for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/14330) 2>/dev/null && break; sleep 0.2; done
+# The SMTP server the e-mails go to (App.config: EnderecoSmtpEmailSuporte, PortaSmtpEmailSuporte),
+# keeping each message in the maildir the tests read (CORREIO).
+export CORREIO="$(mktemp -d)/correio"
+/usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:8025 -c aiosmtpd.handlers.Mailbox "$CORREIO" &
+smtp=$!
+trap 'kill $sqlserver $smtp 2>/dev/null' EXIT
+for porta in 14330 8025; do for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null && break; sleep 0.2; done; done
 resultado=$(mktemp --suffix=.xml)
 status=0
-xvfb-run -a -s "-screen 0 1024x768x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/CYVIREN.Testes/bin/Debug/net48/CYVIREN.Testes.dll -parallel none -noshadow -xml "$resultado" || status=$?
 python3 - "$resultado" <<'PY'
 import sys, xml.etree.ElementTree as ET

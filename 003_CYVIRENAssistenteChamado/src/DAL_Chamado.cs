@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
 using System.Data.Linq;
 using System.Transactions;
-using CYVIREN.Biblioteca_Projetos.Comum;
-using CYVIREN.Framework.Provider;
 
 namespace CYVIREN.Assistente.Chamado
 {

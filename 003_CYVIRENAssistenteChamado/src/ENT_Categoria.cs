@@ -4,7 +4,6 @@ using CYVIREN.FrameWork.Biblioteca.Templates;
 using System.Data.Linq;
 using CYVIREN.FrameWork.Biblioteca;
 using CYVIREN.FrameWork.Biblioteca.Interfaces;
-using CYVIREN.FrameWork.Biblioteca.Utilitarios;
 using System.Data.Linq.Mapping;
 using System.Data.Linq.Provider;
 using System.Data.SqlTypes;

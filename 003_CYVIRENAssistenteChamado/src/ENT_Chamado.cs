@@ -2,6 +2,8 @@ using System;
 using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
 using CYVIREN.FrameWork.Biblioteca.Templates;
+using static CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
+using static CYVIREN.FrameWork.Biblioteca.Templates.Templates;
 using System.ComponentModel;
 using DevExpress.XtraEditors.DXErrorProvider;
 

@@ -3,7 +3,7 @@ using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
 using static CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
 using CYVIREN.FrameWork.Biblioteca.Templates;
-using CYVIREN.FrameWork.Biblioteca.Templates.Templates;
+using static CYVIREN.FrameWork.Biblioteca.Templates.Templates;
 
 namespace CYVIREN.Assistente.Chamado
 {

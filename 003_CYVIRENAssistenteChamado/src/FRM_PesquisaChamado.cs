@@ -15,13 +15,13 @@ using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using CYVIREN.FrameWork.Biblioteca.Atributos.Enumeradores;
 using CYVIREN.FrameWork.GridControl;
 using static CYVIREN.FrameWork.Biblioteca.Atributos.Atributos;
-using CYVIREN.FrameWork.Biblioteca.Attributes;
 using CYVIREN.FrameWork.ImpressaoPadrao;
 using CYVIREN.FrameWork.Biblioteca.Criptografia;
 using CYVIREN.FrameWork.Biblioteca.DataBase;
 using CYVIREN.Apoio;
 using ModoBusca = CYVIREN.FrameWork.Biblioteca.Dynamic.PredicadoDinamico.ModoBusca;
 using TipoBusca = CYVIREN.FrameWork.Biblioteca.Dynamic.PredicadoDinamico.TipoBusca;
+using TiposAtributos = CYVIREN.FrameWork.Biblioteca.Atributos.Enumeradores.TiposAtributos;
 
 namespace CYVIREN.Assistente.Chamado
 {

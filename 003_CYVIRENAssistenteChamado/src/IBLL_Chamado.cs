@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using CYVIREN.FrameWork.Biblioteca.Dynamic;
-using CYVIREN.FrameWork.Biblioteca.Mensagem;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
-using CYVIREN.FrameWork.Biblioteca.Conversores;
 using CYVIREN.FrameWork.Biblioteca.Interfaces;
 
 namespace CYVIREN.Assistente.Chamado

@@ -186,6 +186,201 @@ namespace CYVIREN.Assistente.Chamado
         }
 
         /// <summary>
+        /// Tickets with their client, category, GUT notes, the SLA of their priority
+        /// (tblTempoXPrioridadeGUT) and the server's date, filtered by the search groups and paged
+        /// by pPaginacao (which gets the total of rows found).
+        /// </summary>
+        internal virtual System.ComponentModel.IBindingList HelpDesk_Seleciona(CYVIREN.FrameWork.Biblioteca.Dynamic.GrupoBusca[] aGruposBusca, ENT_HelpDesk oHelpDesk, Type TipodaLista)
+        {
+            System.ComponentModel.IBindingList oLista;
+            var aOpcoes = new TransactionOptions() { IsolationLevel = IsolationLevel.ReadUncommitted };
+            using (TransactionScope aTransacao = new TransactionScope(TransactionScopeOption.Suppress, aOpcoes))
+            {
+                oLista = (System.ComponentModel.IBindingList)Activator.CreateInstance(TipodaLista);
+
+                try
+                {
+                    aErro = "";
+
+                    if (oHelpDesk == null)
+                        throw new Exception("Parâmetro <HelpDesk> não pode ser vazio.");
+
+                    if (TipodaLista == null)
+                        throw new Exception("Parâmetro <TipodaLista> não pode ser vazio.");
+
+                    if (aGruposBusca == null)
+                        throw new Exception("Parâmetro <aGrupoBusca> não pode ser vazio.");
+
+                    if (CYVIREN.FrameWork.Biblioteca.DataBase.DbConnectionScope.Current != null)
+                        db = new ChamadoMapping(CYVIREN.FrameWork.Biblioteca.DataBase.DbConnectionScope.Current.GetOpenConnection(System.Data.SqlClient.SqlClientFactory.Instance, pStringConexao));
+                    else
+                        db = new ChamadoMapping(pStringConexao);
+
+                    if (!aErro.Equals(""))
+                        throw new Exception(aErro);
+
+                    DateTime DataServidor = db.GetSystemDate();
+
+                    // The priority is 16 less the sum of the notes given (ENT_HelpDesk.pCha_NotaGUT);
+                    // its SLA is the range of tblTempoXPrioridadeGUT it falls in.
+                    var ListaHelpDesk = from chamado in db.tblChamados
+                                        from cliente in db.tblClientes.Where(x => x.Pes_Codigo == chamado.Pes_CodigoCliente).DefaultIfEmpty()
+                                        from categoria in db.tblChamado_Categorias.Where(x => x.ChC_Codigo == chamado.ChC_Codigo).DefaultIfEmpty()
+                                        from tempo in db.tblTempoXPrioridadeGUTs.Where(x => (chamado.Cha_NotaGravidade != null || chamado.Cha_NotaUrgencia != null || chamado.Cha_NotaTendencia != null)
+                                                                                            && x.TxP_PrioridadeDe <= 16 - ((chamado.Cha_NotaGravidade ?? 0) + (chamado.Cha_NotaUrgencia ?? 0) + (chamado.Cha_NotaTendencia ?? 0))
+                                                                                            && x.TxP_PrioridadeAte >= 16 - ((chamado.Cha_NotaGravidade ?? 0) + (chamado.Cha_NotaUrgencia ?? 0) + (chamado.Cha_NotaTendencia ?? 0))).DefaultIfEmpty()
+                                        select new
+                                        {
+                                            Id = chamado.Cha_Codigo,
+                                            IdCliente = chamado.Pes_CodigoCliente,
+                                            Cliente = cliente.Pes_Fantasia,
+                                            Assunto = chamado.Cha_Assunto,
+                                            Contato = chamado.Cha_Contato,
+                                            Telefone = chamado.Cha_Telefone,
+                                            Email = chamado.Cha_Email,
+                                            IdCategoria = chamado.ChC_Codigo,
+                                            Categoria = categoria.ChC_Descricao,
+                                            Status = (Status)chamado.Cha_Status,
+                                            DataCriacao = chamado.Cha_DataAbertura,
+                                            Data = chamado.Cha_Data,
+                                            DataInicioAtendimento = chamado.Cha_DataInicioAtendimento,
+                                            Cha_NotaGravidade = chamado.Cha_NotaGravidade,
+                                            Cha_NotaUrgencia = chamado.Cha_NotaUrgencia,
+                                            Cha_NotaTendencia = chamado.Cha_NotaTendencia,
+                                            TxP_PrazoAtendimentoEmMinutos = (int?)tempo.TxP_PrazoAtendimentoEmMinutos
+                                        };
+
+                    // Ordered by ticket number before the paging, so each page follows the last.
+                    var ret = PredicadoDinamico.MontaPredicado(oHelpDesk, ListaHelpDesk.OrderBy(x => x.Id), aGruposBusca, pPaginacao);
+
+                    if (!PredicadoDinamico.pErro.Equals(""))
+                        throw new Exception(PredicadoDinamico.pErro);
+
+                    foreach (var Registro in ret)
+                    {
+                        ENT_HelpDesk oEntidade = (ENT_HelpDesk)Activator.CreateInstance(oHelpDesk.GetType());
+
+                        oEntidade.pId = (int?)Registro.GetType().GetProperty("Id").GetValue(Registro, null);
+                        oEntidade.pIdCliente = (int?)Registro.GetType().GetProperty("IdCliente").GetValue(Registro, null);
+                        oEntidade.pCliente = (string)Registro.GetType().GetProperty("Cliente").GetValue(Registro, null);
+                        oEntidade.pAssunto = (string)Registro.GetType().GetProperty("Assunto").GetValue(Registro, null);
+                        oEntidade.pContato = (string)Registro.GetType().GetProperty("Contato").GetValue(Registro, null);
+                        oEntidade.pTelefone = (string)Registro.GetType().GetProperty("Telefone").GetValue(Registro, null);
+                        oEntidade.pEmail = (string)Registro.GetType().GetProperty("Email").GetValue(Registro, null);
+                        oEntidade.pIdCategoria = Convert.ToInt32(Registro.GetType().GetProperty("IdCategoria").GetValue(Registro, null));
+                        oEntidade.pCategoria = (string)Registro.GetType().GetProperty("Categoria").GetValue(Registro, null);
+                        oEntidade.pStatus = (Status)Convert.ToInt32(Registro.GetType().GetProperty("Status").GetValue(Registro, null));
+                        oEntidade.pDataCriacao = (DateTime)Registro.GetType().GetProperty("DataCriacao").GetValue(Registro, null);
+                        oEntidade.pData = (DateTime)Registro.GetType().GetProperty("Data").GetValue(Registro, null);
+                        oEntidade.pDataInicioAtendimento = (DateTime?)Registro.GetType().GetProperty("DataInicioAtendimento").GetValue(Registro, null);
+                        oEntidade.pDataServidor = DataServidor;
+                        if (Registro.GetType().GetProperty("Cha_NotaGravidade").GetValue(Registro, null) != null)
+                            oEntidade.pCha_NotaGravidade = (GUT_Gravidade)Registro.GetType().GetProperty("Cha_NotaGravidade").GetValue(Registro, null);
+                        if (Registro.GetType().GetProperty("Cha_NotaUrgencia").GetValue(Registro, null) != null)
+                            oEntidade.pCha_NotaUrgencia = (GUT_Urgencia)Registro.GetType().GetProperty("Cha_NotaUrgencia").GetValue(Registro, null);
+                        if (Registro.GetType().GetProperty("Cha_NotaTendencia").GetValue(Registro, null) != null)
+                            oEntidade.pCha_NotaTendencia = (GUT_Tendencia)Registro.GetType().GetProperty("Cha_NotaTendencia").GetValue(Registro, null);
+                        if (Registro.GetType().GetProperty("TxP_PrazoAtendimentoEmMinutos").GetValue(Registro, null) != null)
+                            oEntidade.pTxP_PrazoInicioAtendimentoSLA = TimeSpan.FromMinutes((int)Registro.GetType().GetProperty("TxP_PrazoAtendimentoEmMinutos").GetValue(Registro, null));
+
+                        // Acrescenta o objeto em memória
+                        TipodaLista.InvokeMember("Add",
+                                                  System.Reflection.BindingFlags.InvokeMethod,
+                                                  Type.DefaultBinder,
+                                                  oLista,
+                                                  new object[] { oEntidade });
+                    }
+                }
+                catch (Exception Ex)
+                {
+                    aErro = Ex.Message;
+                }
+
+                return (System.ComponentModel.IBindingList)oLista;
+            }
+        }
+
+        /// <summary>
+        /// Clients with their name, first phone among their contacts and the sponsor's e-mail
+        /// (tblCliente_Auxiliar), filtered by the search groups.
+        /// </summary>
+        internal virtual System.ComponentModel.IBindingList Cliente_Seleciona(CYVIREN.FrameWork.Biblioteca.Dynamic.GrupoBusca[] aGruposBusca, ENT_Cliente oCliente, Type TipodaLista)
+        {
+            System.ComponentModel.IBindingList oLista;
+            var aOpcoes = new TransactionOptions() { IsolationLevel = IsolationLevel.ReadUncommitted };
+            using (TransactionScope aTransacao = new TransactionScope(TransactionScopeOption.Suppress, aOpcoes))
+            {
+                oLista = (System.ComponentModel.IBindingList)Activator.CreateInstance(TipodaLista);
+
+                try
+                {
+                    aErro = "";
+
+                    if (oCliente == null)
+                        throw new Exception("Parâmetro <Cliente> não pode ser vazio.");
+
+                    if (TipodaLista == null)
+                        throw new Exception("Parâmetro <TipodaLista> não pode ser vazio.");
+
+                    if (aGruposBusca == null)
+                        throw new Exception("Parâmetro <aGrupoBusca> não pode ser vazio.");
+
+                    if (CYVIREN.FrameWork.Biblioteca.DataBase.DbConnectionScope.Current != null)
+                        db = new ChamadoMapping(CYVIREN.FrameWork.Biblioteca.DataBase.DbConnectionScope.Current.GetOpenConnection(System.Data.SqlClient.SqlClientFactory.Instance, pStringConexao));
+                    else
+                        db = new ChamadoMapping(pStringConexao);
+
+                    if (!aErro.Equals(""))
+                        throw new Exception(aErro);
+
+                    var ListaCliente = from cliente in db.tblClientes
+                                       from auxiliar in db.tblCliente_Auxiliars.Where(x => x.Pes_Codigo == cliente.Pes_Codigo).DefaultIfEmpty()
+                                       select new
+                                       {
+                                           Id = cliente.Pes_Codigo,
+                                           NomeRazao = cliente.Pes_Razao,
+                                           ClA_EmailSponsor = auxiliar.ClA_EmailSponsor
+                                       };
+
+                    var ret = PredicadoDinamico.MontaPredicado(oCliente, ListaCliente, aGruposBusca, null);
+
+                    if (!PredicadoDinamico.pErro.Equals(""))
+                        throw new Exception(PredicadoDinamico.pErro);
+
+                    // Read to the end first: the phone is a query of its own on the same connection.
+                    foreach (var Registro in ret.ToList())
+                    {
+                        ENT_Cliente oEntidade = (ENT_Cliente)Activator.CreateInstance(oCliente.GetType());
+
+                        oEntidade.pId = (int?)Registro.GetType().GetProperty("Id").GetValue(Registro, null);
+                        oEntidade.pNomeRazao = (string)Registro.GetType().GetProperty("NomeRazao").GetValue(Registro, null);
+                        oEntidade.pEmail_Sponsor = (string)Registro.GetType().GetProperty("ClA_EmailSponsor").GetValue(Registro, null);
+                        // The phone is the client's first contact of a phone type (Con_Tipo
+                        // "TELEFONE ...", as the contacts module stores it).
+                        oEntidade.pTelefone1 = (from cliente_contato in db.tblCliente_Contatos
+                                                join contato in db.tblContatos on cliente_contato.Con_Codigo equals contato.Con_Codigo
+                                                where cliente_contato.Pes_Codigo == oEntidade.pId && contato.Con_Tipo.StartsWith("TELEFONE")
+                                                orderby contato.Con_Codigo
+                                                select contato.Con_Descricao).FirstOrDefault();
+
+                        // Acrescenta o objeto em memória
+                        TipodaLista.InvokeMember("Add",
+                                                  System.Reflection.BindingFlags.InvokeMethod,
+                                                  Type.DefaultBinder,
+                                                  oLista,
+                                                  new object[] { oEntidade });
+                    }
+                }
+                catch (Exception Ex)
+                {
+                    aErro = Ex.Message;
+                }
+
+                return (System.ComponentModel.IBindingList)oLista;
+            }
+        }
+
+        /// <summary>
         /// Finds the client id for this machine by sending its network adapter MAC address to a
         /// stored procedure. Returns -1 when the procedure returns no id or anything fails, with
         /// the reason in pErro.

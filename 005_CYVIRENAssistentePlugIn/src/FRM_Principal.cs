@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Messaging;
 using System.Windows.Forms;
 using CYVIREN.Apoio;
+using CYVIREN.Assistente.Chamado;
 using CYVIREN.FrameWork.UI.Alerta;
 
 namespace CYVIREN.Assistente.PlugIn
@@ -173,6 +174,27 @@ namespace CYVIREN.Assistente.PlugIn
         }
 
         /// <summary>
+        /// Abre a pesquisa de chamados (uma por processo); ao fechar, a próxima abertura cria outra.
+        /// </summary>
+        private void AbreChamados()
+        {
+            try
+            {
+                FRM_PesquisaChamado tela = FRM_PesquisaChamado.Instancia();
+                if (!tela.Visible)
+                {
+                    tela.FormClosed += (s, e) => FRM_PesquisaChamado.FechaTela();
+                    tela.Show(this);
+                }
+                tela.Activate();
+            }
+            catch (Exception ex)
+            {
+                AppendLog("Problemas ao abrir os chamados: " + ex.Message);
+            }
+        }
+
+        /// <summary>
         /// Acrescenta uma linha ao log; pode ser chamado de qualquer thread.
         /// </summary>
         public void AppendLog(string texto)
@@ -236,6 +258,7 @@ namespace CYVIREN.Assistente.PlugIn
             msMenu.Items.Add("Inventário completo", null, (s, e) => new FRM_Configuracao(this).Show(this)).Name = "miInventario";
             msMenu.Items.Add("Atendimento", null, (s, e) => new FRM_AbrirChamadoBlip(Environment.MachineName, Environment.UserName).Show(this)).Name = "miAtendimento";
             msMenu.Items.Add("Informes", null, (s, e) => AbreInformes()).Name = "miInformes";
+            msMenu.Items.Add("Chamados", null, (s, e) => AbreChamados()).Name = "miChamados";
             msMenu.Items.Add("Mensagem do agente", null, (s, e) => new FRM_MensagemAgente("Mensagem do agente", aUltimaMensagemAgente).Show(this)).Name = "miMensagemAgente";
 
             txtLog.Name = "txtLog";
@@ -258,7 +281,7 @@ namespace CYVIREN.Assistente.PlugIn
             Controls.Add(txtLog);
             Controls.Add(msMenu);
             MainMenuStrip = msMenu;
-            ClientSize = new Size(640, 420);
+            ClientSize = new Size(860, 420);
             StartPosition = FormStartPosition.CenterScreen;
             Text = "CYVIREN Assistente";
         }

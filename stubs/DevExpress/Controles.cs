@@ -1,5 +1,5 @@
 // STAND-IN for the DevExpress WinForms controls (not served by any registry): the plain
-// containers and buttons the screens place, on System.Windows.Forms.
+// containers, tabs and buttons the screens place, on System.Windows.Forms.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -15,6 +15,35 @@ namespace DevExpress.XtraEditors
     }
 
     public class SimpleButton : Button
+    {
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+}
+
+namespace DevExpress.XtraTab
+{
+    /// <summary>Tabs: a TabControl whose selected page is SelectedTabPage.</summary>
+    public class XtraTabControl : TabControl, ISupportInitialize
+    {
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { SelectedTab = value; }
+        }
+
+        public void BeginInit() { }
+
+        public void EndInit() { }
+    }
+
+    public class XtraTabPage : TabPage
     {
     }
 }

@@ -48,7 +48,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     /// <summary>The part of the grid a point is on.</summary>
-    public enum GridHitTest { None, Column, RowCell, Footer, FilterPanel }
+    public enum GridHitTest { None, Column, RowCell, Footer, FilterPanel, GridFilterButton }
 }
 
 namespace DevExpress.XtraEditors.Mask

@@ -44,6 +44,13 @@ namespace DevExpress.XtraGrid
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
+        /// <summary>The detail levels: a node's view shows, under an expanded row, the row's list named RelationName.</summary>
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+
         /// <summary>The view the grid shows; it joins ViewCollection and gets this grid.</summary>
         public BaseView MainView
         {
@@ -117,6 +124,31 @@ namespace DevExpress.XtraGrid
         }
     }
 
+    public class GridLevelNode
+    {
+        public BaseView LevelTemplate { get; set; }
+        public string RelationName { get; set; } = "";
+    }
+
+    public class GridLevelNodeCollection : Collection<GridLevelNode>
+    {
+        public void AddRange(GridLevelNode[] nodes)
+        {
+            foreach (GridLevelNode node in nodes)
+                Add(node);
+        }
+    }
+
+    public class GridLevelTree
+    {
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+    }
+
+    public class ControlNavigator
+    {
+        public Padding Margin { get; set; }
+    }
+
     public class ViewRepositoryCollection : Collection<BaseView>
     {
         public void AddRange(BaseView[] views)
@@ -135,9 +167,18 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridControl aGridControl;
 
         public string Name { get; set; } = "";
+        public string ViewCaption { get; set; } = "";
 
         /// <summary>Raised when the mouse is pressed on the grid showing this view (grid coordinates).</summary>
         public event MouseEventHandler MouseDown;
+
+        /// <summary>Raised after the user changes the view's layout (a detail expanded or collapsed).</summary>
+        public event EventHandler Layout;
+
+        internal void AvisaLayout()
+        {
+            Layout?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>The grid of the view; a grid with no main view yet takes this one.</summary>
         public GridControl GridControl
@@ -171,6 +212,15 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
+
+    public delegate void DragObjectDropEventHandler(object sender, DragObjectDropEventArgs e);
+
+    /// <summary>A column dropped by the user: DropInfo tells where (InGroupPanel).</summary>
+    public class DragObjectDropEventArgs : EventArgs
+    {
+        public object DragObject { get; set; }
+        public object DropInfo { get; set; }
+    }
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
@@ -211,6 +261,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         /// <summary>When false no cell changes its value (a check column is not toggled).</summary>
         public bool Editable { get; set; } = true;
+        public bool AutoExpandAllGroups { get; set; }
         public DefaultBoolean AllowAddRows { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowDeleteRows { get; set; } = DefaultBoolean.Default;
     }
@@ -267,6 +318,22 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public bool ActiveFilterEnabled { get; set; } = true;
+
+        /// <summary>The filter as a criteria object; it is ActiveFilterString.</summary>
+        public DevExpress.Data.Filtering.CriteriaOperator ActiveFilterCriteria
+        {
+            get { return DevExpress.Data.Filtering.CriteriaOperator.Parse(ActiveFilterString); }
+            set { ActiveFilterString = value == null ? "" : value.ToString(); }
+        }
+
+        public string FindFilterText { get; set; } = "";
+
+        public event DragObjectDropEventHandler DragObjectDrop;
+
+        /// <summary>Cells are not edited in place (a check cell changes at once): nothing is pending.</summary>
+        public void CloseEditor()
+        {
+        }
 
         public string FilterPanelText
         {
@@ -462,7 +529,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>A new list: the first row takes the focus.</summary>
-        internal void FonteMudou()
+        internal virtual void FonteMudou()
         {
             aCopia = null;
             int linhas = RowCount;
@@ -518,8 +585,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool RowAutoHeight { get; set; }
     }
 
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
+    public enum DetailExpandButtonMode { Default, AlwaysEnabled, CheckDefaultDetail, CheckAllDetails }
+
     public class GridOptionsCustomization
     {
+        public bool AllowRowSizing { get; set; }
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool AllowSort { get; set; } = true;
@@ -528,6 +600,25 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsDetail
     {
         public bool AllowExpandEmptyDetails { get; set; }
+        public bool EnableDetailToolTip { get; set; }
+        public bool ShowDetailTabs { get; set; } = true;
+        public DetailExpandButtonMode SmartDetailExpandButtonMode { get; set; }
+    }
+
+    public class ColumnViewOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+    }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+    }
+
+    public class GridViewPrintAppearances
+    {
+        public AppearanceObject EvenRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
     public class GridOptionsMenu
@@ -543,6 +634,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsPrint
     {
         public bool UsePrintStyles { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool PrintDetails { get; set; }
+        public bool PrintFilterInfo { get; set; }
+        public bool ExpandAllDetails { get; set; }
     }
 
     /// <summary>
@@ -568,6 +663,64 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+        public ColumnViewOptionsFind OptionsFind { get; } = new ColumnViewOptionsFind();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public GridViewPrintAppearances AppearancePrint { get; } = new GridViewPrintAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+
+        #region Detalhes
+
+        private readonly HashSet<object> aExpandidas = new HashSet<object>();
+
+        /// <summary>Shows, under the row, its detail list (the grid's first level).</summary>
+        public void ExpandMasterRow(int rowHandle)
+        {
+            object linha = GetRow(rowHandle);
+            if (linha != null && aExpandidas.Add(linha))
+                MudouLayout();
+        }
+
+        public void CollapseMasterRow(int rowHandle)
+        {
+            object linha = GetRow(rowHandle);
+            if (linha != null && aExpandidas.Remove(linha))
+                MudouLayout();
+        }
+
+        public bool GetMasterRowExpanded(int rowHandle)
+        {
+            object linha = GetRow(rowHandle);
+            return linha != null && aExpandidas.Contains(linha);
+        }
+
+        /// <summary>The user's click on a row's expand button: the row opens or closes and Layout is raised.</summary>
+        internal void AlternaDetalhe(int rowHandle)
+        {
+            if (GetMasterRowExpanded(rowHandle))
+                CollapseMasterRow(rowHandle);
+            else
+                ExpandMasterRow(rowHandle);
+            AvisaLayout();
+        }
+
+        /// <summary>The expanded rows, in the order of the list.</summary>
+        internal List<object> LinhasExpandidas()
+        {
+            return Linhas().Cast<object>().Where(l => aExpandidas.Contains(l)).ToList();
+        }
+
+        internal override void FonteMudou()
+        {
+            aExpandidas.Clear();
+            base.FonteMudou();
+        }
+
+        #endregion
+
+        /// <summary>Rows are shown ungrouped (GroupIndex is kept): all groups are always open.</summary>
+        public void ExpandAllGroups()
+        {
+        }
 
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
 
@@ -597,6 +750,30 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             return GroupSummary.OfType<GridGroupSummaryItem>()
                                .LastOrDefault(i => i.ShowInGroupColumnFooter != null && (coluna == null || i.ShowInGroupColumnFooter == coluna));
+        }
+    }
+}
+
+namespace DevExpress.Data.Filtering
+{
+    /// <summary>A filter in the criteria language, kept as its text.</summary>
+    public class CriteriaOperator
+    {
+        private readonly string aTexto;
+
+        private CriteriaOperator(string texto)
+        {
+            aTexto = texto;
+        }
+
+        internal static CriteriaOperator Parse(string texto)
+        {
+            return string.IsNullOrWhiteSpace(texto) ? null : new CriteriaOperator(texto);
+        }
+
+        public override string ToString()
+        {
+            return aTexto;
         }
     }
 }

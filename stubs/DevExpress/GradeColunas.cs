@@ -38,6 +38,7 @@ namespace DevExpress.XtraGrid.Columns
         private int aVisibleIndex = -1;
 
         public string Name { get; set; } = "";
+        public int GroupIndex { get; set; } = -1;
         public FixedStyle Fixed { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
@@ -82,6 +83,12 @@ namespace DevExpress.XtraGrid.Columns
         {
             get { return aVisibleIndex; }
             set { aVisibleIndex = value < 0 ? -1 : value; View?.MudouLayout(); }
+        }
+
+        /// <summary>Groups the view by this column: kept as GroupIndex (rows are shown ungrouped).</summary>
+        public void Group()
+        {
+            GroupIndex = 0;
         }
 
         /// <summary>

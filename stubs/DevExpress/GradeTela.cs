@@ -3,6 +3,8 @@
 // visible columns' captions, one line per row of the bound list with each cell's display text (a
 // check column shows a check box, and a click on it toggles the bound value), the focused row
 // selected; under it the footer row with the summaries and the filter panel with the filter text.
+// A grid with detail levels gets a first "+" column that opens a row: under the rows, the open
+// rows' detail lists are shown in the level's view, with its caption.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,7 +24,10 @@ namespace DevExpress.XtraGrid
         private readonly DataGridView aLinhas;
         private readonly DataGridView aRodape;
         private readonly Label aFiltro;
+        private readonly Label aTituloDetalhe;
+        private readonly DataGridView aDetalhe;
         private List<GridColumn> aColunas = new List<GridColumn>();
+        private bool aTemDetalhe;
         private string aAssinatura;
         private bool aSincronizando;
 
@@ -73,9 +78,24 @@ namespace DevExpress.XtraGrid
                 BackColor = SystemColors.Info,
                 Visible = false
             };
+            aTituloDetalhe = new Label { Name = "tituloDetalhe", Dock = DockStyle.Bottom, Height = 22, TextAlign = ContentAlignment.MiddleLeft, Visible = false };
+            aDetalhe = new DataGridView
+            {
+                Name = "detalhe",
+                Dock = DockStyle.Bottom,
+                Height = 160,
+                ReadOnly = true,
+                AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false,
+                RowHeadersVisible = false,
+                BackgroundColor = SystemColors.Window,
+                Visible = false
+            };
             // The last control added is docked first: the filter panel at the bottom, the footer
-            // above it, the rows in the rest.
+            // above it, the open rows' details above that, the rows in the rest.
             grade.Controls.Add(aLinhas);
+            grade.Controls.Add(aTituloDetalhe);
+            grade.Controls.Add(aDetalhe);
             grade.Controls.Add(aRodape);
             grade.Controls.Add(aFiltro);
 
@@ -107,7 +127,8 @@ namespace DevExpress.XtraGrid
         {
             ColumnView view = View;
             List<GridColumn> colunas = view == null ? new List<GridColumn>() : view.ColunasVisiveis();
-            string assinatura = string.Join("\n", colunas.Select(c => string.Join("|", c.GetHashCode(), c.Caption, c.FieldName, c.Width, c.Fixed, EhMarcacao(c), c.AppearanceCell.TextOptions.HAlignment)));
+            bool temDetalhe = view is Views.Grid.GridView && aGrade.LevelTree.Nodes.Count > 0;
+            string assinatura = temDetalhe + "\n" + string.Join("\n", colunas.Select(c => string.Join("|", c.GetHashCode(), c.Caption, c.FieldName, c.Width, c.Fixed, EhMarcacao(c), c.AppearanceCell.TextOptions.HAlignment)));
             int linhas = view == null || colunas.Count == 0 ? 0 : view.RowCount;
             aSincronizando = true;
             try
@@ -116,10 +137,16 @@ namespace DevExpress.XtraGrid
                 {
                     aAssinatura = assinatura;
                     aColunas = colunas;
+                    aTemDetalhe = temDetalhe;
                     aLinhas.RowCount = 0;
                     aLinhas.Columns.Clear();
                     aRodape.Rows.Clear();
                     aRodape.Columns.Clear();
+                    if (temDetalhe && colunas.Count > 0)
+                    {
+                        aLinhas.Columns.Add(new DataGridViewTextBoxColumn { Name = "expande", HeaderText = "", Width = 22, SortMode = DataGridViewColumnSortMode.NotSortable, Frozen = true });
+                        aRodape.Columns.Add(new DataGridViewTextBoxColumn { Width = 22 });
+                    }
                     foreach (GridColumn coluna in colunas)
                     {
                         DataGridViewColumn mostrada = EhMarcacao(coluna) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
@@ -143,9 +170,10 @@ namespace DevExpress.XtraGrid
                 aRodape.Visible = rodape;
                 if (rodape)
                     for (int i = 0; i < colunas.Count; i++)
-                        aRodape.Rows[0].Cells[i].Value = view.TextoRodape(colunas[i]);
+                        aRodape.Rows[0].Cells[i + Deslocamento].Value = view.TextoRodape(colunas[i]);
                 aFiltro.Text = view == null ? "" : view.FilterPanelText;
                 aFiltro.Visible = aFiltro.Text.Length > 0;
+                MostraDetalhe();
             }
             finally
             {
@@ -180,6 +208,36 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        /// <summary>Where the view's columns start: after the "+" column when the grid has details.</summary>
+        private int Deslocamento
+        {
+            get { return aTemDetalhe ? 1 : 0; }
+        }
+
+        /// <summary>The open rows' detail lists, in the first level's view (its visible columns and caption).</summary>
+        private void MostraDetalhe()
+        {
+            Views.Grid.GridView view = View as Views.Grid.GridView;
+            GridLevelNode nivel = aTemDetalhe ? aGrade.LevelTree.Nodes[0] : null;
+            ColumnView detalhe = nivel == null ? null : nivel.LevelTemplate as ColumnView;
+            List<object> abertas = detalhe == null || view == null ? new List<object>() : view.LinhasExpandidas();
+            aDetalhe.Visible = aTituloDetalhe.Visible = abertas.Count > 0;
+            aDetalhe.Rows.Clear();
+            aDetalhe.Columns.Clear();
+            if (abertas.Count == 0)
+                return;
+            aTituloDetalhe.Text = detalhe.ViewCaption;
+            List<GridColumn> colunas = detalhe.ColunasVisiveis();
+            foreach (GridColumn coluna in colunas)
+                aDetalhe.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = string.IsNullOrEmpty(coluna.Caption) ? coluna.FieldName : coluna.Caption, Width = Math.Max(coluna.Width, 20), SortMode = DataGridViewColumnSortMode.NotSortable });
+            if (colunas.Count == 0)
+                return;
+            foreach (object linha in abertas)
+                if (ColumnView.LeValor(linha, nivel.RelationName) is System.Collections.IEnumerable itens)
+                    foreach (object item in itens)
+                        aDetalhe.Rows.Add(colunas.Select(c => (object)c.TextoExibido(ColumnView.LeValor(item, c.FieldName))).ToArray());
+        }
+
         public GridHitInfo CalculaPonto(Point ponto)
         {
             GridHitInfo info = new GridHitInfo();
@@ -208,6 +266,7 @@ namespace DevExpress.XtraGrid
 
         private GridColumn Coluna(int indice)
         {
+            indice -= Deslocamento;
             return indice >= 0 && indice < aColunas.Count ? aColunas[indice] : null;
         }
 
@@ -233,6 +292,8 @@ namespace DevExpress.XtraGrid
         {
             ColumnView view = View;
             GridColumn coluna = Coluna(e.ColumnIndex);
+            if (aTemDetalhe && e.ColumnIndex == 0 && view is Views.Grid.GridView)
+                e.Value = ((Views.Grid.GridView)view).GetMasterRowExpanded(e.RowIndex) ? "-" : "+";
             if (view == null || coluna == null)
                 return;
             if (EhMarcacao(coluna))
@@ -249,6 +310,12 @@ namespace DevExpress.XtraGrid
 
         private void Linhas_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (aTemDetalhe && e.ColumnIndex == 0 && e.RowIndex >= 0 && e.Button == MouseButtons.Left && View is Views.Grid.GridView)
+            {
+                ((Views.Grid.GridView)View).AlternaDetalhe(e.RowIndex);
+                aLinhas.InvalidateRow(e.RowIndex);
+                return;
+            }
             GridColumn coluna = Coluna(e.ColumnIndex);
             if (e.RowIndex < 0 || e.Button != MouseButtons.Left || coluna == null || !EhMarcacao(coluna) || View == null)
                 return;

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Messaging;
 using System.Threading;
 using System.Runtime.ExceptionServices;
@@ -97,6 +101,52 @@ namespace CYVIREN.Testes
             return Process.Start(inicio);
         }
 
+        /// <summary>All the controls inside a control, at any depth.</summary>
+        public static IEnumerable<Control> Controles(Control pai)
+        {
+            foreach (Control filho in pai.Controls)
+            {
+                yield return filho;
+                foreach (Control neto in Controles(filho))
+                    yield return neto;
+            }
+        }
+
+        /// <summary>The control of that name inside a window.</summary>
+        public static T Controle<T>(Control pai, string nome) where T : Control
+        {
+            return (T)pai.Controls.Find(nome, true)[0];
+        }
+
+        /// <summary>A bar or menu item of a window, by name.</summary>
+        public static ToolStripItem Item(Control janela, string nome)
+        {
+            return Controles(janela).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == nome);
+        }
+
+        /// <summary>Clicks a cell with the mouse of this display.</summary>
+        public static void Clica(DataGridView linhas, int coluna, int linha)
+        {
+            Aguarda(() => !linhas.GetCellDisplayRectangle(coluna, linha, false).IsEmpty);
+            Rectangle celula = linhas.GetCellDisplayRectangle(coluna, linha, false);
+            Point ponto = linhas.PointToScreen(new Point(celula.X + celula.Width / 2, celula.Y + celula.Height / 2));
+            using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "mousemove " + ponto.X + " " + ponto.Y + " click 1") { UseShellExecute = false }))
+                xdotool.WaitForExit();
+        }
+
+        /// <summary>The e-mails the local SMTP server (README) has received, newest last, as header and decoded body.</summary>
+        public static List<string> Emails()
+        {
+            string pasta = Path.Combine(Environment.GetEnvironmentVariable("CORREIO") ?? "", "new");
+            if (!Directory.Exists(pasta))
+                return new List<string>();
+            return Directory.GetFiles(pasta).OrderBy(f => File.GetLastWriteTimeUtc(f)).ThenBy(f => f).Select(f =>
+            {
+                string[] partes = File.ReadAllText(f).Replace("\r\n", "\n").Split(new[] { "\n\n" }, 2, StringSplitOptions.None);
+                return partes[0] + "\n\n" + (partes[0].Contains("base64") ? Encoding.UTF8.GetString(Convert.FromBase64String(partes[1])) : partes[1]);
+            }).ToList();
+        }
+
         /// <summary>Windows shown on this display whose title is exactly the given one.</summary>
         public static int JanelasVisiveis(string titulo)
         {
@@ -160,6 +210,35 @@ namespace CYVIREN.Testes
                     mq.Send("fim dos testes");
             Thread.Sleep(500);
             aTarefas.CompleteAdding();
+        }
+    }
+
+    /// <summary>
+    /// Answers the message boxes the screens open, from a timer of the window thread that runs
+    /// inside their modal loop, and keeps their texts.
+    /// </summary>
+    public sealed class Mensagens : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer aRelogio = new System.Windows.Forms.Timer { Interval = 100 };
+
+        public Mensagens(DialogResult resposta = DialogResult.Yes)
+        {
+            aRelogio.Tick += (s, e) =>
+            {
+                foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    Textos.Add((string)caixa.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa));
+                    caixa.DialogResult = resposta;
+                }
+            };
+            aRelogio.Start();
+        }
+
+        public List<string> Textos { get; } = new List<string>();
+
+        public void Dispose()
+        {
+            aRelogio.Dispose();
         }
     }
 

@@ -16,7 +16,7 @@ namespace CYVIREN.Testes
         public const string Conexao = "Data Source=127.0.0.1,14330;Initial Catalog=NetworkSolution;User ID=sa;Password=sa;Encrypt=false";
 
         /// <summary>Runs a statement on the connection of the active DbConnectionScope, as the DALs do, or on one of its own.</summary>
-        private static int Executa(string sql, params object[] valores)
+        internal static int Executa(string sql, params object[] valores)
         {
             SqlConnection conexao = DbConnectionScope.Current != null
                 ? (SqlConnection)DbConnectionScope.Current.GetOpenConnection(SqlClientFactory.Instance, Conexao)

@@ -125,13 +125,13 @@ namespace CYVIREN.Testes
                 visao.FocusedRowChanged += (s, e) => focos++;
                 Assert.Equal(0, visao.FocusedRowHandle);
 
-                Clica(linhas, 3, 1);
+                Apoio.Clica(linhas, 3, 1);
                 Assert.True(Apoio.Aguarda(() => lista[1].pPago), "the check box did not toggle the bound value");
                 Assert.Same(lista[1], visao.GetFocusedRow());
                 Assert.Equal(1, focos);
 
                 // The template made Conferido read-only: a click focuses the row and changes nothing.
-                Clica(linhas, 4, 0);
+                Apoio.Clica(linhas, 4, 0);
                 Assert.True(Apoio.Aguarda(() => visao.FocusedRowHandle == 0));
                 Assert.False(lista[0].pConferido);
                 Assert.Equal(false, linhas.Rows[0].Cells[4].FormattedValue);
@@ -156,15 +156,6 @@ namespace CYVIREN.Testes
             visao.Template = null;
             Assert.Empty(visao.Columns);
             Assert.Empty(grade.RepositoryItems);
-        }
-
-        /// <summary>Clicks a cell with the mouse of this display.</summary>
-        private static void Clica(DataGridView linhas, int coluna, int linha)
-        {
-            Rectangle celula = linhas.GetCellDisplayRectangle(coluna, linha, false);
-            Point ponto = linhas.PointToScreen(new Point(celula.X + celula.Width / 2, celula.Y + celula.Height / 2));
-            using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "mousemove " + ponto.X + " " + ponto.Y + " click 1") { UseShellExecute = false }))
-                xdotool.WaitForExit();
         }
     }
 }

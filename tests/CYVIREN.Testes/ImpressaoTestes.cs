@@ -30,7 +30,7 @@ namespace CYVIREN.Testes
         }
 
         /// <summary>The PDF's text, page by page, as poppler reads it.</summary>
-        private static string[] TextoPdf(string caminho)
+        internal static string[] TextoPdf(string caminho)
         {
             ProcessStartInfo inicio = new ProcessStartInfo("pdftotext", "-layout \"" + caminho + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
             using (Process pdftotext = Process.Start(inicio))

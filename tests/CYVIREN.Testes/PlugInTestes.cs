@@ -71,14 +71,9 @@ namespace CYVIREN.Testes
             return pai.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).OfType<T>().First(filtro);
         }
 
-        private static T Controle<T>(Control pai, string nome) where T : Control
-        {
-            return (T)pai.Controls.Find(nome, true)[0];
-        }
-
         private static string Log(FRM_Principal principal)
         {
-            return Controle<TextBox>(principal, "txtLog").Text;
+            return Apoio.Controle<TextBox>(principal, "txtLog").Text;
         }
 
         [Fact]
@@ -91,13 +86,13 @@ namespace CYVIREN.Testes
                 using (FRM_Configuracao configuracao = new FRM_Configuracao(principal))
                 {
                     configuracao.Show(principal);
-                    Button atualizar = Controle<Button>(configuracao, "btnAtualizar");
+                    Button atualizar = Apoio.Controle<Button>(configuracao, "btnAtualizar");
 
                     atualizar.PerformClick();
                     Assert.Null(Apoio.Recebe(Apoio.FilaComandos, 1));
 
                     foreach (string nome in new[] { "cbInicializacao", "cbMapeamentos", "cbWindowsUpdate" })
-                        Controle<CheckBox>(configuracao, nome).Checked = true;
+                        Apoio.Controle<CheckBox>(configuracao, nome).Checked = true;
                     atualizar.PerformClick();
                     Assert.Equal("RealizaInventarioCompletoTrue|False|True|False|False|False|False|False|False|False|False|True", Apoio.Recebe(Apoio.FilaComandos));
                 }

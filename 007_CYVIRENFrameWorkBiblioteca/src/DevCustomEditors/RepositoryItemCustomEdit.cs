@@ -20,5 +20,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DevCustomEditors
         {
             get { return "CustomEdit"; }
         }
+
+        public bool UseDefaultMode { get; set; }
     }
 }

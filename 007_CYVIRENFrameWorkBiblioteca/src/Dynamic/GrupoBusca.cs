@@ -54,8 +54,9 @@ namespace CYVIREN.FrameWork.Biblioteca.Dynamic
     }
 
     /// <summary>
-    /// AND group: a row passes only when every condition holds. Conditions whose value restricts
-    /// nothing ("" , 0 or null) are left out.
+    /// AND group: a row passes only when every condition holds; an empty (Zerado) condition beside
+    /// others on the same field is an alternative to them ("this value or empty"). Conditions
+    /// whose value restricts nothing ("" , 0 or null) are left out.
     /// </summary>
     public class GrupoBusca_E : GrupoBusca
     {

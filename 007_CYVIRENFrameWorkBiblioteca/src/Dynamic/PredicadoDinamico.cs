@@ -175,9 +175,16 @@ namespace CYVIREN.FrameWork.Biblioteca.Dynamic
         #endregion
 
         #region Métodos Auxiliares
+        /// <summary>
+        /// The group's conditions joined: in an E group all must hold, except that an empty
+        /// (Zerado) condition beside other conditions on the same field is an alternative to them,
+        /// e.g. "client 1 or no client"; in an OU group any condition is enough.
+        /// </summary>
         private static Expression MontaGrupo(object Template, ParameterExpression Registro, GrupoBusca Grupo)
         {
-            Expression lGrupo = null;
+            List<string> lCampos = new List<string>();
+            Dictionary<string, Expression> lValores = new Dictionary<string, Expression>();
+            Dictionary<string, Expression> lVazios = new Dictionary<string, Expression>();
             for (int i = 0; i < Grupo.pCampos.Length; i++)
             {
                 ModoBusca lModo = i < Grupo.pModos.Length ? Grupo.pModos[i] : ModoBusca.Igual;
@@ -186,8 +193,21 @@ namespace CYVIREN.FrameWork.Biblioteca.Dynamic
 
                 Expression lCondicao = MontaCondicao(Template, Registro, Grupo.pCampos[i], lModo, lTipo, lValor);
                 if (lCondicao == null) continue;
-                if (lGrupo == null) lGrupo = lCondicao;
-                else lGrupo = Grupo.pTodasAsCondicoes ? Expression.AndAlso(lGrupo, lCondicao) : Expression.OrElse(lGrupo, lCondicao);
+                string lCampo = Grupo.pTodasAsCondicoes ? Grupo.pCampos[i] : "";
+                if (!lCampos.Contains(lCampo)) lCampos.Add(lCampo);
+                Dictionary<string, Expression> lParte = Grupo.pTodasAsCondicoes && lModo == ModoBusca.Zerado ? lVazios : lValores;
+                Expression lAnterior;
+                if (!lParte.TryGetValue(lCampo, out lAnterior)) lParte[lCampo] = lCondicao;
+                else lParte[lCampo] = Grupo.pTodasAsCondicoes ? Expression.AndAlso(lAnterior, lCondicao) : Expression.OrElse(lAnterior, lCondicao);
+            }
+            Expression lGrupo = null;
+            foreach (string lCampo in lCampos)
+            {
+                Expression lValor, lVazio, lDoCampo;
+                lValores.TryGetValue(lCampo, out lValor);
+                lVazios.TryGetValue(lCampo, out lVazio);
+                lDoCampo = lValor == null ? lVazio : lVazio == null ? lValor : Expression.OrElse(lValor, lVazio);
+                lGrupo = lGrupo == null ? lDoCampo : Grupo.pTodasAsCondicoes ? Expression.AndAlso(lGrupo, lDoCampo) : Expression.OrElse(lGrupo, lDoCampo);
             }
             return lGrupo;
         }

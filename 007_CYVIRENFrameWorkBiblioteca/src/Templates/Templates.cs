@@ -66,6 +66,12 @@ namespace CYVIREN.FrameWork.Biblioteca.Templates
                 PermiteFiltro = true;
             }
 
+            public TemplatesdasPropriedades(TiposTemplate aTipoTemplate)
+            {
+                this.TipoTemplate = aTipoTemplate;
+                this.PermiteFiltro = true;
+            }
+
             public TemplatesdasPropriedades(TiposTemplate aTipoTemplate,
                 Boolean aReadOnly)
             {
