@@ -249,3 +249,20 @@ CREATE PROCEDURE dbo.SP_tblClientes_DevolveIdCliente
 AS
     SELECT @IdCliente = ISNULL((SELECT Pes_Codigo FROM dbo.tblCliente_MAC WHERE ClM_MAC = @MAC), -2)
 GO
+
+-- Client addresses (DAL.SelecionaCodigoCliente): the App.config's Identificacao is the client's
+-- CPF/CNPJ (tblCliente.Pes_CPFCNPJ) and its Complemento the number of one of the client's
+-- addresses; the equipment's address is tblEquipamento.End_Codigo.
+CREATE TABLE dbo.tblCliente_Endereco (
+    Pes_Codigo INT NOT NULL,
+    End_Codigo INT NOT NULL,
+    ClE_Complemento INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, End_Codigo)
+)
+GO
+
+CREATE TABLE dbo.tblEquipamento (
+    Equ_Codigo INT NOT NULL PRIMARY KEY,
+    End_Codigo INT NOT NULL
+)
+GO

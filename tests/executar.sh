@@ -1,6 +1,7 @@
 #!/bin/bash
 # README's test command: builds the solution and runs the xunit tests under Mono and Xvfb.
-# Needs RabbitMQ and PostgreSQL running on this machine, and Debian's python3-aiosmtpd (see .ci/run).
+# Needs RabbitMQ and PostgreSQL running on this machine, and Debian's python3-aiosmtpd and
+# python3-pyftpdlib (see .ci/run).
 set -e
 cd "$(dirname "$0")/.."
 dotnet build CYVIREN.sln -nologo -v q
@@ -20,8 +21,17 @@ sqlserver=$!
 export CORREIO="$(mktemp -d)/correio"
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:8025 -c aiosmtpd.handlers.Mailbox "$CORREIO" &
 smtp=$!
-trap 'kill $sqlserver $smtp 2>/dev/null' EXIT
-for porta in 14330 8025; do for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null && break; sleep 0.2; done; done
+# The FTP server the deploy's packages come from (python3-pyftpdlib); the tests put files in
+# FTP_RAIZ. The cloud stand-in's folder (stubs/SharpBox), a registry of the run's own and the
+# msiexec stand-in on the PATH.
+export FTP_RAIZ="$(mktemp -d)"
+/usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -d "$FTP_RAIZ" > /dev/null 2>&1 &
+ftp=$!
+export SHARPBOX_PASTA="$(mktemp -d)"
+export MONO_REGISTRY_PATH="$(mktemp -d)"
+export PATH="$PWD/stubs/msiexec:$PATH"
+trap 'kill $sqlserver $smtp $ftp 2>/dev/null' EXIT
+for porta in 14330 8025 2121; do for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null && break; sleep 0.2; done; done
 resultado=$(mktemp --suffix=.xml)
 status=0
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \

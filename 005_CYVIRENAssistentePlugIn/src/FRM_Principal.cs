@@ -4,6 +4,8 @@ using System.Messaging;
 using System.Windows.Forms;
 using CYVIREN.Apoio;
 using CYVIREN.Assistente.Chamado;
+using CYVIREN.Deploy;
+using CYVIREN.FrameWork.Biblioteca.Criptografia;
 using CYVIREN.FrameWork.UI.Alerta;
 
 namespace CYVIREN.Assistente.PlugIn
@@ -195,6 +197,31 @@ namespace CYVIREN.Assistente.PlugIn
         }
 
         /// <summary>
+        /// Abre o deploy das instalações do endereço do cliente: o cliente é achado pela
+        /// identificação e o complemento do App.config, como o serviço o acha.
+        /// </summary>
+        private void AbreDeploy()
+        {
+            try
+            {
+                Criptografia oCriptografia = new Criptografia();
+                oCriptografia.pCaminhoAppConfig = Biblioteca.ProgramFilesx86() + "\\CYVIREN Brasil\\CYVIREN Assistente\\App.config";
+                DAL oDAL = new DAL();
+                oDAL.SelecionaCodigoCliente(oCriptografia.PegaChaveApp("Identificacao", 1), Convert.ToInt32(oCriptografia.PegaChaveApp("Complemento", 1)), null);
+                if (oDAL.End_CodigoCliente == null)
+                {
+                    AppendLog("Identificação do cliente informada não encontrada. " + oDAL.Erro);
+                    return;
+                }
+                new FRM_Deploy(oDAL.End_CodigoCliente.Value, oCriptografia.PegaChaveApp("ConnectionString")).Show(this);
+            }
+            catch (Exception ex)
+            {
+                AppendLog("Problemas ao abrir o deploy: " + ex.Message);
+            }
+        }
+
+        /// <summary>
         /// Acrescenta uma linha ao log; pode ser chamado de qualquer thread.
         /// </summary>
         public void AppendLog(string texto)
@@ -259,6 +286,7 @@ namespace CYVIREN.Assistente.PlugIn
             msMenu.Items.Add("Atendimento", null, (s, e) => new FRM_AbrirChamadoBlip(Environment.MachineName, Environment.UserName).Show(this)).Name = "miAtendimento";
             msMenu.Items.Add("Informes", null, (s, e) => AbreInformes()).Name = "miInformes";
             msMenu.Items.Add("Chamados", null, (s, e) => AbreChamados()).Name = "miChamados";
+            msMenu.Items.Add("Deploy", null, (s, e) => AbreDeploy()).Name = "miDeploy";
             msMenu.Items.Add("Mensagem do agente", null, (s, e) => new FRM_MensagemAgente("Mensagem do agente", aUltimaMensagemAgente).Show(this)).Name = "miMensagemAgente";
 
             txtLog.Name = "txtLog";

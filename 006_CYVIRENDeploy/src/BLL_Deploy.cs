@@ -8,7 +8,6 @@ namespace CYVIREN.Deploy
    using CYVIREN.Assistente.Cloud;
    using CYVIREN.FrameWork.Biblioteca.Atributos;
    using CYVIREN.FrameWork.Biblioteca.Dynamic;
-   using CYVIREN.FrameWork.Biblioteca.Orm;
    using CYVIREN.FrameWork.GridControl;
    #endregion
    

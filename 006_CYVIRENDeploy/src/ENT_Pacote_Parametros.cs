@@ -1,7 +1,5 @@
 using System;
 using CYVIREN.FrameWork.Biblioteca.Atributos;
-using CYVIREN.Apoio.Biblioteca.Estruturas;
-using CYVIREN.Apoio.DML;
 
 namespace CYVIREN.Deploy
 {

@@ -99,7 +99,7 @@ namespace CYVIREN.Servico
                     // DropBox is the default when CCl_Tipo is empty. A non-empty value that is not
                     // a TipoCloud member name makes Enum.Parse throw, and the catch below logs it,
                     // so the action is not run.
-                    TipoCloud eCCl_Tipo = TipoCloud.DropBox;
+                    TipoCloud eCCl_Tipo = TipoCloud.Dropbox;
                     if (!string.IsNullOrEmpty(CCl_Tipo))
                         eCCl_Tipo = (TipoCloud)Enum.Parse(typeof(TipoCloud), CCl_Tipo);
 
@@ -108,9 +108,9 @@ namespace CYVIREN.Servico
                     // The cloud type picks the constructor. DropBox passes the token text, ftp
                     // passes the FTP address and credentials, and any other type passes empty FTP
                     // fields with SobreporDownload forced to false.
-                    if (eCCl_Tipo == TipoCloud.DropBox)
+                    if (eCCl_Tipo == TipoCloud.Dropbox)
                         oComandosAcoes = new ComandosAcoes(oDAL.Equ_Codigo.Value, oDAL.Equ_Codigo.Value, Comando, Parametros, Ftp_BaixarPatch, Ftp_DiretorioExecutavelUsar, UsuarioLogar, SenhaUsuario, bExecutarComoServico == "S", bRetornarResultado == "S", Tokens, SobreporDownload == "S");
-                    else if (eCCl_Tipo == TipoCloud.ftp)
+                    else if (eCCl_Tipo == TipoCloud.FTP)
                         oComandosAcoes = new ComandosAcoes(oDAL.Equ_Codigo.Value, oDAL.Equ_Codigo.Value, Comando, Parametros, Ftp_BaixarPatch, Ftp_DiretorioExecutavelUsar, UsuarioLogar, SenhaUsuario, bExecutarComoServico == "S", bRetornarResultado == "S", CCl_EnderecoFTP, CCl_UsuarioFTP, CCl_SenhaFTP, SobreporDownload == "S");
                     else
                         oComandosAcoes = new ComandosAcoes(oDAL.Equ_Codigo.Value, oDAL.Equ_Codigo.Value, Comando, Parametros, Ftp_BaixarPatch, Ftp_DiretorioExecutavelUsar, UsuarioLogar, SenhaUsuario, bExecutarComoServico == "S", bRetornarResultado == "S", "", "", "", false);

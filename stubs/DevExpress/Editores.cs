@@ -44,11 +44,20 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemTextEdit();
         }
 
+        /// <summary>
+        /// The editor's value. Set from another thread, it is set on the editor's own thread, as
+        /// Windows hands a window's text to its thread.
+        /// </summary>
         public object EditValue
         {
             get { return aEditValue; }
             set
             {
+                if (IsHandleCreated && InvokeRequired)
+                {
+                    Invoke(new Action(() => EditValue = value));
+                    return;
+                }
                 if (Equals(aEditValue, value))
                     return;
                 aEditValue = value;
@@ -167,6 +176,11 @@ namespace DevExpress.XtraEditors
 
     public class MemoEdit : TextEdit
     {
+        public void ScrollToCaret()
+        {
+            Caixa.ScrollToCaret();
+        }
+
         public MemoEdit()
         {
             Caixa.Multiline = true;
@@ -182,6 +196,82 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CriaPropriedades()
         {
             return new RepositoryItemMemoEdit();
+        }
+    }
+
+    /// <summary>A check box with Properties.Caption: Checked is EditValue.</summary>
+    public class CheckEdit : BaseEdit
+    {
+        private readonly CheckBox aMarca;
+
+        public CheckEdit()
+        {
+            aMarca = new CheckBox { Dock = DockStyle.Fill, Name = "marca" };
+            aMarca.CheckedChanged += (s, e) => Checked = aMarca.Checked;
+            Controls.Add(aMarca);
+        }
+
+        public event EventHandler CheckedChanged;
+
+        public new RepositoryItemCheckEdit Properties
+        {
+            get { return (RepositoryItemCheckEdit)base.Properties; }
+        }
+
+        protected override RepositoryItem CriaPropriedades()
+        {
+            return new RepositoryItemCheckEdit();
+        }
+
+        public bool Checked
+        {
+            get { return EditValue is bool && (bool)EditValue; }
+            set
+            {
+                if (value == Checked)
+                    return;
+                EditValue = value;
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            aMarca.Text = Properties.Caption;
+        }
+
+        protected override void MostraValor()
+        {
+            base.MostraValor();
+            aMarca.Checked = Checked;
+        }
+    }
+
+    /// <summary>A progress bar: EditValue is the percentage shown.</summary>
+    public class ProgressBarControl : BaseEdit
+    {
+        private readonly ProgressBar aBarra = new ProgressBar { Dock = DockStyle.Fill, Name = "barra" };
+
+        public ProgressBarControl()
+        {
+            Controls.Add(aBarra);
+        }
+
+        public new RepositoryItemProgressBar Properties
+        {
+            get { return (RepositoryItemProgressBar)base.Properties; }
+        }
+
+        protected override RepositoryItem CriaPropriedades()
+        {
+            return new RepositoryItemProgressBar();
+        }
+
+        protected override void MostraValor()
+        {
+            base.MostraValor();
+            aBarra.Value = Math.Max(0, Math.Min(100, Convert.ToInt32(EditValue ?? 0)));
         }
     }
 
@@ -611,6 +701,7 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>A check box item: EditValueChanging lets a handler cancel the change.</summary>
     public class RepositoryItemCheckEdit : RepositoryItem
     {
+        public string Caption { get; set; } = "";
         public StyleIndeterminate NullStyle { get; set; }
 
         public event ChangingEventHandler EditValueChanging;

@@ -592,6 +592,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsCustomization
     {
         public bool AllowRowSizing { get; set; }
+        public bool AllowQuickHideColumns { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
         public bool AllowSort { get; set; } = true;
@@ -624,6 +625,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsMenu
     {
         public bool EnableGroupPanelMenu { get; set; } = true;
+        public bool ShowGroupSortSummaryItems { get; set; } = true;
+        public bool ShowGroupSummaryEditorItem { get; set; }
     }
 
     public class GridOptionsSelection

@@ -13,4 +13,28 @@ namespace CYVIREN.Apoio
     public struct DadosRede
     {
     }
+
+    /// <summary>
+    /// Programa instalado no equipamento, como o Painel de Controle o lista (chaves Uninstall do
+    /// registro).
+    /// </summary>
+    public struct DadosSoftware
+    {
+        /// <summary>
+        /// Nome exibido (DisplayName)
+        /// </summary>
+        public string Nome;
+        /// <summary>
+        /// Fabricante (Publisher)
+        /// </summary>
+        public string Fabricante;
+        /// <summary>
+        /// Versão (DisplayVersion)
+        /// </summary>
+        public string Versao;
+        /// <summary>
+        /// Comando de desinstalação (UninstallString)
+        /// </summary>
+        public string ComandoDesinstalacao;
+    }
 }
