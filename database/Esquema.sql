@@ -139,6 +139,43 @@ CREATE TABLE dbo.tblCliente_Contato (
 )
 GO
 
+-- The other contacts' links the contacts module (008) maps: users, companies, carriers,
+-- suppliers and accountants.
+CREATE TABLE dbo.tblUsuario_Contato (
+    Pes_Codigo INT NOT NULL,
+    Con_Codigo INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, Con_Codigo)
+)
+GO
+
+CREATE TABLE dbo.tblEmpresa_Contato (
+    Pes_Codigo INT NOT NULL,
+    Con_Codigo INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, Con_Codigo)
+)
+GO
+
+CREATE TABLE dbo.tblTransportador_Contato (
+    Pes_Codigo INT NOT NULL,
+    Con_Codigo INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, Con_Codigo)
+)
+GO
+
+CREATE TABLE dbo.tblFornecedor_Contato (
+    Pes_Codigo INT NOT NULL,
+    Con_Codigo INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, Con_Codigo)
+)
+GO
+
+CREATE TABLE dbo.tblContabilista_Contato (
+    Pes_Codigo INT NOT NULL,
+    Con_Codigo INT NOT NULL,
+    PRIMARY KEY (Pes_Codigo, Con_Codigo)
+)
+GO
+
 -- Which client a network adapter (by MAC address) belongs to: read by SP_tblClientes_DevolveIdCliente.
 CREATE TABLE dbo.tblCliente_MAC (
     ClM_MAC NVARCHAR(17) NOT NULL PRIMARY KEY,
@@ -178,6 +215,11 @@ CREATE TABLE dbo.tblChamado_Categoria (
     ChC_Codigo INT NOT NULL PRIMARY KEY,
     ChC_Descricao NVARCHAR(200) NOT NULL
 )
+GO
+
+-- The ticket categories the dashboard (FRM_Chamados_Resumo) and the summary procedure compare by name.
+INSERT INTO dbo.tblChamado_Categoria (ChC_Codigo, ChC_Descricao) VALUES
+    (1, N'Problema'), (2, N'Tarefa'), (3, N'Duvida'), (4, N'Monitoramento')
 GO
 
 CREATE TABLE dbo.tblChamado (
@@ -263,6 +305,170 @@ GO
 
 CREATE TABLE dbo.tblEquipamento (
     Equ_Codigo INT NOT NULL PRIMARY KEY,
-    End_Codigo INT NOT NULL
+    End_Codigo INT NOT NULL,
+    Equ_Nome NVARCHAR(60) NOT NULL,
+    Equ_Departamento NVARCHAR(50) NULL
 )
+GO
+
+-- Backup log (013's agent service, ENT_Backup_Log via GravaLogBackup): one row per backup task
+-- run on the service's equipment. EBL_TempoDecorrido is the run's elapsed TimeSpan stored as whole
+-- seconds; EBL_ArquivoRetorno is the path of the log (or error side) file read. Read by
+-- SP_Equipamento_Relatorio_Backups.
+CREATE TABLE dbo.tblEquipamento_Backup_Log (
+    EBL_Codigo INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    EBL_NomeTarefa NVARCHAR(MAX) NULL,
+    EBL_DataExecucao DATETIME NOT NULL,
+    EBL_TempoDecorrido INT NULL,
+    EBL_NumeroArquivosCopiados INT NULL,
+    EBL_NumeroArquivosErro INT NULL,
+    EBL_ArquivoRetorno NVARCHAR(MAX) NULL
+)
+GO
+
+-- Ticket dashboard (FRM_Chamados_Resumo) reports. Each takes the period [@DataInicial,
+-- @DataFinal] and a client (NULL: every client) and returns the columns of its
+-- SP_*Result class (003); the columns IDAL_Chamado reads with .Value are never NULL.
+
+-- Summary tab (MonitoramentoResumo_Seleciona): per client with tickets opened in the period or in
+-- the previous one ("ANT": as many days just before @DataInicial), the tickets of each period in
+-- total and per category name (compared case-insensitively, as SQL Server's default collation
+-- does), Dif* = period minus previous period, the client's equipment (tblEquipamento at the
+-- client's addresses) and Indice = tickets of the period per equipment (0 without equipment).
+CREATE PROCEDURE dbo.SP_Chamados_ResumoAtendimento
+    @DataInicial DATETIME,
+    @DataFinal DATETIME,
+    @Pes_CodigoCliente INT
+AS
+    SELECT r.Pes_Codigo, r.Pes_Fantasia,
+        CAST(CASE WHEN r.QtdeEquipamentos = 0 THEN 0
+                  ELSE CAST(r.TotalGeralPeriodo AS DECIMAL(38,20)) / r.QtdeEquipamentos END AS DECIMAL(38,20)) AS Indice,
+        r.QtdeEquipamentos AS Con_QtdeEquipamentosInicio,
+        r.TotalGeralPeriodoANT, r.TotalGeralPeriodo,
+        CAST(r.TotalGeralPeriodo - r.TotalGeralPeriodoANT AS DECIMAL(38,16)) AS DifTotalGeral,
+        r.TotalProblemasPeriodoANT, r.TotalProblemasPeriodo,
+        CAST(r.TotalProblemasPeriodo - r.TotalProblemasPeriodoANT AS DECIMAL(38,16)) AS DifTotalProblemas,
+        r.TotalTarefasPeriodoANT, r.TotalTarefasPeriodo,
+        CAST(r.TotalTarefasPeriodo - r.TotalTarefasPeriodoANT AS DECIMAL(38,16)) AS DifTotalTarefas,
+        r.TotalDuvidaPeriodoANT, r.TotalDuvidaPeriodo,
+        CAST(r.TotalDuvidaPeriodo - r.TotalDuvidaPeriodoANT AS DECIMAL(38,16)) AS DifTotalDuvida,
+        r.TotalMonitoramentoPeriodoANT, r.TotalMonitoramentoPeriodo,
+        CAST(r.TotalMonitoramentoPeriodo - r.TotalMonitoramentoPeriodoANT AS DECIMAL(38,16)) AS DifTotalMonitoramento
+    FROM (SELECT c.Pes_CodigoCliente AS Pes_Codigo, cl.Pes_Fantasia,
+              (SELECT COUNT(*) FROM dbo.tblCliente_Endereco ce
+                   JOIN dbo.tblEquipamento e ON e.End_Codigo = ce.End_Codigo
+               WHERE ce.Pes_Codigo = c.Pes_CodigoCliente) AS QtdeEquipamentos,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura < @DataInicial THEN 1 ELSE 0 END) AS INT) AS TotalGeralPeriodoANT,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura >= @DataInicial THEN 1 ELSE 0 END) AS INT) AS TotalGeralPeriodo,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura < @DataInicial AND UPPER(cc.ChC_Descricao) = 'PROBLEMA' THEN 1 ELSE 0 END) AS INT) AS TotalProblemasPeriodoANT,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura >= @DataInicial AND UPPER(cc.ChC_Descricao) = 'PROBLEMA' THEN 1 ELSE 0 END) AS INT) AS TotalProblemasPeriodo,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura < @DataInicial AND UPPER(cc.ChC_Descricao) = 'TAREFA' THEN 1 ELSE 0 END) AS INT) AS TotalTarefasPeriodoANT,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura >= @DataInicial AND UPPER(cc.ChC_Descricao) = 'TAREFA' THEN 1 ELSE 0 END) AS INT) AS TotalTarefasPeriodo,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura < @DataInicial AND UPPER(cc.ChC_Descricao) = 'DUVIDA' THEN 1 ELSE 0 END) AS INT) AS TotalDuvidaPeriodoANT,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura >= @DataInicial AND UPPER(cc.ChC_Descricao) = 'DUVIDA' THEN 1 ELSE 0 END) AS INT) AS TotalDuvidaPeriodo,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura < @DataInicial AND UPPER(cc.ChC_Descricao) = 'MONITORAMENTO' THEN 1 ELSE 0 END) AS INT) AS TotalMonitoramentoPeriodoANT,
+              CAST(SUM(CASE WHEN c.Cha_DataAbertura >= @DataInicial AND UPPER(cc.ChC_Descricao) = 'MONITORAMENTO' THEN 1 ELSE 0 END) AS INT) AS TotalMonitoramentoPeriodo
+          FROM dbo.tblChamado c
+              LEFT JOIN dbo.tblCliente cl ON cl.Pes_Codigo = c.Pes_CodigoCliente
+              LEFT JOIN dbo.tblChamado_Categoria cc ON cc.ChC_Codigo = c.ChC_Codigo
+          WHERE c.Cha_DataAbertura >= DATEADD(day, -(DATEDIFF(day, @DataInicial, @DataFinal) + 1), @DataInicial)
+              AND c.Cha_DataAbertura <= @DataFinal
+              AND (@Pes_CodigoCliente IS NULL OR c.Pes_CodigoCliente = @Pes_CodigoCliente)
+          GROUP BY c.Pes_CodigoCliente, cl.Pes_Fantasia) r
+    ORDER BY r.Pes_Fantasia, r.Pes_Codigo
+GO
+
+-- Evolution tab (Chamados_EvolucaoAtendimento_Categoria): tickets opened in the period per
+-- client, year and month of opening and category name.
+CREATE PROCEDURE dbo.SP_Chamados_Relatorio_EvolucaoAtendimentoPorCategoria
+    @DataInicial DATETIME,
+    @DataFinal DATETIME,
+    @Pes_CodigoCliente INT
+AS
+    SELECT c.Pes_CodigoCliente AS Pes_Codigo, cl.Pes_Fantasia,
+        MONTH(c.Cha_DataAbertura) AS Mes, YEAR(c.Cha_DataAbertura) AS Ano,
+        cc.ChC_Descricao AS Categoria, COUNT(*) AS TotalChamados
+    FROM dbo.tblChamado c
+        JOIN dbo.tblChamado_Categoria cc ON cc.ChC_Codigo = c.ChC_Codigo
+        LEFT JOIN dbo.tblCliente cl ON cl.Pes_Codigo = c.Pes_CodigoCliente
+    WHERE c.Cha_DataAbertura BETWEEN @DataInicial AND @DataFinal
+        AND (@Pes_CodigoCliente IS NULL OR c.Pes_CodigoCliente = @Pes_CodigoCliente)
+    GROUP BY c.Pes_CodigoCliente, cl.Pes_Fantasia, YEAR(c.Cha_DataAbertura), MONTH(c.Cha_DataAbertura), cc.ChC_Descricao
+    ORDER BY cl.Pes_Fantasia, c.Pes_CodigoCliente, Ano, Mes, Categoria
+GO
+
+-- Departments tab (Chamados_EvolucaoAtendimento_Departamento): tickets opened in the period per
+-- client, year and month of opening and department of the ticket's equipment
+-- (tblChamado_Equipamento -> tblEquipamento.Equ_Departamento); a ticket counts once per
+-- department, and equipment without a department is left out.
+CREATE PROCEDURE dbo.SP_Chamados_Relatorio_EvolucaoAtendimentoPorDepartamento
+    @DataInicial DATETIME,
+    @DataFinal DATETIME,
+    @Pes_CodigoCliente INT
+AS
+    SELECT c.Pes_CodigoCliente AS Pes_Codigo, cl.Pes_Fantasia,
+        MONTH(c.Cha_DataAbertura) AS Mes, YEAR(c.Cha_DataAbertura) AS Ano,
+        e.Equ_Departamento AS Departamento, COUNT(DISTINCT c.Cha_Codigo) AS TotalChamados
+    FROM dbo.tblChamado c
+        JOIN dbo.tblChamado_Equipamento ce ON ce.HelpDesk_ID = c.Cha_Codigo
+        JOIN dbo.tblEquipamento e ON e.Equ_Codigo = ce.Equ_Codigo
+        LEFT JOIN dbo.tblCliente cl ON cl.Pes_Codigo = c.Pes_CodigoCliente
+    WHERE c.Cha_DataAbertura BETWEEN @DataInicial AND @DataFinal
+        AND (@Pes_CodigoCliente IS NULL OR c.Pes_CodigoCliente = @Pes_CodigoCliente)
+        AND e.Equ_Departamento IS NOT NULL
+    GROUP BY c.Pes_CodigoCliente, cl.Pes_Fantasia, YEAR(c.Cha_DataAbertura), MONTH(c.Cha_DataAbertura), e.Equ_Departamento
+    ORDER BY cl.Pes_Fantasia, c.Pes_CodigoCliente, Ano, Mes, Departamento
+GO
+
+-- SLA tab (Chamados_EvolucaoAtendimento_Canal): tickets opened in the period per client, month of
+-- opening (the result has no year) and channel (Cha_Canal, NULL as 0 sistema): the count, the
+-- total and the average minutes of service (Cha_TempoAtendimento) and the average minutes from
+-- opening to Cha_DataInicioAtendimento; the averages are whole minutes, as T-SQL's AVG of an
+-- INT, over the tickets that have the value (NULL when none has).
+CREATE PROCEDURE dbo.SP_Chamados_Relatorio_EvolucaoAtendimentoPorCanal
+    @DataInicial DATETIME,
+    @DataFinal DATETIME,
+    @Pes_CodigoCliente INT
+AS
+    SELECT c.Pes_CodigoCliente AS Pes_Codigo, cl.Pes_Fantasia,
+        MONTH(c.Cha_DataAbertura) AS Mes, ISNULL(c.Cha_Canal, 0) AS Canal, COUNT(*) AS TotalChamados,
+        CAST(SUM(c.Cha_TempoAtendimento) / NULLIF(COUNT(c.Cha_TempoAtendimento), 0) AS INT) AS MediaTempoAtendimento,
+        CAST(SUM(c.Cha_TempoAtendimento) AS INT) AS TotalTempoAtendimento,
+        CAST(SUM(DATEDIFF(minute, c.Cha_DataAbertura, c.Cha_DataInicioAtendimento))
+             / NULLIF(COUNT(c.Cha_DataInicioAtendimento), 0) AS INT) AS MediaInicioAtendimento
+    FROM dbo.tblChamado c
+        LEFT JOIN dbo.tblCliente cl ON cl.Pes_Codigo = c.Pes_CodigoCliente
+    WHERE c.Cha_DataAbertura BETWEEN @DataInicial AND @DataFinal
+        AND (@Pes_CodigoCliente IS NULL OR c.Pes_CodigoCliente = @Pes_CodigoCliente)
+    GROUP BY c.Pes_CodigoCliente, cl.Pes_Fantasia, MONTH(c.Cha_DataAbertura), ISNULL(c.Cha_Canal, 0)
+    ORDER BY cl.Pes_Fantasia, c.Pes_CodigoCliente, Mes, Canal
+GO
+
+-- Backups tab (Backups_Relatorios): per equipment (of the client's addresses) and task name, the
+-- averages over the runs executed in the period of the files copied, the errors and the elapsed
+-- time, this one as text "hh:mm:ss" (NULL when no run has a time); whole numbers, as T-SQL's AVG
+-- of an INT, 0 when no run has the count.
+CREATE PROCEDURE dbo.SP_Equipamento_Relatorio_Backups
+    @DataInicial DATETIME,
+    @DataFinal DATETIME,
+    @Pes_CodigoCliente INT
+AS
+    SELECT cl.Pes_Fantasia, e.Equ_Codigo, e.Equ_Nome, b.EBL_NomeTarefa,
+        b.MediaCopiados, b.MediaErrosReparados,
+        CAST(CASE WHEN b.MediaSegundos < 36000 THEN '0' ELSE '' END + CAST(b.MediaSegundos / 3600 AS VARCHAR(10))
+             + ':' + RIGHT('0' + CAST(b.MediaSegundos % 3600 / 60 AS VARCHAR(2)), 2)
+             + ':' + RIGHT('0' + CAST(b.MediaSegundos % 60 AS VARCHAR(2)), 2) AS NVARCHAR(4000)) AS MediaTempo
+    FROM (SELECT l.Equ_Codigo, l.EBL_NomeTarefa,
+              CAST(ISNULL(SUM(l.EBL_NumeroArquivosCopiados) / NULLIF(COUNT(l.EBL_NumeroArquivosCopiados), 0), 0) AS INT) AS MediaCopiados,
+              CAST(ISNULL(SUM(l.EBL_NumeroArquivosErro) / NULLIF(COUNT(l.EBL_NumeroArquivosErro), 0), 0) AS INT) AS MediaErrosReparados,
+              CAST(SUM(l.EBL_TempoDecorrido) / NULLIF(COUNT(l.EBL_TempoDecorrido), 0) AS INT) AS MediaSegundos
+          FROM dbo.tblEquipamento_Backup_Log l
+          WHERE l.EBL_DataExecucao BETWEEN @DataInicial AND @DataFinal
+          GROUP BY l.Equ_Codigo, l.EBL_NomeTarefa) b
+        JOIN dbo.tblEquipamento e ON e.Equ_Codigo = b.Equ_Codigo
+        LEFT JOIN dbo.tblCliente_Endereco ce ON ce.End_Codigo = e.End_Codigo
+        LEFT JOIN dbo.tblCliente cl ON cl.Pes_Codigo = ce.Pes_Codigo
+    WHERE @Pes_CodigoCliente IS NULL OR ce.Pes_Codigo = @Pes_CodigoCliente
+    ORDER BY cl.Pes_Fantasia, e.Equ_Nome, b.EBL_NomeTarefa
 GO

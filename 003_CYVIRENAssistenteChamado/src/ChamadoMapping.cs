@@ -10,6 +10,7 @@ namespace CYVIREN.Assistente.Chamado
 	using System.Linq.Expressions;
 	using System.ComponentModel;
 	using System;
+	using CYVIREN.FrameWork.Contato;
 
 	/// <summary>
 	/// Database-level mapping for the help-desk schema. Tables are exposed through GetTable, and

@@ -8,16 +8,12 @@ using DevExpress.XtraPrintingLinks;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraCharts;
-using DevExpress.Data.Linq;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraBars;
 using System.Drawing.Printing;
-using ENT_LogEventos;
-using BLL_LogEventos;
 
 using CYVIREN.FrameWork.Biblioteca.Dynamic;
 using CYVIREN.FrameWork.Biblioteca.Forms;
-using CYVIREN.FrameWork.Biblioteca.Windows;
 using CYVIREN.FrameWork.Biblioteca.Criptografia;
 using CYVIREN.FrameWork.Biblioteca;
 using CYVIREN.FrameWork.UI.Contato;
@@ -1923,6 +1919,7 @@ namespace CYVIREN.Assistente.Chamado
             this.leCliente.Size = new System.Drawing.Size(357, 20);
             this.leCliente.TabIndex = 4;
             this.leCliente.Visible = false;
+            this.leCliente.EditValueChanged += new System.EventHandler(this.leCliente_EditValueChanged);
             // 
             // lblCliente
             // 

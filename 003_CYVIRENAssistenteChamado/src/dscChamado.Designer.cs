@@ -1,4 +1,5 @@
 namespace CYVIREN.Assistente.Chamado {
+	using CYVIREN.FrameWork.Contato;
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;
@@ -119,15 +120,15 @@ namespace CYVIREN.Assistente.Chamado {
 							|| (this._tblContato.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
+					// tblContato is the contacts module's (008): its tblCliente_Contatos holds that
+					// module's link class, so this one is not added to or removed from it.
 					if ((previousValue != null))
 					{
 						this._tblContato.Entity = null;
-						previousValue.tblCliente_Contatos.Remove(this);
 					}
 					this._tblContato.Entity = value;
 					if ((value != null))
 					{
-						value.tblCliente_Contatos.Add(this);
 						this._Con_Codigo = value.Con_Codigo;
 					}
 					else
@@ -160,144 +161,6 @@ namespace CYVIREN.Assistente.Chamado {
 		}
 	}
 	
-	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.tblContato")]
-	internal class tblContato : INotifyPropertyChanging, INotifyPropertyChanged
-	{
-		
-		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
-		
-		private int _Con_Codigo;
-		
-		private string _Con_Descricao;
-		
-		private string _Con_Tipo;
-		
-		private string _Con_ProcurarPor;
-		
-		private EntitySet<tblCliente_Contato> _tblCliente_Contatos;
-
-		public tblContato()
-		{
-			this._tblCliente_Contatos = new EntitySet<tblCliente_Contato>(new Action<tblCliente_Contato>(this.attach_tblCliente_Contatos), new Action<tblCliente_Contato>(this.detach_tblCliente_Contatos));
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Con_Codigo", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int Con_Codigo
-		{
-			get
-			{
-				return this._Con_Codigo;
-			}
-			set
-			{
-				if ((this._Con_Codigo != value))
-				{
-					this.SendPropertyChanging();
-					this._Con_Codigo = value;
-					this.SendPropertyChanged("Con_Codigo");
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Con_Descricao", DbType="NVarChar(250) NOT NULL", CanBeNull=false)]
-		public string Con_Descricao
-		{
-			get
-			{
-				return this._Con_Descricao;
-			}
-			set
-			{
-				if ((this._Con_Descricao != value))
-				{
-					this.SendPropertyChanging();
-					this._Con_Descricao = value;
-					this.SendPropertyChanged("Con_Descricao");
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Con_Tipo", DbType="NVarChar(25) NOT NULL", CanBeNull=false)]
-		public string Con_Tipo
-		{
-			get
-			{
-				return this._Con_Tipo;
-			}
-			set
-			{
-				if ((this._Con_Tipo != value))
-				{
-					this.SendPropertyChanging();
-					this._Con_Tipo = value;
-					this.SendPropertyChanged("Con_Tipo");
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Con_ProcurarPor", DbType="NVarChar(30)")]
-		public string Con_ProcurarPor
-		{
-			get
-			{
-				return this._Con_ProcurarPor;
-			}
-			set
-			{
-				if ((this._Con_ProcurarPor != value))
-				{
-					this.SendPropertyChanging();
-					this._Con_ProcurarPor = value;
-					this.SendPropertyChanged("Con_ProcurarPor");
-				}
-			}
-		}
-
-		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="tblContato_tblCliente_Contato", Storage="_tblCliente_Contatos", ThisKey="Con_Codigo", OtherKey="Con_Codigo")]
-		public EntitySet<tblCliente_Contato> tblCliente_Contatos
-		{
-			get
-			{
-				return this._tblCliente_Contatos;
-			}
-			set
-			{
-				this._tblCliente_Contatos.Assign(value);
-			}
-		}
-		
-		public event PropertyChangingEventHandler PropertyChanging;
-		
-		public event PropertyChangedEventHandler PropertyChanged;
-		
-		protected virtual void SendPropertyChanging()
-		{
-			if ((this.PropertyChanging != null))
-			{
-				this.PropertyChanging(this, emptyChangingEventArgs);
-			}
-		}
-		
-		protected virtual void SendPropertyChanged(String propertyName)
-		{
-			if ((this.PropertyChanged != null))
-			{
-				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-			}
-		}
-		
-		private void attach_tblCliente_Contatos(tblCliente_Contato entity)
-		{
-			this.SendPropertyChanging();
-			entity.tblContato = this;
-		}
-		
-		private void detach_tblCliente_Contatos(tblCliente_Contato entity)
-		{
-			this.SendPropertyChanging();
-			entity.tblContato = null;
-		}
-	}
 	
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.tblProblema_SubGrupo")]
 	internal class tblProblema_SubGrupo : INotifyPropertyChanging, INotifyPropertyChanged

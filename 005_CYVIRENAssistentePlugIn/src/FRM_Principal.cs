@@ -197,6 +197,30 @@ namespace CYVIREN.Assistente.PlugIn
         }
 
         /// <summary>
+        /// Abre o resumo dos atendimentos (um por processo); ao fechar, a próxima abertura cria
+        /// outro.
+        /// </summary>
+        private void AbreResumoChamados()
+        {
+            try
+            {
+                Criptografia oCriptografia = new Criptografia();
+                oCriptografia.pCaminhoAppConfig = Biblioteca.ProgramFilesx86() + "\\CYVIREN Brasil\\CYVIREN Assistente\\App.config";
+                FRM_Chamados_Resumo tela = FRM_Chamados_Resumo.Instancia(oCriptografia.PegaChaveApp("ConnectionString"));
+                if (!tela.Visible)
+                {
+                    tela.FormClosed += (s, e) => FRM_Chamados_Resumo.FechaTela();
+                    tela.Show(this);
+                }
+                tela.Activate();
+            }
+            catch (Exception ex)
+            {
+                AppendLog("Problemas ao abrir o resumo dos chamados: " + ex.Message);
+            }
+        }
+
+        /// <summary>
         /// Abre o deploy das instalações do endereço do cliente: o cliente é achado pela
         /// identificação e o complemento do App.config, como o serviço o acha.
         /// </summary>
@@ -286,6 +310,7 @@ namespace CYVIREN.Assistente.PlugIn
             msMenu.Items.Add("Atendimento", null, (s, e) => new FRM_AbrirChamadoBlip(Environment.MachineName, Environment.UserName).Show(this)).Name = "miAtendimento";
             msMenu.Items.Add("Informes", null, (s, e) => AbreInformes()).Name = "miInformes";
             msMenu.Items.Add("Chamados", null, (s, e) => AbreChamados()).Name = "miChamados";
+            msMenu.Items.Add("Resumo dos chamados", null, (s, e) => AbreResumoChamados()).Name = "miResumoChamados";
             msMenu.Items.Add("Deploy", null, (s, e) => AbreDeploy()).Name = "miDeploy";
             msMenu.Items.Add("Mensagem do agente", null, (s, e) => new FRM_MensagemAgente("Mensagem do agente", aUltimaMensagemAgente).Show(this)).Name = "miMensagemAgente";
 
@@ -309,7 +334,7 @@ namespace CYVIREN.Assistente.PlugIn
             Controls.Add(txtLog);
             Controls.Add(msMenu);
             MainMenuStrip = msMenu;
-            ClientSize = new Size(860, 420);
+            ClientSize = new Size(1040, 420);
             StartPosition = FormStartPosition.CenterScreen;
             Text = "CYVIREN Assistente";
         }

@@ -44,6 +44,69 @@ namespace CYVIREN.FrameWork.Contato
 
         #region Contato
 
+        /// <summary>
+        /// Contacts with the client each is linked to (cliente_contatoPes_Codigo, null when none),
+        /// filtered by the search groups and paged by pPaginacao.
+        /// </summary>
+        internal virtual IBindingList Contato_Seleciona(CYVIREN.FrameWork.Biblioteca.Dynamic.GrupoBusca[] aGruposBusca, ENT_Contato oContato, Type TipodaLista)
+        {
+            IBindingList oLista;
+            var aOpcoes = new System.Transactions.TransactionOptions() { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted };
+            using (var aTransacao = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress, aOpcoes))
+            {
+                oLista = (IBindingList)Activator.CreateInstance(TipodaLista);
+
+                try
+                {
+                    aErro = "";
+
+                    if (oContato == null) { throw new Exception("Parâmetro <Contato> não pode ser vazio."); }
+                    if (TipodaLista == null) { throw new Exception("Parâmetro <TipodaLista> não pode ser vazio."); }
+                    if (aGruposBusca == null) { throw new Exception("Parâmetro <aGrupoBusca> não pode ser vazio."); }
+
+                    if (DbConnectionScope.Current != null) db = new ContatoMapping(DbConnectionScope.Current.GetOpenConnection((SqlClientFactory.Instance), pStringConexao)); else db = new ContatoMapping(pStringConexao);
+
+                    if (!aErro.Equals("")) throw new Exception(aErro);
+
+                    var ListaContato = from contato in db.tblContatos
+                                       from cliente_contato in db.tblCliente_Contatos.Where(x => x.Con_Codigo == contato.Con_Codigo).DefaultIfEmpty()
+                                       select new
+                                       {
+                                           Con_Codigo = contato.Con_Codigo,
+                                           Con_Descricao = contato.Con_Descricao,
+                                           Con_Tipo = contato.Con_Tipo,
+                                           Con_ProcurarPor = contato.Con_ProcurarPor,
+                                           cliente_contatoPes_Codigo = (int?)cliente_contato.Pes_Codigo
+                                       };
+
+                    var ret = CYVIREN.FrameWork.Biblioteca.Dynamic.PredicadoDinamico.MontaPredicado(oContato, ListaContato.OrderBy(x => x.Con_Codigo), aGruposBusca, pPaginacao);
+
+                    if (!CYVIREN.FrameWork.Biblioteca.Dynamic.PredicadoDinamico.pErro.Equals(""))
+                        throw new Exception(CYVIREN.FrameWork.Biblioteca.Dynamic.PredicadoDinamico.pErro);
+
+                    foreach (var Registro in ret)
+                    {
+                        ENT_Contato oEntidade = (ENT_Contato)Activator.CreateInstance(oContato.GetType());
+
+                        oEntidade.pCon_Codigo = (int)Registro.GetType().GetProperty("Con_Codigo").GetValue(Registro, null);
+                        oEntidade.pCon_Descricao = (string)Registro.GetType().GetProperty("Con_Descricao").GetValue(Registro, null);
+                        // The type is stored as the enum name with spaces for underscores.
+                        oEntidade.pCon_Tipo = (ENT_Contato.TipoContato)Enum.Parse(typeof(ENT_Contato.TipoContato), ((string)Registro.GetType().GetProperty("Con_Tipo").GetValue(Registro, null)).Replace(" ", "_"));
+                        oEntidade.pCon_ProcurarPor = (string)Registro.GetType().GetProperty("Con_ProcurarPor").GetValue(Registro, null);
+
+                        // Acrescenta o objeto em memória
+                        TipodaLista.InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, Type.DefaultBinder, oLista, new object[] { oEntidade });
+                    }
+                }
+                catch (Exception e)
+                {
+                    aErro = e.Message;
+                }
+
+                return oLista;
+            }
+        }
+
         internal virtual void Contato_Manutencao(IBindingList lContato)
         {
             try

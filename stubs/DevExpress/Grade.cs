@@ -637,6 +637,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsPrint
     {
         public bool UsePrintStyles { get; set; }
+        public bool AutoWidth { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool PrintDetails { get; set; }
         public bool PrintFilterInfo { get; set; }

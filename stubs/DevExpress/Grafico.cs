@@ -119,6 +119,12 @@ namespace DevExpress.XtraCharts
         /// <summary>Kept, not drawn.</summary>
         public AnnotationRepository AnnotationRepository { get; } = new AnnotationRepository();
 
+        /// <summary>The chart's annotations: those of its repository.</summary>
+        public AnnotationRepository Annotations
+        {
+            get { return AnnotationRepository; }
+        }
+
         /// <summary>
         /// The XY diagram of the bar and line series (made when first asked for, or the one set);
         /// null while there are no series and none was set, and for a pie chart.
@@ -851,19 +857,23 @@ namespace DevExpress.XtraCharts
             }
             if (itens.Count == 0)
                 return resto;
-            float linha = FonteTexto.GetHeight(g) + 4;
+            // An entry of several lines (a name with line breaks) is as tall as its lines.
+            float[] alturas = itens.Select(i => i.Key.Split('\n').Length * FonteTexto.GetHeight(g) + 4).ToArray();
             float largura = Math.Min(resto.Width / 2, itens.Max(i => g.MeasureString(i.Key, FonteTexto).Width) + 4 + 10 + 3 * 6);
-            RectangleF caixa = new RectangleF(resto.Right - largura, resto.Top, largura, Math.Min(resto.Height, itens.Count * linha + 8));
+            RectangleF caixa = new RectangleF(resto.Right - largura, resto.Top, largura, Math.Min(resto.Height, alturas.Sum() + 8));
             g.DrawRectangle(Pens.Gainsboro, caixa.X, caixa.Y, caixa.Width, caixa.Height);
             using (Brush texto = new SolidBrush(CorTexto))
             using (StringFormat formato = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap })
-                for (int i = 0; i < itens.Count && caixa.Top + 4 + (i + 1) * linha <= caixa.Bottom + 1; i++)
+            {
+                float y = caixa.Top + 4;
+                for (int i = 0; i < itens.Count && y + alturas[i] <= caixa.Bottom + 1; y += alturas[i], i++)
                 {
-                    float y = caixa.Top + 4 + i * linha;
+                    float linha = FonteTexto.GetHeight(g) + 4;
                     using (Brush marca = new SolidBrush(itens[i].Value))
                         g.FillRectangle(marca, caixa.Left + 6, y + (linha - 10) / 2, 10, 10);
-                    g.DrawString(itens[i].Key, FonteTexto, texto, new RectangleF(caixa.Left + 22, y + 1, caixa.Width - 28, linha), formato);
+                    g.DrawString(itens[i].Key, FonteTexto, texto, new RectangleF(caixa.Left + 22, y + 1, caixa.Width - 28, alturas[i]), formato);
                 }
+            }
             return RectangleF.FromLTRB(resto.Left, resto.Top, caixa.Left - Espaco, resto.Bottom);
         }
 

@@ -4,8 +4,9 @@
 // prints a chart's bitmap on a page (stretched over the printable area when the chart's
 // OptionsPrint.SizeMode is Stretch), with the page-info bricks the caller draws in its area events;
 // a preview window that draws those pages; and PDF export, written here (PDF's standard fonts in
-// WinAnsi, uncompressed; images as RGB, deflated). Paper, orientation and margins are plain
-// properties. Only the members the project calls.
+// WinAnsi, uncompressed; images as RGB, deflated). A composite link puts several links one after
+// the other in one document (detail-area texts, grids and charts). Paper, orientation and margins
+// are plain properties. Only the members the project calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -83,6 +84,15 @@ namespace DevExpress.XtraPrinting
     public class BrickGraphics
     {
         internal readonly List<PageInfoBrick> Bricks = new List<PageInfoBrick>();
+        internal readonly List<TextBrick> Textos = new List<TextBrick>();
+
+        /// <summary>The printable width and height of a page, in page pixels.</summary>
+        public SizeF ClientPageSize { get; internal set; }
+
+        public void DrawBrick(TextBrick brick)
+        {
+            Textos.Add(brick);
+        }
 
         public Font Font { get; set; } = new Font("Arial", 8);
         public Color BackColor { get; set; } = Color.Transparent;
@@ -105,10 +115,62 @@ namespace DevExpress.XtraPrinting
         }
     }
 
+    /// <summary>A text in a rectangle of a detail area (page pixels from the area's top-left).</summary>
+    public class TextBrick
+    {
+        public string Text { get; set; } = "";
+        public Font Font { get; set; } = new Font("Arial", 8);
+        public RectangleF Rect { get; set; }
+        public float BorderWidth { get; set; }
+        public Color BackColor { get; set; } = Color.Transparent;
+        public DevExpress.Utils.HorzAlignment HorzAlignment { get; set; }
+    }
+
+    /// <summary>A link of a composite document: itself or its component.</summary>
+    public class LinkBase
+    {
+    }
+
+    /// <summary>A link whose content is what its CreateDetailArea draws.</summary>
+    public class Link : LinkBase
+    {
+        public event CreateAreaEventHandler CreateDetailArea;
+
+        internal List<TextBrick> Detalhe(SizeF pagina)
+        {
+            BrickGraphics gr = new BrickGraphics { ClientPageSize = pagina };
+            CreateDetailArea?.Invoke(this, new CreateAreaEventArgs(gr));
+            return gr.Textos;
+        }
+    }
+
+    /// <summary>Margins in hundredths of an inch.</summary>
+    public class XtraPageSettings
+    {
+        public int LeftMargin { get; set; } = 100;
+        public int RightMargin { get; set; } = 100;
+        public int TopMargin { get; set; } = 100;
+        public int BottomMargin { get; set; } = 100;
+    }
+
+    public class PrintingDocument
+    {
+        public int AutoFitToPagesWidth { get; set; }
+    }
+
+    public enum PdfJpegImageQuality { Lowest, Low, Medium, High, Highest }
+
+    public class PdfExportOptions
+    {
+        public PdfJpegImageQuality ImageQuality { get; set; } = PdfJpegImageQuality.Highest;
+    }
+
     /// <summary>The document: its pages, as the last CreateDocument of a link on it laid them out.</summary>
     public class PrintingSystem : Component
     {
         public bool ContinuousPageNumbering { get; set; }
+        public XtraPageSettings PageSettings { get; } = new XtraPageSettings();
+        public PrintingDocument Document { get; } = new PrintingDocument();
 
         internal IList<PaginaImpressa> Paginas { get; private set; } = new List<PaginaImpressa>();
 
@@ -135,9 +197,14 @@ namespace DevExpress.XtraPrinting
     /// OptionsPrint.SizeMode Stretch, over the rest of the printable area. CreateMarginalHeaderArea
     /// draws the bricks of the top and bottom margins and of the page header, repeated on every page.
     /// </summary>
-    public class PrintableComponentLink
+    public class PrintableComponentLink : LinkBase
     {
         private readonly PrintingSystem aPs;
+
+        /// <summary>A link for a composite document, whose printing system lays it out.</summary>
+        public PrintableComponentLink() : this(new PrintingSystem())
+        {
+        }
 
         public PrintableComponentLink(PrintingSystem ps)
         {
@@ -276,15 +343,34 @@ namespace DevExpress.XtraPrinting
             }
             float topoGrade = cabecalhoPagina.Count == 0 ? conteudo.Top : cabecalhoPagina.Max(i => i.Area.Bottom) + 6;
 
+            List<PaginaImpressa> paginas = MontaComponente(pagina, conteudo, topoGrade, cabecalhoPagina, false);
+
+            for (int n = 0; n < paginas.Count; n++)
+                foreach (PageInfoBrick brick in aBricks)
+                    if (brick.Modificador != BrickModifier.InnerPageHeader)
+                        paginas[n].Itens.Add(NaMargem(Item(brick, brick.Texto(n + 1, paginas.Count, aCriacao)), brick, brick.Modificador == BrickModifier.MarginalHeader ? cabecalho : rodape));
+            return paginas;
+        }
+
+        /// <summary>
+        /// The link's component laid out from the height topo of its first page: a chart's bitmap
+        /// (narrowed to the page's width when ajustaLargura and it is wider), or the grid's rows
+        /// over as many pages as they need; each page opens with cabecalhoPagina.
+        /// </summary>
+        internal List<PaginaImpressa> MontaComponente(SizeF pagina, RectangleF conteudo, float topo, List<ItemImpresso> cabecalhoPagina, bool ajustaLargura)
+        {
+            float topoPagina = cabecalhoPagina.Count == 0 ? conteudo.Top : cabecalhoPagina.Max(i => i.Area.Bottom) + 6;
             List<PaginaImpressa> paginas = new List<PaginaImpressa>();
             if (aLink.Component is ChartControl grafico)
             {
                 PaginaImpressa p = new PaginaImpressa { Tamanho = pagina };
                 p.Itens.AddRange(cabecalhoPagina);
                 Bitmap imagem = grafico.CopiaBitmap();
-                RectangleF area = RectangleF.FromLTRB(conteudo.Left, topoGrade, conteudo.Right, conteudo.Bottom);
+                RectangleF area = RectangleF.FromLTRB(conteudo.Left, topo, conteudo.Right, conteudo.Bottom);
                 if (grafico.OptionsPrint.SizeMode != PrintSizeMode.Stretch)
                     area.Size = imagem.Size;
+                if (ajustaLargura && area.Width > conteudo.Width)
+                    area.Size = new SizeF(conteudo.Width, area.Height * conteudo.Width / area.Width);
                 p.Itens.Add(new ItemImpresso { Area = area, Imagem = imagem });
                 paginas.Add(p);
             }
@@ -300,7 +386,7 @@ namespace DevExpress.XtraPrinting
                 {
                     PaginaImpressa p = new PaginaImpressa { Tamanho = pagina };
                     p.Itens.AddRange(cabecalhoPagina);
-                    float y = topoGrade;
+                    float y = paginas.Count == 0 ? topo : topoPagina;
                     if (colunas.Count > 0)
                     {
                         Linha(p, colunas.Select(c => string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption).ToArray(), larguras, conteudo.Left, y, alturaCabecalho, FonteCabecalhoGrade, Color.Gainsboro);
@@ -313,11 +399,6 @@ namespace DevExpress.XtraPrinting
                 }
                 while (linha < linhas);
             }
-
-            for (int n = 0; n < paginas.Count; n++)
-                foreach (PageInfoBrick brick in aBricks)
-                    if (brick.Modificador != BrickModifier.InnerPageHeader)
-                        paginas[n].Itens.Add(NaMargem(Item(brick, brick.Texto(n + 1, paginas.Count, aCriacao)), brick, brick.Modificador == BrickModifier.MarginalHeader ? cabecalho : rodape));
             return paginas;
         }
 
@@ -595,6 +676,101 @@ namespace DevExpress.XtraPrinting
     }
 }
 
+namespace DevExpress.XtraPrintingLinks
+{
+    using DevExpress.XtraPrinting;
+
+    public class LinkCollection : System.Collections.ObjectModel.Collection<LinkBase>
+    {
+    }
+
+    /// <summary>
+    /// A document of several links, one after the other on portrait (or Landscape) A4 pages with
+    /// the printing system's margins: a Link's detail area flows on the current page, a
+    /// component's grid or chart (narrowed to the page's width) follows from where the page is,
+    /// and the marginal header area repeats on every page.
+    /// </summary>
+    public class CompositeLink : IDisposable
+    {
+        public CompositeLink(PrintingSystem ps)
+        {
+            PrintingSystem = ps;
+        }
+
+        public PrintingSystem PrintingSystem { get; }
+        public bool Landscape { get; set; }
+        public LinkCollection Links { get; } = new LinkCollection();
+
+        public event CreateAreaEventHandler CreateMarginalHeaderArea;
+
+        private static float Px(int centesimosPolegada)
+        {
+            return centesimosPolegada * 0.96f;
+        }
+
+        public void CreateDocument()
+        {
+            XtraPageSettings m = PrintingSystem.PageSettings;
+            SizeF pagina = Landscape ? new SizeF(Px(1169), Px(827)) : new SizeF(Px(827), Px(1169));
+            RectangleF conteudo = RectangleF.FromLTRB(Px(m.LeftMargin), Px(m.TopMargin), pagina.Width - Px(m.RightMargin), pagina.Height - Px(m.BottomMargin));
+            BrickGraphics margens = new BrickGraphics { ClientPageSize = conteudo.Size };
+            CreateMarginalHeaderArea?.Invoke(this, new CreateAreaEventArgs(margens));
+
+            List<PaginaImpressa> paginas = new List<PaginaImpressa> { new PaginaImpressa { Tamanho = pagina } };
+            float y = conteudo.Top;
+            foreach (LinkBase link in Links)
+            {
+                PaginaImpressa atual = paginas[paginas.Count - 1];
+                if (link is Link)
+                {
+                    List<TextBrick> textos = ((Link)link).Detalhe(conteudo.Size);
+                    float altura = textos.Count == 0 ? 0 : textos.Max(t => t.Rect.Bottom);
+                    if (y + altura > conteudo.Bottom && y > conteudo.Top)
+                    {
+                        paginas.Add(atual = new PaginaImpressa { Tamanho = pagina });
+                        y = conteudo.Top;
+                    }
+                    foreach (TextBrick texto in textos)
+                        atual.Itens.Add(new ItemImpresso
+                        {
+                            Area = new RectangleF(conteudo.Left + texto.Rect.X, y + texto.Rect.Y, Math.Min(texto.Rect.Width, conteudo.Width - texto.Rect.X), texto.Rect.Height),
+                            Texto = texto.Text,
+                            Fonte = texto.Font,
+                            Fundo = texto.BackColor,
+                            Horizontal = texto.HorzAlignment == DevExpress.Utils.HorzAlignment.Center ? BrickAlignment.Center : texto.HorzAlignment == DevExpress.Utils.HorzAlignment.Far ? BrickAlignment.Far : BrickAlignment.Near,
+                            Borda = texto.BorderWidth > 0
+                        });
+                    y += altura;
+                }
+                else if (link is PrintableComponentLink)
+                {
+                    List<PaginaImpressa> componente = new MontadorPaginas((PrintableComponentLink)link, new List<PageInfoBrick>()).MontaComponente(pagina, conteudo, y, new List<ItemImpresso>(), true);
+                    atual.Itens.AddRange(componente[0].Itens);
+                    paginas.AddRange(componente.Skip(1));
+                    PaginaImpressa ultima = paginas[paginas.Count - 1];
+                    y = ultima.Itens.Count == 0 ? conteudo.Top : ultima.Itens.Max(i => i.Area.Bottom) + 10;
+                }
+            }
+            foreach (PaginaImpressa p in paginas)
+                foreach (PageInfoBrick brick in margens.Bricks)
+                    p.Itens.Add(new ItemImpresso { Area = new RectangleF(conteudo.Left + brick.Retangulo.X, brick.Retangulo.Y, brick.Retangulo.Width, brick.Retangulo.Height), Texto = brick.Formato ?? "", Fonte = brick.Fonte, Cor = brick.Cor });
+            PrintingSystem.CarregaPaginas(paginas);
+        }
+
+        /// <summary>Writes the document (laid out now, when it was not yet) to a PDF file.</summary>
+        public void ExportToPdf(string filePath, PdfExportOptions options)
+        {
+            if (PrintingSystem.Paginas.Count == 0 || Links.Count > 0)
+                CreateDocument();
+            PrintingSystem.ExportToPdf(filePath);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
+
 namespace DevExpress.XtraPrinting.Control
 {
     /// <summary>Shows a printing system's pages one under the other, as wide as the control.</summary>
@@ -682,7 +858,7 @@ namespace DevExpress.XtraPrinting.Control
 
 namespace DevExpress.XtraPrinting.Preview
 {
-    /// <summary>The preview window: the pages of PrintControl.PrintingSystem, and a button that exports them to PDF.</summary>
+    /// <summary>The preview window: the pages of PrintControl.PrintingSystem, and a button that exports them to PDF; Esc closes it.</summary>
     public class PrintPreviewRibbonFormEx : Form
     {
         private readonly ToolStripLabel aPaginas = new ToolStripLabel();
@@ -698,6 +874,8 @@ namespace DevExpress.XtraPrinting.Preview
             barra.Items.Add(aPaginas);
             Controls.Add(PrintControl);
             Controls.Add(barra);
+            KeyPreview = true;
+            KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
         }
 
         public PrintControl PrintControl { get; }

@@ -1,8 +1,9 @@
 // Stand-in for SQL Server: rewrites the T-SQL the project and Mono's LINQ to SQL send into
 // PostgreSQL. Only the forms that are actually sent: [brackets] and "quotes" (identifiers fold to
 // lower case), N'' literals, @parameters -> $n, T-SQL type names, IDENTITY, TOP n, CONVERT,
-// ISNULL, COUNT (as int), GETDATE, DATEADD, DATEDIFF, @@IDENTITY, and CREATE FUNCTION /
-// CREATE PROCEDURE in their plainest form (one RETURN expression / one SELECT) as PG functions.
+// ISNULL, COUNT (as int), GETDATE, DATEADD, DATEDIFF, YEAR/MONTH/DAY, @@IDENTITY, and CREATE
+// FUNCTION / CREATE PROCEDURE in their plainest form (one RETURN expression / one SELECT) as PG
+// functions.
 
 using System;
 using System.Collections.Generic;
@@ -347,6 +348,8 @@ namespace SqlServerStandIn
                         case "ISNULL": done = "COALESCE(" + R(args[0]) + ", " + R(args[1]) + ")"; break;
                         case "COUNT": done = "CAST(COUNT(" + Join(Rewrite(t.GetRange(i + 2, close - i - 2), vars)) + ") AS int)"; break;
                         case "GETDATE": done = "CAST(statement_timestamp() AS timestamp)"; break;
+                        // YEAR(d) / MONTH(d) / DAY(d): the date part as an int (the report procedures' months).
+                        case "YEAR": case "MONTH": case "DAY": done = "CAST(EXTRACT(" + k.Text.ToUpperInvariant() + " FROM " + D(args[0]) + ") AS int)"; break;
                         case "DATEADD": done = "(" + D(args[2]) + " + (" + R(args[1]) + ") * INTERVAL '1 " + Unit(args[0]) + "')"; break;
                         case "DATEDIFF":
                             {
