@@ -303,11 +303,139 @@ CREATE TABLE dbo.tblCliente_Endereco (
 )
 GO
 
+-- Equipment. The agent service (013, CYVIREN.Apoio.DAL) creates it at its client's address on its
+-- first inventory (Equ_Codigo = the highest + 1) and keeps the inventory's own data in the columns
+-- after Equ_Departamento: Equ_Nome is the host name, Equ_TAG the asset tag (kept when the hardware
+-- has none), Equ_DataMonitoramento the last time the service answered, Equ_ConectarSocket 'S' when
+-- the equipment must keep a socket connection, Equ_SocketConectado its socket state ('S'/'N').
 CREATE TABLE dbo.tblEquipamento (
     Equ_Codigo INT NOT NULL PRIMARY KEY,
     End_Codigo INT NOT NULL,
     Equ_Nome NVARCHAR(60) NOT NULL,
-    Equ_Departamento NVARCHAR(50) NULL
+    Equ_Departamento NVARCHAR(50) NULL,
+    Equ_ServiceTAG NVARCHAR(50) NULL,
+    Equ_TAG NVARCHAR(50) NULL,
+    Equ_Fabricante NVARCHAR(100) NULL,
+    Equ_Modelo NVARCHAR(100) NULL,
+    Equ_Processador NVARCHAR(100) NULL,
+    Equ_MemoriaMB INT NULL,
+    Equ_VersaoAssistente NVARCHAR(20) NULL,
+    Equ_SO NVARCHAR(100) NULL,
+    Equ_OSArquitetura NVARCHAR(20) NULL,
+    Equ_Usuario NVARCHAR(100) NULL,
+    Equ_IDTeamViewer NVARCHAR(20) NULL,
+    Equ_IDAnyDesk NVARCHAR(20) NULL,
+    Equ_DataInventario DATETIME NULL,
+    Equ_DataMonitoramento DATETIME NULL,
+    Equ_ConectarSocket CHAR(1) NULL,
+    Equ_SocketConectado CHAR(1) NULL
+)
+GO
+
+-- The equipment's network adapters, replaced by each inventory; the service finds its equipment
+-- by one of this machine's MAC addresses (as Windows writes them, e.g. 02:FC:00:00:00:01).
+CREATE TABLE dbo.tblEquipamento_Rede (
+    EqR_Codigo INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    EqR_Descricao NVARCHAR(200) NULL,
+    EqR_MAC NVARCHAR(17) NULL,
+    EqR_IP NVARCHAR(200) NULL,
+    EqR_Atividade CHAR(1) NOT NULL
+)
+GO
+
+-- The rest of the inventory, one row per item: EqI_Categoria is Inicializacao, Compartilhamento,
+-- Seguranca, Disco, Software, LogEventos, StatusHardware or WindowsUpdate; an inventory replaces
+-- the rows of each category it collected.
+CREATE TABLE dbo.tblEquipamento_Inventario (
+    EqI_Codigo INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    EqI_Categoria NVARCHAR(30) NOT NULL,
+    EqI_Item NVARCHAR(MAX) NULL,
+    EqI_Descricao NVARCHAR(MAX) NULL
+)
+GO
+
+-- Which parts of the inventory the service collects on the equipment ('S'/'N'); without a row it
+-- collects all but the event log and Windows Update.
+CREATE TABLE dbo.tblEquipamento_OpcoesInventario (
+    Equ_Codigo INT NOT NULL PRIMARY KEY,
+    EqO_Inicializacao CHAR(1) NOT NULL,
+    EqO_Compartilhamentos CHAR(1) NOT NULL,
+    EqO_Mapeamento CHAR(1) NOT NULL,
+    EqO_Firewall CHAR(1) NOT NULL,
+    EqO_AntiVirus CHAR(1) NOT NULL,
+    EqO_AntiSpyware CHAR(1) NOT NULL,
+    EqO_Software CHAR(1) NOT NULL,
+    EqO_Impressoras CHAR(1) NOT NULL,
+    EqO_Discos CHAR(1) NOT NULL,
+    EqO_LogEventos CHAR(1) NOT NULL,
+    EqO_Email CHAR(1) NOT NULL,
+    EqO_WindowsUpdate CHAR(1) NOT NULL
+)
+GO
+
+-- Notices for the equipment's user (ENT_Informes); the service marks them shown ('S') once it has
+-- popped them up.
+CREATE TABLE dbo.tblInformes (
+    Inf_Codigo INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    Inf_MensagemCompleta NVARCHAR(800) NOT NULL,
+    Inf_Visualizado CHAR(1) NOT NULL
+)
+GO
+
+-- The service's timer intervals in milliseconds: monitoring, socket keep-alive and scheduled
+-- actions. The service reads the first row.
+CREATE TABLE dbo.tblAssistente_Timers (
+    Tim_Codigo INT NOT NULL PRIMARY KEY,
+    Tim_Monitoramento INT NOT NULL,
+    Tim_SocketKeepAlive INT NOT NULL,
+    Tim_Acoes INT NOT NULL
+)
+GO
+
+INSERT INTO dbo.tblAssistente_Timers (Tim_Codigo, Tim_Monitoramento, Tim_SocketKeepAlive, Tim_Acoes) VALUES (1, 60000, 30000, 60000)
+GO
+
+-- Actions the technicians can schedule: a command with its parameters, run after downloading
+-- Aco_ArquivoSuplementarPatchCompleta from the cloud account CCl_Codigo (tblContaCloud) into
+-- Aco_ArquivoSuplementarDiretorioExecucao; 'S'/'N' flags.
+CREATE TABLE dbo.tblAcao (
+    Aco_Codigo INT NOT NULL PRIMARY KEY,
+    Aco_Descricao NVARCHAR(100) NOT NULL,
+    Aco_ComandoExecutar NVARCHAR(MAX) NOT NULL,
+    Aco_ParametrosComando NVARCHAR(MAX) NULL,
+    Aco_ArquivoSuplementarPatchCompleta NVARCHAR(MAX) NULL,
+    Aco_ArquivoSuplementarDiretorioExecucao NVARCHAR(MAX) NULL,
+    Aco_ExecutaComoServico CHAR(1) NOT NULL,
+    Aco_RetornaResultado CHAR(1) NOT NULL,
+    CCl_Codigo INT NULL
+)
+GO
+
+-- An action scheduled on an equipment; pending while EqA_DataExecucao is NULL. The service stores
+-- the run's date and its result file (EqA_ArquivoRetorno, '' when the action gave no output).
+CREATE TABLE dbo.tblEquipamento_Acao (
+    EqA_Codigo INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    Aco_Codigo INT NOT NULL,
+    EqA_DiretorioGerarArquivoRetorno NVARCHAR(MAX) NULL,
+    EqA_UsuarioAcao NVARCHAR(100) NULL,
+    EqA_SenhaAcao NVARCHAR(100) NULL,
+    EqA_SobreporDownload CHAR(1) NOT NULL,
+    EqA_DataExecucao DATETIME NULL,
+    EqA_ArquivoRetorno NVARCHAR(MAX) NULL
+)
+GO
+
+-- VPN addresses an equipment pings; VPN_DataUltimaResposta is the last time one answered.
+CREATE TABLE dbo.tblVPN_Monitorada (
+    VPN_ID INT IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Equ_Codigo INT NOT NULL,
+    VPN_Descricao NVARCHAR(100) NOT NULL,
+    VPN_Endereco NVARCHAR(100) NOT NULL,
+    VPN_DataUltimaResposta DATETIME NULL
 )
 GO
 
