@@ -1,12 +1,13 @@
 #!/bin/bash
 # README's test command: builds the solution and runs the xunit tests under Mono and Xvfb.
-# Needs RabbitMQ and PostgreSQL running on this machine, and Debian's python3-aiosmtpd and
-# python3-pyftpdlib (see .ci/run).
+# Needs PostgreSQL running on this machine, and Debian's python3-aiosmtpd and python3-pyftpdlib
+# (see .ci/run).
 set -e
 cd "$(dirname "$0")/.."
 dotnet build CYVIREN.sln -nologo -v q
 export MONO_IOMAP=all
-export MONO_MESSAGING_PROVIDER=Mono.Messaging.RabbitMQ.RabbitMQMessagingProvider,Mono.Messaging.RabbitMQ
+# The queues (stubs/System.Messaging) in a folder of the run's own.
+export MSMQ_PASTA=$(mktemp -d)
 # Event log in a folder of its own, with the program's source registered beforehand, as its
 # installer does on Windows: under Mono two starts that register it at once collide.
 eventos=$(mktemp -d)

@@ -66,8 +66,8 @@ namespace CYVIREN.Assistente.PlugIn
                 EventLog.WriteEntry("CYVIREN Assistente", "Erro ao Instanciar aplicativo plugin.exe: " + erroAtendimento, EventLogEntryType.Error);
 
             }
-            // Under Mono, System.Messaging's RabbitMQ provider keeps its connection threads running,
-            // so the process is ended here once the window or the command is done.
+            // Ends the process once the window or the command is done. The queues' stand-in
+            // (stubs/System.Messaging) leaves no thread running, so the process would end without it.
             Environment.Exit(0);
         }
 
