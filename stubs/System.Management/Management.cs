@@ -2,9 +2,13 @@
 // WMI exists only on Windows. This unsigned assembly of the same name holds only the members the
 // project calls: ManagementObjectSearcher runs a small WQL evaluator (SELECT * FROM <class>
 // [WHERE ...] with AND, OR, NOT, parentheses, =, !=, <>, <, >, <=, >=, LIKE, IS [NOT] NULL) over
-// objects built from this machine's real state. The only class answered is Win32_NetworkAdapter,
-// one object per NetworkInterface (details from /sys/class/net where present); other classes
-// throw ArgumentException.
+// objects built from this machine's real state. The classes answered are Win32_NetworkAdapter,
+// one object per NetworkInterface (details from /sys/class/net where present), and Win32_Process,
+// one object per process in /proc (ProcessId; SessionId 0 like Windows' services session, or 1 when
+// the process runs on a desktop: DISPLAY or WAYLAND_DISPLAY in its environment), with the methods
+// GetOwner (the real owner: /proc/PID/status Uid -> /etc/passwd; domain: the machine's name) and
+// GetOwnerSid (a local account's SID shape, S-1-5-21-0-0-0-<uid>); other classes throw
+// ArgumentException.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +36,7 @@ namespace System.Management
         {
             var parsed = new WqlQuery(query);
             var rows = WmiClasses.Instances(parsed.ClassName);
-            return new ManagementObjectCollection(rows.Where(r => parsed.Matches(r)).Select(r => new ManagementObject(r)).ToList());
+            return new ManagementObjectCollection(rows.Where(r => parsed.Matches(r)).Select(r => new ManagementObject(parsed.ClassName, r)).ToList());
         }
     }
 
@@ -53,7 +57,7 @@ namespace System.Management
 
     public class ManagementBaseObject
     {
-        private readonly Dictionary<string, object> properties;
+        internal readonly Dictionary<string, object> properties;
 
         internal ManagementBaseObject(Dictionary<string, object> properties)
         {
@@ -75,7 +79,18 @@ namespace System.Management
 
     public class ManagementObject : ManagementBaseObject
     {
-        internal ManagementObject(Dictionary<string, object> properties) : base(properties) { }
+        private readonly string className;
+
+        internal ManagementObject(string className, Dictionary<string, object> properties) : base(properties)
+        {
+            this.className = className;
+        }
+
+        /// <summary>Runs a method of the object's class: the out parameters fill args in order, as far as args is long; returns the method's ReturnValue.</summary>
+        public object InvokeMethod(string methodName, object[] args)
+        {
+            return WmiClasses.Invoke(className, properties, methodName, args ?? new object[0]);
+        }
     }
 
     /// <summary>The WMI classes answered, built from this machine's state.</summary>
@@ -85,7 +100,69 @@ namespace System.Management
         {
             if (string.Equals(className, "Win32_NetworkAdapter", StringComparison.OrdinalIgnoreCase))
                 return NetworkAdapters();
-            throw new ArgumentException("Invalid class: '" + className + "' is not answered by this WMI stand-in (only Win32_NetworkAdapter).");
+            if (string.Equals(className, "Win32_Process", StringComparison.OrdinalIgnoreCase))
+                return Processes();
+            throw new ArgumentException("Invalid class: '" + className + "' is not answered by this WMI stand-in (only Win32_NetworkAdapter and Win32_Process).");
+        }
+
+        /// <summary>Win32_Process.GetOwner (User, Domain) and GetOwnerSid (Sid): 0 on success, 8 (unknown failure) when the process is gone or its uid has no name.</summary>
+        internal static object Invoke(string className, Dictionary<string, object> row, string methodName, object[] args)
+        {
+            bool owner = string.Equals(methodName, "GetOwner", StringComparison.OrdinalIgnoreCase);
+            if (!string.Equals(className, "Win32_Process", StringComparison.OrdinalIgnoreCase)
+                || !(owner || string.Equals(methodName, "GetOwnerSid", StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("Invalid method: '" + methodName + "' of '" + className + "' is not answered by this WMI stand-in.");
+
+            string uid = null;
+            try
+            {
+                uid = File.ReadAllLines("/proc/" + row["ProcessId"] + "/status").Where(l => l.StartsWith("Uid:"))
+                    .Select(l => l.Split(new[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]).FirstOrDefault();
+            }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
+            if (uid == null)
+                return 8u;
+
+            if (!owner)
+            {
+                if (args.Length > 0) args[0] = "S-1-5-21-0-0-0-" + uid;
+                return 0u;
+            }
+            string user = File.ReadAllLines("/etc/passwd").Select(l => l.Split(':')).Where(f => f.Length > 2 && f[2] == uid)
+                .Select(f => f[0]).FirstOrDefault();
+            if (user == null)
+                return 8u;
+            if (args.Length > 0) args[0] = user;
+            if (args.Length > 1) args[1] = Environment.MachineName;
+            return 0u;
+        }
+
+        private static List<Dictionary<string, object>> Processes()
+        {
+            var list = new List<Dictionary<string, object>>();
+            foreach (string dir in Directory.GetDirectories("/proc"))
+            {
+                uint pid;
+                if (!uint.TryParse(Path.GetFileName(dir), NumberStyles.None, CultureInfo.InvariantCulture, out pid))
+                    continue;
+                bool desktop = false;
+                try
+                {
+                    // a kernel thread (empty command line) has no environment to read
+                    desktop = File.ReadAllText(Path.Combine(dir, "cmdline")).Length > 0
+                        && File.ReadAllText(Path.Combine(dir, "environ")).Split('\0').Select(v => v.Split(new[] { '=' }, 2))
+                            .Any(v => v.Length == 2 && v[1] != "" && (v[0] == "DISPLAY" || v[0] == "WAYLAND_DISPLAY"));
+                }
+                catch (IOException) { }                   // gone meanwhile
+                catch (UnauthorizedAccessException) { }   // another user's process: no desktop seen
+                list.Add(new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+                {
+                    ["ProcessId"] = pid,
+                    ["SessionId"] = desktop ? 1u : 0u,
+                });
+            }
+            return list;
         }
 
         private static List<Dictionary<string, object>> NetworkAdapters()
