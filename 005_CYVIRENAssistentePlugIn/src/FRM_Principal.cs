@@ -129,9 +129,13 @@ namespace CYVIREN.Assistente.PlugIn
                 else
                 {
                     string texto = corpo.ToString().TrimEnd();
+                    // The service repeats its status on the Assistente queue with every line it
+                    // logs: the log shows it again only when it changes.
+                    bool repetida = mq == aFilasServico[1] && texto == aUltimaMensagemAgente;
                     if (mq == aFilasServico[1])
                         aUltimaMensagemAgente = texto;
-                    BeginInvoke(new Action<string>(TrataLinha), texto);
+                    if (!repetida)
+                        BeginInvoke(new Action<string>(TrataLinha), texto);
                 }
             }
             catch (Exception ex)

@@ -16,8 +16,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using SocketEnumerador;
 using CYVIREN.Apoio;
-using CYVIREN.FrameWork.Biblioteca.Funcoes.String;
-using CYVIREN.FrameWork.Biblioteca.Funcoes.File;
 using CYVIREN.FrameWork.Biblioteca.Funcoes.Data;
 using CYVIREN.Assistente.Cloud;
 

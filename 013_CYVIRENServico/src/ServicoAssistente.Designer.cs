@@ -1,0 +1,23 @@
+namespace CYVIREN.Servico
+{
+    partial class ServicoAssistente
+    {
+        /// <summary>
+        /// Componentes do serviço.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            this.ServiceName = "CYVIREN Assistente";
+        }
+    }
+}
