@@ -31,8 +31,13 @@ ftp=$!
 export SHARPBOX_PASTA="$(mktemp -d)"
 export MONO_REGISTRY_PATH="$(mktemp -d)"
 export PATH="$PWD/stubs/msiexec:$PATH"
-trap 'kill $sqlserver $smtp $ftp 2>/dev/null' EXIT
-for porta in 14330 8025 2121; do for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null && break; sleep 0.2; done; done
+# For the service (see README): Windows' queue service process and the internet address page.
+stubs/System.Messaging/mqsvc &
+mqsvc=$!
+/usr/bin/python3 stubs/IPWAN/ipwan.py 8090 &
+ipwan=$!
+trap 'kill $sqlserver $smtp $ftp $mqsvc $ipwan 2>/dev/null' EXIT
+for porta in 14330 8025 2121 8090; do for _ in $(seq 1 100); do (exec 3<>/dev/tcp/127.0.0.1/$porta) 2>/dev/null && break; sleep 0.2; done; done
 resultado=$(mktemp --suffix=.xml)
 status=0
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$pacotes/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \

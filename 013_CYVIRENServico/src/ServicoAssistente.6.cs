@@ -127,8 +127,8 @@ namespace CYVIREN.Servico
         }
 
         /// <summary>
-        /// Primeiro inventário do equipamento, com as opções gravadas para ele (ou todas, menos log
-        /// de eventos e Windows Update, quando ainda não tem); depois configura os timers. Sem
+        /// Primeira execução: identifica o equipamento, faz a atualização de inventário (informes,
+        /// versão e inventário com as opções do equipamento) e configura os timers. Sem
         /// identificar o equipamento, tenta de novo em 5 minutos.
         /// </summary>
         private void TExecutaInventarioPrimeiraVez_Elapsed(object sender, ElapsedEventArgs e)
@@ -140,22 +140,16 @@ namespace CYVIREN.Servico
 
                 AtualizaDadosSocket(true);
 
-                Nullable<Inventariado> OpcoesInventario = null;
                 Sistema = clBiblioteca.InformacoesdoSistema();
                 if (Sistema != null)
                 {
                     Rede = clBiblioteca.InformacoesdaRede(Sistema.Value.SO);
-                    if (oDAL.SelecionaCodigoEquipamento(Rede) && oDAL.Equ_Codigo != null)
-                        OpcoesInventario = oDAL.SelecionaDadosInventario();
+                    oDAL.SelecionaCodigoEquipamento(Rede);
                 }
 
-                bool Realizado;
-                if (OpcoesInventario == null)
-                    Realizado = ExecutaInventario(true, true, true, true, true, true, true, true, true, false, true, false);
-                else
-                    Realizado = ExecutaInventario(OpcoesInventario.Value.InvantarioInicializacao, OpcoesInventario.Value.InventarioCompartilhamentos, OpcoesInventario.Value.InvantarioMapeamento, OpcoesInventario.Value.InventarioFirewall, OpcoesInventario.Value.InventarioAntiVirus, OpcoesInventario.Value.InventarioAntiSpyware, OpcoesInventario.Value.InvantarioSoftware, OpcoesInventario.Value.InventarioImpressoras, OpcoesInventario.Value.InventarioDiscos, OpcoesInventario.Value.InventarioLogEventos, OpcoesInventario.Value.InventarioEmail, OpcoesInventario.Value.InventarioWindowsUpdate);
+                TAtualizaInventario_Elapsed(null, null);
 
-                if (!Realizado || oDAL.Equ_Codigo == null)
+                if (oDAL.Equ_Codigo == null)
                     TExecutaInventarioPrimeiraVez.Start();
 
                 AtualizaTimers();
