@@ -129,7 +129,11 @@ namespace CYVIREN.Testes
             return null;
         }
 
-        /// <summary>Stops the service as the README does (kill of the process in its lock file), then the plug-in.</summary>
+        /// <summary>
+        /// Stops the service as the README does (kill of the process in its lock file), then the
+        /// plug-ins: the one Inicia started and any its watchdog started (a timer may start one again
+        /// while the service stops).
+        /// </summary>
         public void Dispose()
         {
             if (aServico != null && !aServico.HasExited)
@@ -140,6 +144,8 @@ namespace CYVIREN.Testes
             }
             if (aPlugIn != null && !aPlugIn.HasExited)
                 Apoio.Encerra(aPlugIn);
+            foreach (Process plugIn in Process.GetProcessesByName("CYVIREN.Assistente.PlugIn"))
+                Apoio.Encerra(plugIn);
         }
     }
 }

@@ -4,6 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
+using CYVIREN.Assistente.PlugIn;
+using CYVIREN.FrameWork.Biblioteca.Funcoes.Data;
+using DevExpress.XtraGrid.Views.Base;
+using Microsoft.Win32;
 using Xunit;
 
 namespace CYVIREN.Testes
@@ -63,6 +68,20 @@ namespace CYVIREN.Testes
             }
         }
 
+        /// <summary>
+        /// A value of the registry the service writes, read from Mono's registry folder
+        /// (MONO_REGISTRY_PATH): this process's own Registry keeps the keys it read before.
+        /// </summary>
+        internal static string Registro(string chave, string nome)
+        {
+            string arquivo = Path.Combine(new[] { Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), "LocalMachine" }
+                .Concat(chave.ToLowerInvariant().Split('\\')).Concat(new[] { "values.xml" }).ToArray());
+            if (!File.Exists(arquivo))
+                return null;
+            XElement valor = XDocument.Load(arquivo).Root.Elements("value").FirstOrDefault(v => (string)v.Attribute("name") == nome);
+            return valor == null ? null : valor.Value;
+        }
+
         #endregion
 
         [Fact]
@@ -85,6 +104,177 @@ namespace CYVIREN.Testes
             }
             // Stopped: OnStop ends the plug-in too.
             Assert.True(plugIn.WaitForExit(15000));
+        }
+
+        [Fact]
+        public void MudaPermissaoGravaPercComAHoraDoServidorERevoga()
+        {
+            using (Servico servico = new Servico())
+            {
+                servico.Inicia();
+                string perc = Path.Combine(servico.Instalacao, "Perc.xml");
+                string grupo = Path.Combine(servico.Grupos, "Administrators");
+
+                servico.Envia("MudaPermissao|ana|True");
+                Assert.NotNull(servico.Aguarda("Controle de concessão registrado. Permissão será revogada em 1 hora."));
+                XElement xml = XDocument.Load(perc).Root;
+                Assert.Equal("ana", (string)xml.Element("Login"));
+                Assert.True(Math.Abs((DateTime.Parse((string)xml.Element("Data")) - FuncoesData.PegaDataServidor(BancoTestes.Conexao)).TotalMinutes) < 1);
+                Assert.Contains("ana", File.ReadAllLines(grupo));
+
+                servico.Envia("MudaPermissao|ana|False");
+                Assert.NotNull(servico.Aguarda("A permissão do usuário será revogada ao fazer logoff."));
+                Assert.False(File.Exists(perc));
+                Assert.DoesNotContain("ana", File.ReadAllLines(grupo));
+            }
+        }
+
+        [Fact]
+        public void ComandosUSBGravamOsValoresDoRegistro()
+        {
+            using (Servico servico = new Servico())
+            {
+                servico.Inicia();
+                string[][] casos =
+                {
+                    new[] { "USB_disableAllStorageDevices", "USB desabilitada", @"SYSTEM\CurrentControlSet\Services\USBSTOR", "Start", "4" },
+                    new[] { "USB_enableAllStorageDevices", "USB habilitada", @"SYSTEM\CurrentControlSet\Services\USBSTOR", "Start", "3" },
+                    new[] { "USB_enableWriteProtect", "USB somente leitura", @"SYSTEM\CurrentControlSet\Control\StorageDevicePolicies", "WriteProtect", "1" },
+                    new[] { "USB_disableWriteProtect", "USB leitura e gravação", @"SYSTEM\CurrentControlSet\Control\StorageDevicePolicies", "WriteProtect", "0" }
+                };
+                foreach (string[] caso in casos)
+                {
+                    servico.Envia(caso[0]);
+                    Assert.NotNull(servico.Aguarda(caso[1]));
+                    Assert.Equal(caso[4], Registro(caso[2], caso[3]));
+                }
+            }
+        }
+
+        [Fact]
+        public void AtualizaJavaMarcaACompatibilidadeOuAvisaQueNaoAchou()
+        {
+            using (Servico servico = new Servico())
+            {
+                servico.Inicia();
+                servico.Envia("AtualizaJava");
+                Assert.NotNull(servico.Aguarda("Não foi encontrado o caminho para atualização do Java em seu computador"));
+
+                // Windows has the compatibility layers' key; the updater is installed now.
+                string camada = @"SOFTWARE\Wow6432Node\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers";
+                Registry.LocalMachine.CreateSubKey(camada).Close();
+                string atualizador = Path.Combine(servico.ArquivosComuns, "Java", "Java Update", "jucheck.exe");
+                Directory.CreateDirectory(Path.GetDirectoryName(atualizador));
+                File.WriteAllText(atualizador, "");
+                servico.Envia("AtualizaJava");
+                Assert.NotNull(servico.Aguarda("Instrução para atualização do java foi concluida."));
+                Assert.Equal("WIN2000", Registro(camada, servico.ArquivosComuns + @"\Java\Java Update\jucheck.exe"));
+            }
+        }
+
+        [Fact]
+        public void PegaIPWANRespondeOEnderecoDaPagina()
+        {
+            using (Servico servico = new Servico())
+            {
+                servico.Inicia();
+                servico.Envia("PegaIPWAN");
+                Assert.NotNull(servico.Aguarda("IP da Internet: 127.0.0.1"));
+            }
+        }
+
+        [Fact]
+        public void InformesDoEquipamentoVaoParaAJanelaDoPlugIn()
+        {
+            BancoTestes.Executa("INSERT INTO dbo.tblInformes (Equ_Codigo, Inf_MensagemCompleta, Inf_Visualizado) VALUES (1, 'Manutenção da rede no sábado', 'N'), (1, 'Troca do nobreak', 'S'), (2, 'De outro equipamento', 'N')");
+            using (Servico servico = new Servico(filasDoTeste: true))
+                tela.Executa(principal =>
+                {
+                    servico.Inicia();
+                    // The inventory update at the start sends the notices not yet shown, as alerts.
+                    Assert.True(Apoio.Aguarda(() => Application.OpenForms.OfType<Form>().Any(f => f.Text == "Informe"
+                        && f.Controls.OfType<Label>().Any(l => l.Text == "Manutenção da rede no sábado")), 60000));
+                    Assert.Equal("S", Consulta("SELECT Inf_Visualizado FROM dbo.tblInformes WHERE Inf_MensagemCompleta = 'Manutenção da rede no sábado'"));
+
+                    // The Informes window asks the service and lists all the equipment's notices.
+                    principal.MainMenuStrip.Items["miInformes"].PerformClick();
+                    FRM_Informes informes = Application.OpenForms.OfType<FRM_Informes>().Last();
+                    Assert.True(Apoio.Aguarda(() => Apoio.Controle<TextBox>(principal, "txtLog").Text.Contains("InformesLista|Troca do nobreak"), 30000));
+                    Apoio.Controles(informes).OfType<Button>().First(b => b.Text == "Buscar").PerformClick();
+                    ColumnView vista = (ColumnView)Apoio.Controles(informes).OfType<DevExpress.XtraGrid.GridControl>().First().MainView;
+                    string[] listados = Enumerable.Range(0, vista.RowCount).Select(i => vista.GetRowCellDisplayText(i, vista.Columns[0])).ToArray();
+                    Assert.Contains("Manutenção da rede no sábado", listados);
+                    Assert.Contains("Troca do nobreak", listados);
+                    Assert.DoesNotContain("De outro equipamento", listados);
+                    informes.Close();
+                    foreach (Form alerta in Application.OpenForms.OfType<Form>().Where(f => f.Text == "Informe").ToList())
+                        alerta.Close();
+                });
+        }
+
+        [Fact]
+        public void InventarioCompletoGravaAsPartesEscolhidasEPedeAsDoPlugIn()
+        {
+            using (RegistryKey chave = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\WindowsUpdate\Auto Update"))
+                chave.SetValue("AUOptions", 4);
+            using (Servico servico = new Servico())
+            {
+                servico.Inicia();
+                Assert.NotNull(servico.Aguarda("Inventário realizado com sucesso."));
+                // The first inventory leaves Windows Update out.
+                Assert.Equal(0L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate'")));
+
+                // Inicialização, Mapeamentos, Impressoras, Discos, E-mail and Windows Update, as the plug-in sends them.
+                servico.Envia("RealizaInventarioCompletoTrue|False|True|False|False|False|False|True|True|False|True|True");
+                Assert.NotNull(servico.Aguarda("Inventário Completo realizado com sucesso."));
+                Assert.Equal("4", Consulta("SELECT EqI_Descricao FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate' AND EqI_Item = 'AUOptions'"));
+                Assert.Equal(Environment.MachineName, Consulta("SELECT Equ_Nome FROM dbo.tblEquipamento WHERE Equ_Codigo = 1"));
+                string pedidos = "";
+                while (servico.Aguarda("RealizaInventario", 5, "Assistente") is string pedido)
+                    pedidos += pedido + "\n";
+                Assert.Contains("RealizaInventarioMapeamentos|1", pedidos);
+                Assert.Contains("RealizaInventarioImpressoras|1", pedidos);
+                Assert.Contains("RealizaInventarioEmail|1", pedidos);
+
+                servico.Envia("RealizaInventario");
+                Assert.NotNull(servico.Aguarda("Comando de correção de alertas executado com sucesso."));
+            }
+        }
+
+        [Fact]
+        public void AtualizaVersaoAchaAVersaoMaisNovaEAvisa()
+        {
+            using (RegistryKey chave = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CYVIREN Assistente"))
+            {
+                chave.SetValue("DisplayName", "CYVIREN Assistente");
+                chave.SetValue("DisplayVersion", "3.2.1");
+            }
+            using (Servico servico = new Servico())
+            {
+                foreach (string versao in new[] { "3.2.1", "3.10.0", "notas" })
+                    Directory.CreateDirectory(Path.Combine(servico.Instalacao, "Versoes", versao));
+                servico.Inicia();
+                servico.Envia("AtualizaVersao");
+                Assert.NotNull(servico.Aguarda("Nova versão 3.10.0 do Assistente disponível. Iniciando atualização..."));
+                // The inventory then reports the newest version.
+                servico.Envia("RealizaInventario");
+                Assert.NotNull(servico.Aguarda("Versão: 3.10.0", 60, "Assistente"));
+            }
+        }
+
+        [Fact]
+        public void VigiaIniciaOPlugInMinimizadoQuandoNaoEstaAberto()
+        {
+            using (Servico servico = new Servico())
+            {
+                // The plug-in installed where the watchdog looks for it, as exemplo/ holds it.
+                Process.Start("ln", "-s \"" + Path.Combine(Apoio.Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.instalado.sh") + "\" \""
+                    + Path.Combine(servico.Instalacao, "CYVIREN.Assistente.PlugIn.exe") + "\"").WaitForExit();
+                servico.Inicia(plugIn: false);
+                Process plugIn = null;
+                Assert.True(Apoio.Aguarda(() => (plugIn = Process.GetProcessesByName("CYVIREN.Assistente.PlugIn").FirstOrDefault()) != null, 60000));
+                Assert.EndsWith("CYVIREN.Assistente.PlugIn.exe\0/min\0", File.ReadAllText("/proc/" + plugIn.Id + "/cmdline"));
+            }
         }
     }
 }
