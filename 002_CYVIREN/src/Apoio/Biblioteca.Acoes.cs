@@ -81,10 +81,10 @@ namespace CYVIREN.Apoio
         }
 
         /// <summary>
-        /// Começa a baixar do FTP a lista que PreparaDownloadFTP já montou em ftp e volta sem esperar
-        /// (ftp.pDownloadEmAndamento e ftp.pProgressoDownload mostram o andamento). Quando o download
-        /// termina, uma thread à parte executa a ação; se o download falhar, o erro vai para
-        /// oListaLogErros e a ação não é executada. Devolve falso se o download não pôde começar.
+        /// Baixa do FTP a lista que PreparaDownloadFTP já montou em ftp (Download_FTP, numa thread à
+        /// parte: ftp.pDownloadEmAndamento e ftp.pProgressoDownload mostram o andamento), espera o fim
+        /// e executa a ação, de modo que pRetornoComando já tem a saída quando volta. Se o download
+        /// falhar, o erro vai para oListaLogErros e a ação não é executada.
         /// </summary>
         public bool ExecutaAcao(ref ComandosAcoes oComandosAcoes, ref FtpClient ftp)
         {
@@ -94,30 +94,12 @@ namespace CYVIREN.Apoio
             if (!Download_FTP(ref ftp))
                 return false;
 
-            ComandosAcoes oAcao = oComandosAcoes;
-            FtpClient oFtp = ftp;
-            try
-            {
-                Thread oThread = new Thread(() =>
-                {
-                    do
-                        Thread.Sleep(500);
-                    while (oFtp.pDownloadEmAndamento);
+            while (ftp.pDownloadEmAndamento)
+                Thread.Sleep(500);
 
-                    if (oFtp.pErro != "")
-                        ErroAcao("Download do FTP: " + oFtp.pErro);
-                    else
-                        ExecutaComandoAcao(oAcao);
-                });
-                oThread.IsBackground = true;
-                oThread.Name = "Ação após download FTP";
-                oThread.Start();
-                return true;
-            }
-            catch (Exception e)
-            {
-                return ErroAcao("Erro ao aguardar o download do FTP: " + e.Message);
-            }
+            if (ftp.pErro != "")
+                return ErroAcao("Download do FTP: " + ftp.pErro);
+            return ExecutaComandoAcao(oComandosAcoes);
         }
 
         /// <summary>
