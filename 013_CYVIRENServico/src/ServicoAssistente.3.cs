@@ -103,7 +103,7 @@ namespace CYVIREN.Servico
                     {
                         string linhaArovacao = dado;
                         // With more than 20 characters, Substring(20), Substring(0, 10) and
-                        // Substring(6, 10) further down cannot run past the end of the line.
+                        // Substring(6, 13) further down cannot run past the end of the line.
                         if (linhaArovacao.Length > 20)
                         {
                             // This tests anywhere in the line. The branch that creates the record
@@ -187,11 +187,10 @@ namespace CYVIREN.Servico
                                     // below reuses this record rather than creating a substitute.
                                     nomeTarefaAnterior = oBackup.pEBL_NomeTarefa;
 
-                                    // Substring(6, 10) takes the year plus the next six
-                                    // characters. "25/06/2013 21:00:05" becomes "06/25/2013
-                                    // 21:00", so seconds are dropped. The result is parsed with
-                                    // the current culture.
-                                    vDataComTraco = linhaArovacao.Substring(3, 2) + "/" + linhaArovacao.Substring(0, 2) + "/" + linhaArovacao.Substring(6, 10);
+                                    // Substring(6, 13) takes the year and the time.
+                                    // "25/06/2013 21:00:05" becomes "06/25/2013 21:00:05". The
+                                    // result is parsed with the current culture.
+                                    vDataComTraco = linhaArovacao.Substring(3, 2) + "/" + linhaArovacao.Substring(0, 2) + "/" + linhaArovacao.Substring(6, 13);
                                     vDataInicial = Convert.ToDateTime(vDataComTraco);
 
                                     oBackup.pEBL_DataExecucao = vDataInicial;
@@ -223,7 +222,7 @@ namespace CYVIREN.Servico
 
                                     // The same field swap as for the start time, so both ends are
                                     // read the same way and their difference is consistent.
-                                    vDataComTraco = linhaArovacao.Substring(3, 2) + "/" + linhaArovacao.Substring(0, 2) + "/" + linhaArovacao.Substring(6, 10);
+                                    vDataComTraco = linhaArovacao.Substring(3, 2) + "/" + linhaArovacao.Substring(0, 2) + "/" + linhaArovacao.Substring(6, 13);
                                     vDataFinal = Convert.ToDateTime(vDataComTraco);
 
                                     // The result can be negative if the end parses earlier than

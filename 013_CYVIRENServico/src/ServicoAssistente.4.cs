@@ -64,7 +64,7 @@ namespace CYVIREN.Servico
                     try
                     {
                         // Busca arquivo de log por data atual
-                        if (ArquivoEncontrado.Replace(Diretorio, "").Substring(0, 10) == DataVerificar)
+                        if (Path.GetFileName(ArquivoEncontrado).Substring(0, 10) == DataVerificar)
                         {
                             RegistraMonitoramento("Encontrado arquivo de backup para data de  " + DataVerificar.ToString());
                             CaminhoLog = ArquivoEncontrado;
