@@ -354,9 +354,10 @@ namespace CYVIREN.Servico
         }
 
         /// <summary>
-        /// O que chega de um equipamento: o teste de conexão é descartado, o chat é mostrado, um
-        /// envelope para outro equipamento conectado a este servidor é repassado a ele e o resto vai
-        /// para a fila de comandos, onde MQComandosPlugin_Receive o atende.
+        /// O que chega de um equipamento: o teste de conexão é descartado, um envelope para outro
+        /// equipamento conectado a este servidor é repassado a ele, o chat e a mensagem que chegaram
+        /// ao destino são mostrados (a fila os mandaria de volta) e o resto vai para a fila de
+        /// comandos, onde MQComandosPlugin_Receive o atende.
         /// </summary>
         private void TrataRecebidoSocket(string Texto, Equipamento oOrigem)
         {
@@ -377,18 +378,16 @@ namespace CYVIREN.Servico
                     if (oComando is TesteConexaoSocket)
                         continue;
 
-                    if (oComando is Chat)
-                    {
-                        RegistraMonitoramento("Chat - " + ((Chat)oComando).pTitulo + ": " + ((Chat)oComando).pMensagem);
-                        continue;
-                    }
-
                     Equipamento oDestino = null;
                     if (oOrigem != null && oServer != null)
                         oDestino = oServer.pListaEquipamentosConectados.Find(eq => eq != oOrigem && eq.pEqu_Codigo == oComando.pEqu_CodigoDestino);
 
                     if (oDestino != null)
                         EnviaComandoClienteSocket(RegrasComunicacao.GeraComando(oComando), oDestino);
+                    else if (oComando is Chat)
+                        RegistraMonitoramento("Chat - " + ((Chat)oComando).pTitulo + ": " + ((Chat)oComando).pMensagem);
+                    else if (oComando is Mensagem)
+                        RegistraMonitoramento(((Mensagem)oComando).pTextoTransmitido);
                     else
                         MQComandosPlugin.Send(RegrasComunicacao.GeraComando(oComando));
                 }

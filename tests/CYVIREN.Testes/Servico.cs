@@ -34,9 +34,10 @@ namespace CYVIREN.Testes
 
         /// <summary>
         /// An App.config with the test database, the client of the example (CPF/CNPJ
-        /// 12.345.678/0001-90, address 1), the IPWAN stand-in and the socket settings given.
+        /// 12.345.678/0001-90, address 1), the IPWAN stand-in and the socket settings given; conexao:
+        /// another database than the test's.
         /// </summary>
-        public Servico(string appSettings = "", bool filasDoTeste = false)
+        public Servico(string appSettings = "", bool filasDoTeste = false, string conexao = null)
         {
             string raiz = Path.Combine(Path.GetTempPath(), "servico-" + Guid.NewGuid().ToString("N"));
             ProgramFiles = Path.Combine(raiz, "ProgramFiles");
@@ -52,7 +53,7 @@ namespace CYVIREN.Testes
 
             Criptografia cripto = new Criptografia();
             File.WriteAllText(Path.Combine(Instalacao, "App.config"), "<configuration><appSettings>"
-                + "<add key=\"ConnectionString\" value=\"" + BancoTestes.Conexao + "\" />"
+                + "<add key=\"ConnectionString\" value=\"" + (conexao ?? BancoTestes.Conexao) + "\" />"
                 + "<add key=\"Identificacao\" value=\"" + cripto.Encriptar("12.345.678/0001-90") + "\" />"
                 + "<add key=\"Complemento\" value=\"" + cripto.Encriptar("1") + "\" />"
                 + "<add key=\"EnderecoIPWAN\" value=\"http://127.0.0.1:8090/\" />"
