@@ -70,7 +70,8 @@ namespace CYVIREN.Testes
 
         /// <summary>
         /// A value of the registry the service writes, read from Mono's registry folder
-        /// (MONO_REGISTRY_PATH): this process's own Registry keeps the keys it read before.
+        /// (MONO_REGISTRY_PATH), where Mono saves a changed key a moment later: this process's own
+        /// Registry keeps the keys it read before.
         /// </summary>
         internal static string Registro(string chave, string nome)
         {
@@ -146,7 +147,7 @@ namespace CYVIREN.Testes
                 {
                     servico.Envia(caso[0]);
                     Assert.NotNull(servico.Aguarda(caso[1]));
-                    Assert.Equal(caso[4], Registro(caso[2], caso[3]));
+                    Assert.True(Apoio.Aguarda(() => Registro(caso[2], caso[3]) == caso[4], 10000), caso[0] + ": " + Registro(caso[2], caso[3]));
                 }
             }
         }
@@ -168,7 +169,7 @@ namespace CYVIREN.Testes
                 File.WriteAllText(atualizador, "");
                 servico.Envia("AtualizaJava");
                 Assert.NotNull(servico.Aguarda("Instrução para atualização do java foi concluida."));
-                Assert.Equal("WIN2000", Registro(camada, servico.ArquivosComuns + @"\Java\Java Update\jucheck.exe"));
+                Assert.True(Apoio.Aguarda(() => Registro(camada, servico.ArquivosComuns + @"\Java\Java Update\jucheck.exe") == "WIN2000", 10000));
             }
         }
 
