@@ -158,11 +158,11 @@ namespace DevExpress.XtraPrinting
         public int AutoFitToPagesWidth { get; set; }
     }
 
-    public enum PdfJpegImageQuality { Lowest, Low, Medium, High, Highest }
+    public enum PdfJpegImageQuality { High }
 
     public class PdfExportOptions
     {
-        public PdfJpegImageQuality ImageQuality { get; set; } = PdfJpegImageQuality.Highest;
+        public PdfJpegImageQuality ImageQuality { get; set; }
     }
 
     /// <summary>The document: its pages, as the last CreateDocument of a link on it laid them out.</summary>

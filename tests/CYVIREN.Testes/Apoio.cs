@@ -12,6 +12,7 @@ using System.Threading;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using CYVIREN.Assistente.PlugIn;
+using DevExpress.XtraPrinting.Preview;
 using Xunit;
 
 namespace CYVIREN.Testes
@@ -99,6 +100,30 @@ namespace CYVIREN.Testes
             };
             inicio.EnvironmentVariables["ProgramFiles(x86)"] = Path.Combine(Raiz, "exemplo");
             return Process.Start(inicio);
+        }
+
+        /// <summary>
+        /// Runs acao while a timer waits for the modal print preview, exports its document to a
+        /// PDF and closes it; returns the PDF's path.
+        /// </summary>
+        public static string ImprimeNaVisualizacao(Action acao)
+        {
+            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            using (System.Windows.Forms.Timer relogio = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                relogio.Tick += (s, e) =>
+                {
+                    PrintPreviewRibbonFormEx previa = Application.OpenForms.OfType<PrintPreviewRibbonFormEx>().FirstOrDefault(f => f.Visible);
+                    if (previa == null)
+                        return;
+                    relogio.Stop();
+                    previa.PrintControl.PrintingSystem.ExportToPdf(pdf);
+                    previa.Close();
+                };
+                relogio.Start();
+                acao();
+            }
+            return pdf;
         }
 
         /// <summary>All the controls inside a control, at any depth.</summary>

@@ -39,6 +39,29 @@ namespace CYVIREN.Testes
             }
         }
 
+        /// <summary>The first value a query gives.</summary>
+        internal static object Consulta(string sql, params object[] valores)
+        {
+            using (SqlConnection conexao = new SqlConnection(Conexao))
+            using (SqlCommand comando = new SqlCommand(sql, conexao))
+            {
+                for (int i = 0; i < valores.Length; i++)
+                    comando.Parameters.AddWithValue("@p" + i, valores[i]);
+                conexao.Open();
+                return comando.ExecuteScalar();
+            }
+        }
+
+        /// <summary>The MAC the programs read for this machine, through the WMI stand-in.</summary>
+        internal static string MacDesteEquipamento()
+        {
+            var busca = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE Manufacturer != 'Microsoft' AND NOT PNPDeviceID LIKE 'ROOT\\\\%'");
+            foreach (System.Management.ManagementObject adaptador in busca.Get())
+                if (adaptador["MACAddress"] != null)
+                    return adaptador["MACAddress"].ToString();
+            return "";
+        }
+
         private static void CriaContas()
         {
             Executa("DELETE FROM dbo.tblContaCloud");

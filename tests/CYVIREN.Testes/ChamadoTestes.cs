@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CYVIREN.Assistente.Chamado;
 using CYVIREN.Assistente.PlugIn;
 using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting.Preview;
 using Xunit;
 using VisaoGrade = CYVIREN.FrameWork.GridControl.GridView;
 
@@ -34,16 +32,6 @@ namespace CYVIREN.Testes
 
         #region Dados
 
-        /// <summary>The MAC the ticket DAL reads for this machine, through the WMI stand-in.</summary>
-        private static string MacDesteEquipamento()
-        {
-            var busca = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE Manufacturer != 'Microsoft' AND NOT PNPDeviceID LIKE 'ROOT\\\\%'");
-            foreach (System.Management.ManagementObject adaptador in busca.Get())
-                if (adaptador["MACAddress"] != null)
-                    return adaptador["MACAddress"].ToString();
-            return "";
-        }
-
         /// <summary>
         /// Client 1 with this machine's MAC, phone and sponsor; a catalogue of its own, a common
         /// and another client's entry; the SLA table; tickets 1..7 (6 and 7 closed, 2 and 4 waiting
@@ -59,7 +47,7 @@ namespace CYVIREN.Testes
             BancoTestes.Executa("INSERT INTO dbo.tblCliente_Auxiliar (Pes_Codigo, ClA_EmailSponsor) VALUES (1, @p0)", "dono@padaria.example");
             BancoTestes.Executa("INSERT INTO dbo.tblContato (Con_Codigo, Con_Descricao, Con_Tipo) VALUES (1, @p0, 'EMAIL'), (2, @p1, 'TELEFONE COMERCIAL')", "caixa@padaria.example", "(11) 5555-0101");
             BancoTestes.Executa("INSERT INTO dbo.tblCliente_Contato (Pes_Codigo, Con_Codigo) VALUES (1, 1), (1, 2)");
-            BancoTestes.Executa("INSERT INTO dbo.tblCliente_MAC (ClM_MAC, Pes_Codigo) VALUES (@p0, 1)", MacDesteEquipamento());
+            BancoTestes.Executa("INSERT INTO dbo.tblCliente_MAC (ClM_MAC, Pes_Codigo) VALUES (@p0, 1)", BancoTestes.MacDesteEquipamento());
             BancoTestes.Executa("INSERT INTO dbo.tblChamado_Categoria (ChC_Codigo, ChC_Descricao) VALUES (1, 'PROBLEMA'), (2, 'DÚVIDA')");
             BancoTestes.Executa("INSERT INTO dbo.tblTempoXPrioridadeGUT (TxP_ID, TxP_PrioridadeDe, TxP_PrioridadeAte, TxP_PrazoAtendimentoEmMinutos) VALUES (1, -2, 3, 120), (2, 4, 16, 1500)");
             BancoTestes.Executa("INSERT INTO dbo.tblProblema_Grupo (PrG_Codigo, PrG_Descricao, PrG_Ativo) VALUES (17, 'GERAL', 'S'), (18, 'IMPRESSÃO', 'S')");
@@ -71,18 +59,6 @@ namespace CYVIREN.Testes
                 BancoTestes.Executa("INSERT INTO dbo.tblChamado (Cha_Codigo, Pes_CodigoCliente, Cha_Assunto, Cha_Contato, Cha_Telefone, Cha_Email, ChC_Codigo, Cha_Status, Cha_Data, Cha_DataAbertura, Cha_NotaGravidade, Cha_NotaUrgencia, Cha_NotaTendencia) VALUES (@p0, 1, @p1, 'Ana', '(11) 5555-0101', 'ana@padaria.example', 1, @p2, @p3, @p3, @p4, @p5, @p6)",
                     i, "Chamado " + i, i >= 6 ? 3 : (i % 2 == 0 ? 2 : 1), abertura, i == 1 ? (object)8 : null, i == 1 ? (object)5 : null, i == 1 ? (object)5 : null);
                 BancoTestes.Executa("INSERT INTO dbo.tblChamado_Interacao (Cha_Codigo, ChI_Codigo, ChI_Comentario, ChI_Autor, ChI_Tipo, ChI_Data) VALUES (@p0, @p1, @p2, 'Ana', 1, @p3)", i, i, "Abertura do chamado " + i, abertura);
-            }
-        }
-
-        private static object Consulta(string sql, params object[] valores)
-        {
-            using (SqlConnection conexao = new SqlConnection(BancoTestes.Conexao))
-            using (SqlCommand comando = new SqlCommand(sql, conexao))
-            {
-                for (int i = 0; i < valores.Length; i++)
-                    comando.Parameters.AddWithValue("@p" + i, valores[i]);
-                conexao.Open();
-                return comando.ExecuteScalar();
             }
         }
 
@@ -215,7 +191,7 @@ namespace CYVIREN.Testes
                         // No subject: the screen's own check refuses it and nothing is written.
                         Campo<SimpleButton>(cadastro, "btnGravarRetornar").PerformClick();
                         Assert.Equal(new[] { "Informe um assunto para este chamado!" }, mensagens.Textos);
-                        Assert.Equal(7L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblChamado")));
+                        Assert.Equal(7L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblChamado")));
 
                         Campo<TextEdit>(cadastro, "txtAssunto").Text = "Impressora do caixa parou";
                         Campo<SimpleButton>(cadastro, "btnGravarRetornar").PerformClick();
@@ -227,10 +203,10 @@ namespace CYVIREN.Testes
                     }
             });
             Assert.Equal("Impressora do caixa parou|Carla / Bruno|dono@padaria.example;bruno@padaria.example|1|7|4|3",
-                Consulta("SELECT Cha_Assunto + '|' + Cha_Contato + '|' + Cha_Email + '|' + CONVERT(VARCHAR, Cha_Status) + '|' + CONVERT(VARCHAR, Cha_NotaGravidade) + '|' + CONVERT(VARCHAR, Cha_NotaUrgencia) + '|' + CONVERT(VARCHAR, Cha_NotaTendencia) FROM dbo.tblChamado WHERE Cha_Codigo = 8"));
-            Assert.Equal("Identificação dos equipamentos envolvidos: cx-01\r\nA impressora fiscal não imprime.", Consulta("SELECT ChI_Comentario FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 8 AND ChI_Autor = 'Bruno'"));
-            Assert.Equal(18, Consulta("SELECT PrG_Codigo FROM dbo.tblChamado_GrupoProblema WHERE HelpDesk_ID = 8"));
-            Assert.Equal(5, Consulta("SELECT PrS_Codigo FROM dbo.tblChamado_SubGrupoProblema WHERE HelpDesk_ID = 8"));
+                BancoTestes.Consulta("SELECT Cha_Assunto + '|' + Cha_Contato + '|' + Cha_Email + '|' + CONVERT(VARCHAR, Cha_Status) + '|' + CONVERT(VARCHAR, Cha_NotaGravidade) + '|' + CONVERT(VARCHAR, Cha_NotaUrgencia) + '|' + CONVERT(VARCHAR, Cha_NotaTendencia) FROM dbo.tblChamado WHERE Cha_Codigo = 8"));
+            Assert.Equal("Identificação dos equipamentos envolvidos: cx-01\r\nA impressora fiscal não imprime.", BancoTestes.Consulta("SELECT ChI_Comentario FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 8 AND ChI_Autor = 'Bruno'"));
+            Assert.Equal(18, BancoTestes.Consulta("SELECT PrG_Codigo FROM dbo.tblChamado_GrupoProblema WHERE HelpDesk_ID = 8"));
+            Assert.Equal(5, BancoTestes.Consulta("SELECT PrS_Codigo FROM dbo.tblChamado_SubGrupoProblema WHERE HelpDesk_ID = 8"));
 
             List<string> recebidos = Apoio.Emails();
             Assert.Equal(emails + 1, recebidos.Count);
@@ -262,8 +238,8 @@ namespace CYVIREN.Testes
                         Fecha(pesquisa);
                     }
             });
-            Assert.Equal((int)Status.PENDENTE_PHSBRASIL, Consulta("SELECT Cha_Status FROM dbo.tblChamado WHERE Cha_Codigo = 2"));
-            Assert.Equal("Ana", Consulta("SELECT ChI_Autor FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 2 AND ChI_Comentario = 'Ainda sem resposta.'"));
+            Assert.Equal((int)Status.PENDENTE_PHSBRASIL, BancoTestes.Consulta("SELECT Cha_Status FROM dbo.tblChamado WHERE Cha_Codigo = 2"));
+            Assert.Equal("Ana", BancoTestes.Consulta("SELECT ChI_Autor FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 2 AND ChI_Comentario = 'Ainda sem resposta.'"));
             List<string> recebidos = Apoio.Emails();
             Assert.Equal(emails + 1, recebidos.Count);
             Assert.Contains("CHAMADO ALTERADO PELO CLIENTE", recebidos.Last());
@@ -289,34 +265,23 @@ namespace CYVIREN.Testes
                         Fecha(pesquisa);
                     }
             });
-            Assert.Equal((int)Status.FECHADO, Consulta("SELECT Cha_Status FROM dbo.tblChamado WHERE Cha_Codigo = 3"));
-            Assert.True(Math.Abs(((DateTime)Consulta("SELECT Cha_Data FROM dbo.tblChamado WHERE Cha_Codigo = 3") - DateTime.Now).TotalMinutes) < 1);
-            Assert.Equal("Cliente", Consulta("SELECT ChI_Autor FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 3 AND ChI_Comentario = 'Chamado Fechado pelo Cliente.'"));
+            Assert.Equal((int)Status.FECHADO, BancoTestes.Consulta("SELECT Cha_Status FROM dbo.tblChamado WHERE Cha_Codigo = 3"));
+            Assert.True(Math.Abs(((DateTime)BancoTestes.Consulta("SELECT Cha_Data FROM dbo.tblChamado WHERE Cha_Codigo = 3") - DateTime.Now).TotalMinutes) < 1);
+            Assert.Equal("Cliente", BancoTestes.Consulta("SELECT ChI_Autor FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 3 AND ChI_Comentario = 'Chamado Fechado pelo Cliente.'"));
         }
 
         [Fact]
         public void ImprimeAListaNaVisualizacaoENoPdf()
         {
-            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            string pdf = null;
             tela.Executa(principal =>
             {
                 FRM_PesquisaChamado pesquisa = AbrePesquisa(principal);
                 using (Mensagens mensagens = new Mensagens(DialogResult.Yes))
-                using (Timer relogio = new Timer { Interval = 100 })
                     try
                     {
-                        relogio.Tick += (s, e) =>
-                        {
-                            PrintPreviewRibbonFormEx previa = Application.OpenForms.OfType<PrintPreviewRibbonFormEx>().FirstOrDefault(f => f.Visible);
-                            if (previa == null)
-                                return;
-                            relogio.Stop();
-                            previa.PrintControl.PrintingSystem.ExportToPdf(pdf);
-                            previa.Close();
-                        };
-                        relogio.Start();
                         // Yes: the current page, with the interactions.
-                        Apoio.Item(pesquisa, "btnImprimir").PerformClick();
+                        pdf = Apoio.ImprimeNaVisualizacao(Apoio.Item(pesquisa, "btnImprimir").PerformClick);
                         Assert.Equal(2, mensagens.Textos.Count);
                     }
                     finally

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -12,7 +11,6 @@ using CYVIREN.Assistente.PlugIn;
 using CYVIREN.FrameWork.Contato;
 using CYVIREN.FrameWork.UI.Contato;
 using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraTab;
 using Xunit;
 using Grafico = CYVIREN.FrameWork.Grafico.ChartControl;
@@ -53,7 +51,7 @@ namespace CYVIREN.Testes
                 BancoTestes.Executa("DELETE FROM dbo." + tabela);
             BancoTestes.Executa("INSERT INTO dbo.tblCliente (Pes_Codigo, Pes_Razao, Pes_Fantasia, Pes_TipoPessoa, Pes_DataCadastro, Use_CodigoResponsavel, Pes_DataAtualizacao, Pes_TipoContribuinte, Pes_Ativo) VALUES (1, @p0, @p1, 'J', GETDATE(), 1, GETDATE(), 1, 'S'), (2, 'Outro', 'OUTRO', 'J', GETDATE(), 1, GETDATE(), 1, 'S')",
                 "Padaria Pão Quente Ltda", "PADARIA PÃO QUENTE");
-            BancoTestes.Executa("INSERT INTO dbo.tblCliente_MAC (ClM_MAC, Pes_Codigo) VALUES (@p0, 1)", MacDesteEquipamento());
+            BancoTestes.Executa("INSERT INTO dbo.tblCliente_MAC (ClM_MAC, Pes_Codigo) VALUES (@p0, 1)", BancoTestes.MacDesteEquipamento());
             BancoTestes.Executa("INSERT INTO dbo.tblChamado_Categoria (ChC_Codigo, ChC_Descricao) VALUES (1, 'Problema'), (2, 'Tarefa'), (3, 'Duvida'), (4, 'Monitoramento')");
             BancoTestes.Executa("INSERT INTO dbo.tblCliente_Endereco (Pes_Codigo, End_Codigo, ClE_Complemento) VALUES (1, 100, 1), (2, 200, 1)");
             BancoTestes.Executa("INSERT INTO dbo.tblEquipamento (Equ_Codigo, End_Codigo, Equ_Nome, Equ_Departamento) VALUES (10, 100, 'CAIXA-01', 'Financeiro'), (11, 100, 'BALCAO', 'Vendas'), (12, 200, 'SERVIDOR', 'TI')");
@@ -114,27 +112,6 @@ namespace CYVIREN.Testes
             return lista.Cast<ENT_Contato>().Select(c => c.pCon_Codigo + " " + c.pCon_Tipo + " " + c.pCon_Descricao).ToArray();
         }
 
-        private static string MacDesteEquipamento()
-        {
-            var busca = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE Manufacturer != 'Microsoft' AND NOT PNPDeviceID LIKE 'ROOT\\\\%'");
-            foreach (System.Management.ManagementObject adaptador in busca.Get())
-                if (adaptador["MACAddress"] != null)
-                    return adaptador["MACAddress"].ToString();
-            return "";
-        }
-
-        private static object Consulta(string sql, params object[] valores)
-        {
-            using (SqlConnection conexao = new SqlConnection(BancoTestes.Conexao))
-            using (SqlCommand comando = new SqlCommand(sql, conexao))
-            {
-                for (int i = 0; i < valores.Length; i++)
-                    comando.Parameters.AddWithValue("@p" + i, valores[i]);
-                conexao.Open();
-                return comando.ExecuteScalar();
-            }
-        }
-
         #endregion
 
         #region Tela
@@ -176,30 +153,6 @@ namespace CYVIREN.Testes
             return Apoio.Controle<Grafico>(tela, nome).Series.Cast<DevExpress.XtraCharts.Series>()
                 .Where(s => s.Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Any(p => p.Values.Length > 0))
                 .Select(s => (comNome ? s.Name + ": " : "") + string.Join(", ", s.Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(p => p.Argument + "=" + p.Values[0]))).ToArray();
-        }
-
-        /// <summary>
-        /// Runs acao while a timer waits for the modal print preview, exports its document to a
-        /// PDF and closes it; returns the PDF's path.
-        /// </summary>
-        private static string ImprimeNaVisualizacao(Action acao)
-        {
-            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
-            using (Timer relogio = new Timer { Interval = 100 })
-            {
-                relogio.Tick += (s, e) =>
-                {
-                    PrintPreviewRibbonFormEx previa = Application.OpenForms.OfType<PrintPreviewRibbonFormEx>().FirstOrDefault(f => f.Visible);
-                    if (previa == null)
-                        return;
-                    relogio.Stop();
-                    previa.PrintControl.PrintingSystem.ExportToPdf(pdf);
-                    previa.Close();
-                };
-                relogio.Start();
-                acao();
-            }
-            return pdf;
         }
 
         private static int ImagensPdf(string pdf)
@@ -263,9 +216,9 @@ namespace CYVIREN.Testes
                     {
                         Button imprimir = Apoio.Controle<Button>(resumo, "btnImprimir");
                         Aba(resumo, "TP_GraficoComparativo");
-                        grafico = ImprimeNaVisualizacao(imprimir.PerformClick);
+                        grafico = Apoio.ImprimeNaVisualizacao(imprimir.PerformClick);
                         Aba(resumo, "TP_Backups");
-                        backups = ImprimeNaVisualizacao(imprimir.PerformClick);
+                        backups = Apoio.ImprimeNaVisualizacao(imprimir.PerformClick);
                         Assert.Equal(new[] { "Deseja imprimir o gráfico/relatório atual?", "Deseja imprimir o gráfico/relatório atual?" }, mensagens.Textos);
                     }
                     finally
@@ -293,7 +246,7 @@ namespace CYVIREN.Testes
             Assert.True(contatos.Manutencao(novos), contatos.pErro);
             // New codes follow the highest one.
             Assert.Equal(new[] { 8, 9 }, novos.Select(c => c.pCon_Codigo));
-            Assert.Equal("TELEFONE COMERCIAL", Consulta("SELECT Con_Tipo FROM dbo.tblContato WHERE Con_Codigo = 9"));
+            Assert.Equal("TELEFONE COMERCIAL", BancoTestes.Consulta("SELECT Con_Tipo FROM dbo.tblContato WHERE Con_Codigo = 9"));
             BancoTestes.Executa("INSERT INTO dbo.tblCliente_Contato (Pes_Codigo, Con_Codigo) VALUES (1, 8), (1, 9)");
 
             Assert.Equal(new[] { "8 EMAIL Financeiro@Padaria.example" }, ContatosDoCliente(contatos, 1, Prestacao));
@@ -306,8 +259,8 @@ namespace CYVIREN.Testes
             // Deleting takes the contact's link to the client with it.
             Assert.True(contatos.Excluir(new BindingList<ENT_Contato> { novos[0] }), contatos.pErro);
             Assert.Empty(ContatosDoCliente(contatos, 1, Prestacao));
-            Assert.Equal(0L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblCliente_Contato WHERE Con_Codigo = 8")));
-            Assert.Equal(2L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblContato")));
+            Assert.Equal(0L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblCliente_Contato WHERE Con_Codigo = 8")));
+            Assert.Equal(2L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblContato")));
         }
 
         [Fact]
@@ -321,7 +274,7 @@ namespace CYVIREN.Testes
             };
             Assert.False(contatos.Manutencao(novos));
             Assert.StartsWith("Informe uma descrição válida para o contato.", contatos.pErro);
-            Assert.Equal(1L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblContato")));
+            Assert.Equal(1L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblContato")));
         }
 
         [Fact]

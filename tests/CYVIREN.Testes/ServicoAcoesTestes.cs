@@ -56,7 +56,7 @@ namespace CYVIREN.Testes
                     // Run as the service: downloaded, run, its output in the result file, the row done.
                     Assert.NotNull(servico.Aguarda("Rotina ações concluida...", 120));
                     Assert.Contains("do ftp ola", File.ReadAllText(retorno));
-                    Assert.Equal("c:\\Repositorio\\ConteudoRetornoAcaoProgramada.txt", ServicoTestes.Consulta("SELECT EqA_ArquivoRetorno FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 1 AND EqA_DataExecucao IS NOT NULL"));
+                    Assert.Equal("c:\\Repositorio\\ConteudoRetornoAcaoProgramada.txt", BancoTestes.Consulta("SELECT EqA_ArquivoRetorno FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 1 AND EqA_DataExecucao IS NOT NULL"));
 
                     ProgramaAcao(2);
                     Assert.NotNull(servico.Aguarda("Rotina ações concluida...", 30));
@@ -64,7 +64,7 @@ namespace CYVIREN.Testes
 
                     // Run as the user: the envelope goes to the plug-in on the Assistente queue, with the row's code.
                     ProgramaAcao(3);
-                    int codigo = Convert.ToInt32(ServicoTestes.Consulta("SELECT EqA_Codigo FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 3"));
+                    int codigo = Convert.ToInt32(BancoTestes.Consulta("SELECT EqA_Codigo FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 3"));
                     string envelope = servico.Aguarda("<ComandosAcoes", 30, "Assistente");
                     Assert.NotNull(envelope);
                     ComandosAcoes acao = (ComandosAcoes)RegrasComunicacao.LeComando(envelope).Single();
@@ -91,8 +91,8 @@ namespace CYVIREN.Testes
                 servico.Inicia();
 
                 Assert.NotNull(servico.Aguarda("Rotina monitoramento concluida...", 120));
-                Assert.Equal(2, Convert.ToInt32(ServicoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblVPN_Monitorada WHERE VPN_DataUltimaResposta IS NOT NULL AND VPN_Endereco LIKE '127.0.0.%'")));
-                Assert.Equal(DBNull.Value, ServicoTestes.Consulta("SELECT VPN_DataUltimaResposta FROM dbo.tblVPN_Monitorada WHERE VPN_Endereco = 'vpn.invalid'"));
+                Assert.Equal(2, Convert.ToInt32(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblVPN_Monitorada WHERE VPN_DataUltimaResposta IS NOT NULL AND VPN_Endereco LIKE '127.0.0.%'")));
+                Assert.Equal(DBNull.Value, BancoTestes.Consulta("SELECT VPN_DataUltimaResposta FROM dbo.tblVPN_Monitorada WHERE VPN_Endereco = 'vpn.invalid'"));
                 Assert.Contains(servico.Linhas, l => l.Contains("VPN: vpn.invalid não respondeu."));
 
                 // The timers were read at the first tick (every 3 s); a change today is not read again.
@@ -105,7 +105,7 @@ namespace CYVIREN.Testes
                 Assert.NotNull(servico.Aguarda("Prazo de validade: 60 minutos.", 15));
 
                 XDocument xml = XDocument.Load(perc);
-                DateTime servidor = (DateTime)ServicoTestes.Consulta("SELECT GETDATE()");
+                DateTime servidor = (DateTime)BancoTestes.Consulta("SELECT GETDATE()");
                 xml.Root.Element("Data").Value = servidor.AddMinutes(-61).ToString("s");
                 xml.Save(perc);
                 Assert.NotNull(servico.Aguarda("Revogando permissão do usuário: joao", 15));

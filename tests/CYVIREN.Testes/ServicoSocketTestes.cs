@@ -83,7 +83,7 @@ namespace CYVIREN.Testes
             Executa("INSERT INTO dbo.tblCliente (Pes_Codigo, Pes_Razao, Pes_Fantasia, Pes_TipoPessoa, Pes_DataCadastro, Use_CodigoResponsavel, Pes_DataAtualizacao, Pes_TipoContribuinte, Pes_Ativo, Pes_CPFCNPJ) VALUES (1, 'Padaria Pão Quente Ltda', 'PADARIA PÃO QUENTE', 'J', GETDATE(), 1, GETDATE(), 1, 'S', '12.345.678/0001-90')");
             Executa("INSERT INTO dbo.tblCliente_Endereco (Pes_Codigo, End_Codigo, ClE_Complemento) VALUES (1, 100, 1)");
             Executa("INSERT INTO dbo.tblEquipamento (Equ_Codigo, End_Codigo, Equ_Nome, Equ_ConectarSocket) VALUES (2, 100, 'CAIXA-02', 'S')");
-            Executa("INSERT INTO dbo.tblEquipamento_Rede (Equ_Codigo, EqR_Descricao, EqR_MAC, EqR_IP, EqR_Atividade) VALUES (2, 'eth0', @p0, '', 'S')", ServicoTestes.MacDesteEquipamento());
+            Executa("INSERT INTO dbo.tblEquipamento_Rede (Equ_Codigo, EqR_Descricao, EqR_MAC, EqR_IP, EqR_Atividade) VALUES (2, 'eth0', @p0, '', 'S')", BancoTestes.MacDesteEquipamento());
             Executa("UPDATE dbo.tblAssistente_Timers SET Tim_Monitoramento = 3000, Tim_SocketKeepAlive = 15000, Tim_Acoes = 3000");
         }
 
@@ -152,7 +152,7 @@ namespace CYVIREN.Testes
         public void ComandoMensagemArquivoEChatEntreOsServicos()
         {
             Servico servidor = par.Servidor, cliente = par.Cliente;
-            Assert.Equal("S", ServicoTestes.Consulta("SELECT Equ_SocketConectado FROM dbo.tblEquipamento WHERE Equ_Codigo = 2"));
+            Assert.Equal("S", BancoTestes.Consulta("SELECT Equ_SocketConectado FROM dbo.tblEquipamento WHERE Equ_Codigo = 2"));
 
             // The console's command runs on the client; its answer comes back through the server.
             Assert.True(par.Console.SendText(RegrasComunicacao.GeraComando(new ComandosAssistente(3, 2, "PegaIPWAN"))));

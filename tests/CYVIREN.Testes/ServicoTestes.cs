@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -30,16 +29,6 @@ namespace CYVIREN.Testes
 
         #region Dados
 
-        /// <summary>The MAC the service reads for this machine, through the WMI stand-in.</summary>
-        internal static string MacDesteEquipamento()
-        {
-            var busca = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapter WHERE Manufacturer != 'Microsoft' AND NOT PNPDeviceID LIKE 'ROOT\\\\%'");
-            foreach (System.Management.ManagementObject adaptador in busca.Get())
-                if (adaptador["MACAddress"] != null)
-                    return adaptador["MACAddress"].ToString();
-            return "";
-        }
-
         /// <summary>
         /// Client 1 (the example's CPF/CNPJ, address 100 as its number 1) and its equipment 1, this
         /// machine by its MAC; the timers every 3 s (monitoring, actions) and 30 s (socket).
@@ -52,20 +41,8 @@ namespace CYVIREN.Testes
             BancoTestes.Executa("INSERT INTO dbo.tblCliente (Pes_Codigo, Pes_Razao, Pes_Fantasia, Pes_TipoPessoa, Pes_DataCadastro, Use_CodigoResponsavel, Pes_DataAtualizacao, Pes_TipoContribuinte, Pes_Ativo, Pes_CPFCNPJ) VALUES (1, 'Padaria Pão Quente Ltda', 'PADARIA PÃO QUENTE', 'J', GETDATE(), 1, GETDATE(), 1, 'S', '12.345.678/0001-90')");
             BancoTestes.Executa("INSERT INTO dbo.tblCliente_Endereco (Pes_Codigo, End_Codigo, ClE_Complemento) VALUES (1, 100, 1)");
             BancoTestes.Executa("INSERT INTO dbo.tblEquipamento (Equ_Codigo, End_Codigo, Equ_Nome) VALUES (1, 100, 'CAIXA-01')");
-            BancoTestes.Executa("INSERT INTO dbo.tblEquipamento_Rede (Equ_Codigo, EqR_Descricao, EqR_MAC, EqR_IP, EqR_Atividade) VALUES (1, 'eth0', @p0, '', 'S')", MacDesteEquipamento());
+            BancoTestes.Executa("INSERT INTO dbo.tblEquipamento_Rede (Equ_Codigo, EqR_Descricao, EqR_MAC, EqR_IP, EqR_Atividade) VALUES (1, 'eth0', @p0, '', 'S')", BancoTestes.MacDesteEquipamento());
             BancoTestes.Executa("UPDATE dbo.tblAssistente_Timers SET Tim_Monitoramento = 3000, Tim_SocketKeepAlive = 30000, Tim_Acoes = 3000");
-        }
-
-        internal static object Consulta(string sql, params object[] valores)
-        {
-            using (SqlConnection conexao = new SqlConnection(BancoTestes.Conexao))
-            using (SqlCommand comando = new SqlCommand(sql, conexao))
-            {
-                for (int i = 0; i < valores.Length; i++)
-                    comando.Parameters.AddWithValue("@p" + i, valores[i]);
-                conexao.Open();
-                return comando.ExecuteScalar();
-            }
         }
 
         /// <summary>
@@ -195,7 +172,7 @@ namespace CYVIREN.Testes
                     // The inventory update at the start sends the notices not yet shown, as alerts.
                     Assert.True(Apoio.Aguarda(() => Application.OpenForms.OfType<Form>().Any(f => f.Text == "Informe"
                         && f.Controls.OfType<Label>().Any(l => l.Text == "Manutenção da rede no sábado")), 60000));
-                    Assert.Equal("S", Consulta("SELECT Inf_Visualizado FROM dbo.tblInformes WHERE Inf_MensagemCompleta = 'Manutenção da rede no sábado'"));
+                    Assert.Equal("S", BancoTestes.Consulta("SELECT Inf_Visualizado FROM dbo.tblInformes WHERE Inf_MensagemCompleta = 'Manutenção da rede no sábado'"));
 
                     // The Informes window asks the service and lists all the equipment's notices.
                     principal.MainMenuStrip.Items["miInformes"].PerformClick();
@@ -223,13 +200,13 @@ namespace CYVIREN.Testes
                 servico.Inicia();
                 Assert.NotNull(servico.Aguarda("Inventário realizado com sucesso."));
                 // The first inventory leaves Windows Update out.
-                Assert.Equal(0L, Convert.ToInt64(Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate'")));
+                Assert.Equal(0L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate'")));
 
                 // Inicialização, Mapeamentos, Impressoras, Discos, E-mail and Windows Update, as the plug-in sends them.
                 servico.Envia("RealizaInventarioCompletoTrue|False|True|False|False|False|False|True|True|False|True|True");
                 Assert.NotNull(servico.Aguarda("Inventário Completo realizado com sucesso."));
-                Assert.Equal("4", Consulta("SELECT EqI_Descricao FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate' AND EqI_Item = 'AUOptions'"));
-                Assert.Equal(Environment.MachineName, Consulta("SELECT Equ_Nome FROM dbo.tblEquipamento WHERE Equ_Codigo = 1"));
+                Assert.Equal("4", BancoTestes.Consulta("SELECT EqI_Descricao FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate' AND EqI_Item = 'AUOptions'"));
+                Assert.Equal(Environment.MachineName, BancoTestes.Consulta("SELECT Equ_Nome FROM dbo.tblEquipamento WHERE Equ_Codigo = 1"));
                 string pedidos = "";
                 while (servico.Aguarda("RealizaInventario", 5, "Assistente") is string pedido)
                     pedidos += pedido + "\n";

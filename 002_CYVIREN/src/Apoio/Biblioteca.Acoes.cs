@@ -44,7 +44,7 @@ namespace CYVIREN.Apoio
 
                     string sDestino = oComandosAcoes.pDiretorioExecucao ?? "";
                     string sArquivo = oComandosAcoes.pArquivoBaixar.Replace('\\', '/').TrimEnd('/');
-                    string sLocal = CaminhoAcao(sDestino, sArquivo.Substring(sArquivo.LastIndexOf('/') + 1));
+                    string sLocal = CaminhoLocal(sDestino, sArquivo.Substring(sArquivo.LastIndexOf('/') + 1));
 
                     AppLimit.CloudComputing.SharpBox.ICloudDirectoryEntry oPasta = null;
                     try
@@ -58,9 +58,9 @@ namespace CYVIREN.Apoio
 
                     bool bBaixou = true;
                     if (oPasta != null)
-                        bBaixou = oDropBox.DownloadFolder(oPasta, CaminhoAcao(sDestino, ""));
+                        bBaixou = oDropBox.DownloadFolder(oPasta, CaminhoLocal(sDestino, ""));
                     else if (oComandosAcoes.pSobreporDownload || !File.Exists(sLocal))
-                        bBaixou = oDropBox.Download(sArquivo, CaminhoAcao(sDestino, ""));
+                        bBaixou = oDropBox.Download(sArquivo, CaminhoLocal(sDestino, ""));
 
                     if (!bBaixou)
                         return ErroAcao("Download do DropBox: " + oDropBox.pErro);
@@ -117,14 +117,14 @@ namespace CYVIREN.Apoio
             {
                 string sDiretorio = oComandosAcoes.pDiretorioExecucao ?? "";
                 string sComando = oComandosAcoes.pComando;
-                if (sDiretorio != "" && File.Exists(CaminhoAcao(sDiretorio, sComando)))
-                    sComando = CaminhoAcao(sDiretorio, sComando);
+                if (sDiretorio != "" && File.Exists(CaminhoLocal(sDiretorio, sComando)))
+                    sComando = CaminhoLocal(sDiretorio, sComando);
 
                 ProcessStartInfo oInicio = new ProcessStartInfo(sComando, oComandosAcoes.pParametros ?? "");
                 oInicio.UseShellExecute = false;
                 oInicio.CreateNoWindow = true;
-                if (sDiretorio != "" && Directory.Exists(CaminhoAcao(sDiretorio, "")))
-                    oInicio.WorkingDirectory = CaminhoAcao(sDiretorio, "");
+                if (sDiretorio != "" && Directory.Exists(CaminhoLocal(sDiretorio, "")))
+                    oInicio.WorkingDirectory = CaminhoLocal(sDiretorio, "");
 
                 if (!String.IsNullOrEmpty(oComandosAcoes.pUsuario))
                 {
@@ -183,17 +183,6 @@ namespace CYVIREN.Apoio
             if (oListaLogErros != null)
                 oListaLogErros.Add(new object[] { "ExecutaAcao", Erro });
             return false;
-        }
-
-        /// <summary>
-        /// Diretorio + Nome, com as barras trocadas pelo separador de pastas do sistema.
-        /// </summary>
-        private static string CaminhoAcao(string Diretorio, string Nome)
-        {
-            string sCaminho = Diretorio;
-            if (sCaminho != "" && !sCaminho.EndsWith("\\") && !sCaminho.EndsWith("/"))
-                sCaminho += "\\";
-            return (sCaminho + Nome).Replace('\\', Path.DirectorySeparatorChar);
         }
         #endregion
     }

@@ -59,7 +59,7 @@ namespace CYVIREN.Apoio
 
                 foreach (string sArquivo in oArquivos)
                 {
-                    if (Sobrepor || !File.Exists(CaminhoLocalFTP(ftp.pDiretorioDestino, sArquivo)))
+                    if (Sobrepor || !File.Exists(CaminhoLocal(ftp.pDiretorioDestino, sArquivo)))
                         ftp.pListaArquivosBaixar.Add(sArquivo);
                 }
                 return true;
@@ -120,7 +120,7 @@ namespace CYVIREN.Apoio
             {
                 foreach (string sArquivo in Arquivos)
                 {
-                    string sLocal = CaminhoLocalFTP(Destino, sArquivo);
+                    string sLocal = CaminhoLocal(Destino, sArquivo);
                     string sPasta = Path.GetDirectoryName(sLocal);
                     if (!String.IsNullOrEmpty(sPasta))
                         Directory.CreateDirectory(sPasta);
@@ -140,13 +140,14 @@ namespace CYVIREN.Apoio
         }
 
         /// <summary>
-        /// Caminho local do arquivo remoto: Diretorio + caminho remoto, com as barras trocadas
-        /// pelo separador de pastas do sistema ("\" no Windows).
+        /// Caminho local do arquivo remoto (do FTP ou da nuvem): Diretorio + caminho remoto, com as
+        /// barras trocadas pelo separador de pastas do sistema ("\" no Windows); sem Diretorio, o
+        /// caminho remoto.
         /// </summary>
-        private static string CaminhoLocalFTP(string Diretorio, string CaminhoRemoto)
+        private static string CaminhoLocal(string Diretorio, string CaminhoRemoto)
         {
             string sCaminho = Diretorio;
-            if (!sCaminho.EndsWith("\\") && !sCaminho.EndsWith("/"))
+            if (sCaminho != "" && !sCaminho.EndsWith("\\") && !sCaminho.EndsWith("/"))
                 sCaminho += "\\";
             return (sCaminho + CaminhoRemoto).Replace('/', '\\').Replace('\\', Path.DirectorySeparatorChar);
         }

@@ -395,24 +395,8 @@ namespace CYVIREN.Apoio
         /// </summary>
         public void AtualizaSocket(int Equ_Codigo, bool Conectado, string StringConexao)
         {
-            try
-            {
-                aErro = "";
-
-                using (SqlConnection oConexao = new SqlConnection(StringConexao))
-                using (SqlCommand oComando = new SqlCommand("UPDATE dbo.tblEquipamento SET Equ_SocketConectado = @Conectado WHERE Equ_Codigo = @Equ_Codigo", oConexao))
-                {
-                    oComando.Parameters.AddWithValue("@Conectado", Conectado ? "S" : "N");
-                    oComando.Parameters.AddWithValue("@Equ_Codigo", Equ_Codigo);
-
-                    oConexao.Open();
-                    oComando.ExecuteNonQuery();
-                }
-            }
-            catch (Exception ex)
-            {
-                aErro = ex.Message;
-            }
+            ExecutaComando(StringConexao, "UPDATE dbo.tblEquipamento SET Equ_SocketConectado = @Conectado WHERE Equ_Codigo = @Equ_Codigo",
+                           "@Conectado", Conectado ? "S" : "N", "@Equ_Codigo", Equ_Codigo);
         }
 
         /// <summary>
@@ -435,24 +419,8 @@ namespace CYVIREN.Apoio
         /// </summary>
         public void AcoesProgamadasGravaResultado(int EqA_Codigo, string ArquivoRetorno)
         {
-            try
-            {
-                aErro = "";
-
-                using (SqlConnection oConexao = new SqlConnection(StringConexao()))
-                using (SqlCommand oComando = new SqlCommand("UPDATE dbo.tblEquipamento_Acao SET EqA_DataExecucao = GETDATE(), EqA_ArquivoRetorno = @ArquivoRetorno WHERE EqA_Codigo = @EqA_Codigo", oConexao))
-                {
-                    oComando.Parameters.AddWithValue("@ArquivoRetorno", (object)ArquivoRetorno ?? DBNull.Value);
-                    oComando.Parameters.AddWithValue("@EqA_Codigo", EqA_Codigo);
-
-                    oConexao.Open();
-                    oComando.ExecuteNonQuery();
-                }
-            }
-            catch (Exception ex)
-            {
-                aErro = ex.Message;
-            }
+            ExecutaComando(StringConexao(), "UPDATE dbo.tblEquipamento_Acao SET EqA_DataExecucao = GETDATE(), EqA_ArquivoRetorno = @ArquivoRetorno WHERE EqA_Codigo = @EqA_Codigo",
+                           "@ArquivoRetorno", ArquivoRetorno, "@EqA_Codigo", EqA_Codigo);
         }
 
         /// <summary>
@@ -468,14 +436,24 @@ namespace CYVIREN.Apoio
         /// </summary>
         public void VPNMonitoradasGravaResultado(int VPN_ID)
         {
+            ExecutaComando(StringConexao(), "UPDATE dbo.tblVPN_Monitorada SET VPN_DataUltimaResposta = GETDATE() WHERE VPN_ID = @VPN_ID", "@VPN_ID", VPN_ID);
+        }
+
+        /// <summary>
+        /// Executa um comando com os parâmetros dados em pares (nome, valor; nulo vira NULL); o erro
+        /// fica em Erro.
+        /// </summary>
+        private void ExecutaComando(string StringConexao, string Comando, params object[] Parametros)
+        {
             try
             {
                 aErro = "";
 
-                using (SqlConnection oConexao = new SqlConnection(StringConexao()))
-                using (SqlCommand oComando = new SqlCommand("UPDATE dbo.tblVPN_Monitorada SET VPN_DataUltimaResposta = GETDATE() WHERE VPN_ID = @VPN_ID", oConexao))
+                using (SqlConnection oConexao = new SqlConnection(StringConexao))
+                using (SqlCommand oComando = new SqlCommand(Comando, oConexao))
                 {
-                    oComando.Parameters.AddWithValue("@VPN_ID", VPN_ID);
+                    for (int i = 0; i < Parametros.Length; i += 2)
+                        oComando.Parameters.AddWithValue((string)Parametros[i], Parametros[i + 1] ?? DBNull.Value);
 
                     oConexao.Open();
                     oComando.ExecuteNonQuery();
