@@ -135,7 +135,7 @@ namespace CYVIREN.Deploy
                     if (!bllDeploy.pErro.Equals(""))
                         throw new Exception(bllDeploy.pErro);
 
-                    oInstalacaoSelecionada.pListaPacotes = lstPacotes;
+                    oInstalacaoSelecionada.pListaPacotes = new BindingList<ENT_Pacote>(lstPacotes.OrderBy(x => x.pOrdem).ToList());
                 }
 
                 if (gridPacotes.DataSource != null)
@@ -284,12 +284,6 @@ namespace CYVIREN.Deploy
                             }
                         }
 
-                        if (oDropBox.pAutenticado)
-                        {
-                            if (!oDropBox.FechaSessao())
-                                throw new Exception("Fechando Sessão: " + oDropBox.pErro);
-                        }
-
                         if (!bFazDownLoad)
                             oInstalacaoVigente.pIns_LogInstalacao += "Não é necessário fazer download ou não existe arquivos no cloud para serem baixados.\r\n";
                         else
@@ -330,6 +324,12 @@ namespace CYVIREN.Deploy
                         else
                             oInstalacaoVigente.pIns_LogInstalacao += "Todos os arquivos foram indicados para download. Verifique o resultado final.\r\n";
                     }
+                }
+
+                if (oDropBox.pAutenticado)
+                {
+                    if (!oDropBox.FechaSessao())
+                        throw new Exception("Fechando Sessão: " + oDropBox.pErro);
                 }
 
                 txtLog.Refresh();

@@ -25,9 +25,10 @@ namespace CYVIREN.Testes
 
         /// <summary>
         /// Client 1 (CNPJ 12.345.678/0001-90, address 10 as its number 1) with one repository and
-        /// two installations: "Estação do caixa" (Navegador, Leitor PDF from FTP, Antivirus from
-        /// the cloud) and "Servidor" (Planilhas from a cloud account the stand-in refuses, Leitor
-        /// PDF). Navegador is already installed.
+        /// two installations: "Estação do caixa" (Navegador, Leitor PDF from FTP, Backup and
+        /// Antivirus from one cloud account, in this Ordem but neither entered nor numbered in it) and "Servidor"
+        /// (Planilhas from a cloud account the stand-in refuses, Leitor PDF). Navegador is already
+        /// installed.
         /// </summary>
         public DeployTestes(TelaPrincipal tela)
         {
@@ -51,12 +52,14 @@ namespace CYVIREN.Testes
                 + "(1, 'Leitor PDF', '2.1', 'leitorpdf.msi', '', 'N', 'N', 'N', 'leitorpdf.log', 'S', 0, 0, 1, 'leitorpdf.msi'), "
                 + "(2, 'Antivirus', '5.0', 'antivirus.msi', '', 'N', 'N', 'S', 'antivirus.log', 'S', 0, 0, 2, '/Pacotes/antivirus.msi'), "
                 + "(3, 'Navegador', '120', 'navegador.msi', '', 'N', 'N', 'N', 'navegador.log', 'S', 0, 0, 1, 'navegador.msi'), "
-                + "(4, 'Planilhas', '7', 'planilhas.msi', '', 'N', 'N', 'N', 'planilhas.log', 'S', 0, 0, 3, '/Pacotes/planilhas.msi')");
-            BancoTestes.Executa("INSERT INTO dbo.tblDeploy_Instalacao_Pacote (Ins_ID, Pac_ID, Ordem) VALUES (1, 3, 1), (1, 1, 2), (1, 2, 3), (2, 4, 1), (2, 1, 2)");
+                + "(4, 'Planilhas', '7', 'planilhas.msi', '', 'N', 'N', 'N', 'planilhas.log', 'S', 0, 0, 3, '/Pacotes/planilhas.msi'), "
+                + "(5, 'Backup', '3.0', 'backup.msi', '', 'N', 'N', 'N', 'backup.log', 'S', 0, 0, 2, '/Pacotes/backup.msi')");
+            BancoTestes.Executa("INSERT INTO dbo.tblDeploy_Instalacao_Pacote (Ins_ID, Pac_ID, Ordem) VALUES (1, 2, 4), (1, 5, 3), (1, 1, 2), (1, 3, 1), (2, 4, 1), (2, 1, 2)");
 
             File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("FTP_RAIZ"), "leitorpdf.msi"), "pacote do leitor");
             Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("SHARPBOX_PASTA"), "conta-loja", "Pacotes"));
             File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("SHARPBOX_PASTA"), "conta-loja", "Pacotes", "antivirus.msi"), "pacote do antivirus");
+            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("SHARPBOX_PASTA"), "conta-loja", "Pacotes", "backup.msi"), "pacote do backup");
 
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", false);
             Instala("{NAV}", "Navegador", "120.0.1");
@@ -116,6 +119,14 @@ namespace CYVIREN.Testes
             Directory.CreateDirectory(Path.Combine(aPasta, "Pacotes"));
             File.WriteAllText(Repositorio("leitorpdf.msi"), "pacote do leitor");
             File.WriteAllText(Repositorio("antivirus.msi"), "pacote do antivirus");
+            File.WriteAllText(Repositorio("backup.msi"), "pacote do backup");
+        }
+
+        /// <summary>True when the texts appear in the log in this order.</summary>
+        private static bool NaOrdem(string log, params string[] textos)
+        {
+            int[] posicoes = textos.Select(t => log.IndexOf(t, StringComparison.Ordinal)).ToArray();
+            return posicoes.All(p => p >= 0) && posicoes.SequenceEqual(posicoes.OrderBy(p => p));
         }
 
         [Fact]
@@ -128,7 +139,7 @@ namespace CYVIREN.Testes
                 {
                     VisaoGrade instalacoes = Visao(deploy, "gridProjetoInstalacao");
                     Assert.Equal(new[] { "Estação do caixa", "Servidor" }, Enumerable.Range(0, instalacoes.RowCount).Select(i => ((ENT_Instalacao)instalacoes.GetRow(i)).pIns_Descricao));
-                    Assert.Equal(new[] { "Navegador", "Leitor PDF", "Antivirus" }, Pacotes(deploy).Select(p => p.pPac_Nome));
+                    Assert.Equal(new[] { "Navegador", "Leitor PDF", "Backup", "Antivirus" }, Pacotes(deploy).Select(p => p.pPac_Nome));
 
                     instalacoes.FocusedRowHandle = 1;
                     Assert.Equal(new[] { "Planilhas", "Leitor PDF" }, Pacotes(deploy).Select(p => p.pPac_Nome));
@@ -148,12 +159,12 @@ namespace CYVIREN.Testes
                 FRM_Deploy deploy = AbreDeploy(principal);
                 try
                 {
-                    Assert.Equal(new[] { true, false, false }, Pacotes(deploy).Select(p => p.pPac_EstaInstalado));
+                    Assert.Equal(new[] { true, false, false, false }, Pacotes(deploy).Select(p => p.pPac_EstaInstalado));
                     Assert.Equal("120.0.1", Pacotes(deploy)[0].pPac_VersaoInstalada);
 
                     Instala("{PDF}", "LEITOR PDF", "2.1.7");
                     Apoio.Controle<SimpleButton>(deploy, "btnVerificar").PerformClick();
-                    Assert.Equal(new[] { true, true, false }, Pacotes(deploy).Select(p => p.pPac_EstaInstalado));
+                    Assert.Equal(new[] { true, true, false, false }, Pacotes(deploy).Select(p => p.pPac_EstaInstalado));
                     Assert.Equal("2.1.7", Pacotes(deploy)[1].pPac_VersaoInstalada);
                 }
                 finally
@@ -169,18 +180,23 @@ namespace CYVIREN.Testes
             tela.Executa(principal =>
             {
                 FRM_Deploy deploy = AbreDeploy(principal);
-                try
-                {
-                    Apoio.Controle<SimpleButton>(deploy, "btnVerificaRepositorio").PerformClick();
-                    Assert.True(Apoio.Aguarda(() => File.Exists(Repositorio("leitorpdf.msi")) && Log(deploy).Contains("Todos os arquivos foram baixados com sucesso.")), Log(deploy));
-                    Assert.True(Apoio.Aguarda(() => File.ReadAllText(Repositorio("leitorpdf.msi")) == "pacote do leitor"));
-                    Assert.Equal("pacote do antivirus", File.ReadAllText(Repositorio("antivirus.msi")));
-                    Assert.False(File.Exists(Repositorio("navegador.msi")));
-                }
-                finally
-                {
-                    deploy.Close();
-                }
+                using (Mensagens mensagens = new Mensagens())
+                    try
+                    {
+                        // Two packages of one cloud account come down in one press, in their Ordem.
+                        Apoio.Controle<SimpleButton>(deploy, "btnVerificaRepositorio").PerformClick();
+                        Assert.True(Apoio.Aguarda(() => File.Exists(Repositorio("leitorpdf.msi")) && Log(deploy).Contains("Todos os arquivos foram baixados com sucesso.")), Log(deploy));
+                        Assert.True(Apoio.Aguarda(() => File.ReadAllText(Repositorio("leitorpdf.msi")) == "pacote do leitor"));
+                        Assert.Empty(mensagens.Textos);
+                        Assert.Equal("pacote do antivirus", File.ReadAllText(Repositorio("antivirus.msi")));
+                        Assert.Equal("pacote do backup", File.ReadAllText(Repositorio("backup.msi")));
+                        Assert.True(NaOrdem(Log(deploy), "leitorpdf.msi não existe", "backup.msi não existe", "antivirus.msi não existe"), Log(deploy));
+                        Assert.False(File.Exists(Repositorio("navegador.msi")));
+                    }
+                    finally
+                    {
+                        deploy.Close();
+                    }
             });
         }
 
@@ -196,12 +212,13 @@ namespace CYVIREN.Testes
                     SimpleButton executar = Apoio.Controle<SimpleButton>(deploy, "btnExecutar");
                     executar.PerformClick();
                     Assert.True(Apoio.Aguarda(() => Log(deploy).Contains("Instalações concluidas") && executar.Text == "Instalar", 30000), Log(deploy));
-                    Assert.Contains("Instalando Leitor PDF versão 2.1", Log(deploy));
-                    Assert.Contains("Instalando Antivirus versão 5.0", Log(deploy));
+                    Assert.True(NaOrdem(Log(deploy), "Instalando Leitor PDF versão 2.1", "Instalando Backup versão 3.0", "Instalando Antivirus versão 5.0"), Log(deploy));
                     Assert.DoesNotContain("Instalando Navegador", Log(deploy));
                     Assert.DoesNotContain("Houve um problema", Log(deploy));
                     Assert.Contains("leitorpdf.msi -- Installation completed successfully.", File.ReadAllText(Path.Combine(aPasta, "Logs", "leitorpdf.log")));
-                    Assert.True(File.Exists(Path.Combine(aPasta, "Logs", "antivirus.log")));
+                    // msiexec ran in the packages' Ordem: each log was written after the one before.
+                    DateTime[] escritos = new[] { "leitorpdf.log", "backup.log", "antivirus.log" }.Select(l => File.GetLastWriteTimeUtc(Path.Combine(aPasta, "Logs", l))).ToArray();
+                    Assert.Equal(escritos.OrderBy(d => d), escritos);
                     Assert.False(File.Exists(Path.Combine(aPasta, "Logs", "navegador.log")));
                 }
                 finally
@@ -237,6 +254,9 @@ namespace CYVIREN.Testes
                         Assert.True(Apoio.Aguarda(() => Log(deploy).Contains("Instalando Leitor PDF")), Log(deploy));
                         executar.PerformClick();
                         Assert.True(Apoio.Aguarda(() => Log(deploy).Contains("A Instalação do(s) programa(s) foi cancelada pelo usuário"), 30000), Log(deploy));
+                        // The form is closed only once its installation has ended, as a user sees it end.
+                        System.ComponentModel.BackgroundWorker instalacao = (System.ComponentModel.BackgroundWorker)typeof(FRM_Deploy).GetField("backgroundWorker1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(deploy);
+                        Assert.True(Apoio.Aguarda(() => !instalacao.IsBusy));
                         Assert.True(File.Exists(Path.Combine(aPasta, "Logs", "leitorpdf.log")));
                         Assert.False(File.Exists(Path.Combine(aPasta, "Logs", "antivirus.log")));
                         Assert.DoesNotContain("Instalando Antivirus", Log(deploy));
