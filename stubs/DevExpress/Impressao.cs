@@ -1,6 +1,7 @@
 // STAND-IN for DevExpress printing (XtraPrinting, not served by any registry), on System.Drawing
 // and System.Windows.Forms: a printing system whose component link lays a grid out in pages (the
-// main view's visible columns, its rows as the view shows them, column headers on every page), or
+// main view's visible columns, its rows as the view shows them, column headers on every page; with
+// OptionsPrint.PrintDetails, an open row's detail list under it, every row's with ExpandAllDetails), or
 // prints a chart's bitmap on a page (stretched over the printable area when the chart's
 // OptionsPrint.SizeMode is Stretch), with the page-info bricks the caller draws in its area events;
 // a preview window that draws those pages; and PDF export, written here (PDF's standard fonts in
@@ -381,7 +382,8 @@ namespace DevExpress.XtraPrinting
                     : vista.Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
                 float[] larguras = Larguras(colunas, conteudo.Width);
                 float alturaCabecalho = FonteCabecalhoGrade.GetHeight(96f) + 6, alturaLinha = FonteGrade.GetHeight(96f) + 6;
-                int linhas = vista == null ? 0 : vista.RowCount, linha = 0;
+                List<LinhaImpressa> linhas = colunas.Count == 0 ? new List<LinhaImpressa>() : LinhasDaGrade(vista, colunas, larguras, conteudo);
+                int linha = 0;
                 do
                 {
                     PaginaImpressa p = new PaginaImpressa { Tamanho = pagina };
@@ -392,14 +394,51 @@ namespace DevExpress.XtraPrinting
                         Linha(p, colunas.Select(c => string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption).ToArray(), larguras, conteudo.Left, y, alturaCabecalho, FonteCabecalhoGrade, Color.Gainsboro);
                         y += alturaCabecalho;
                         // At least one row a page, so a page too short for any row still moves on.
-                        for (int n = 0; linha < linhas && (n == 0 || y + alturaLinha <= conteudo.Bottom); n++, linha++, y += alturaLinha)
-                            Linha(p, colunas.Select(c => vista.GetRowCellDisplayText(linha, c) ?? "").ToArray(), larguras, conteudo.Left, y, alturaLinha, FonteGrade, Color.Transparent);
+                        for (int n = 0; linha < linhas.Count && (n == 0 || y + alturaLinha <= conteudo.Bottom); n++, linha++, y += alturaLinha)
+                            Linha(p, linhas[linha].Textos, linhas[linha].Larguras, linhas[linha].X, y, alturaLinha, linhas[linha].Fonte, linhas[linha].Fundo);
                     }
                     paginas.Add(p);
                 }
-                while (linha < linhas);
+                while (linha < linhas.Count);
             }
             return paginas;
+        }
+
+        /// <summary>A printed line of a grid: a row, or a detail list's header or item.</summary>
+        private class LinhaImpressa
+        {
+            public string[] Textos;
+            public float[] Larguras;
+            public float X;
+            public Font Fonte = FonteGrade;
+            public Color Fundo = Color.Transparent;
+        }
+
+        /// <summary>
+        /// The view's rows, each one followed, with OptionsPrint.PrintDetails, by its detail list
+        /// (the grid's first level, in its view's visible columns under their captions, indented)
+        /// when the row is open or OptionsPrint.ExpandAllDetails is set.
+        /// </summary>
+        private static List<LinhaImpressa> LinhasDaGrade(ColumnView vista, List<GridColumn> colunas, float[] larguras, RectangleF conteudo)
+        {
+            DevExpress.XtraGrid.Views.Grid.GridView mestre = vista as DevExpress.XtraGrid.Views.Grid.GridView;
+            DevExpress.XtraGrid.GridLevelNode nivel = mestre != null && mestre.OptionsPrint.PrintDetails && mestre.GridControl.LevelTree.Nodes.Count > 0 ? mestre.GridControl.LevelTree.Nodes[0] : null;
+            ColumnView detalhe = nivel?.LevelTemplate as ColumnView;
+            List<GridColumn> colunasDetalhe = detalhe == null ? new List<GridColumn>() : detalhe.ColunasVisiveis();
+            const float recuo = 20;
+            float[] largurasDetalhe = Larguras(colunasDetalhe, conteudo.Width - recuo);
+            List<LinhaImpressa> linhas = new List<LinhaImpressa>();
+            for (int linha = 0; linha < vista.RowCount; linha++)
+            {
+                linhas.Add(new LinhaImpressa { Textos = colunas.Select(c => vista.GetRowCellDisplayText(linha, c) ?? "").ToArray(), Larguras = larguras, X = conteudo.Left });
+                if (colunasDetalhe.Count == 0 || !(mestre.OptionsPrint.ExpandAllDetails || mestre.GetMasterRowExpanded(linha))
+                    || !(ColumnView.LeValor(vista.GetRow(linha), nivel.RelationName) is System.Collections.IEnumerable itens) || !itens.Cast<object>().Any())
+                    continue;
+                linhas.Add(new LinhaImpressa { Textos = colunasDetalhe.Select(c => string.IsNullOrEmpty(c.Caption) ? c.FieldName : c.Caption).ToArray(), Larguras = largurasDetalhe, X = conteudo.Left + recuo, Fonte = FonteCabecalhoGrade, Fundo = Color.Gainsboro });
+                foreach (object item in itens)
+                    linhas.Add(new LinhaImpressa { Textos = colunasDetalhe.Select(c => c.TextoExibido(ColumnView.LeValor(item, c.FieldName))).ToArray(), Larguras = largurasDetalhe, X = conteudo.Left + recuo });
+            }
+            return linhas;
         }
 
         private ItemImpresso Item(PageInfoBrick brick, string texto)

@@ -246,14 +246,15 @@ namespace CYVIREN.Testes
     {
         private readonly System.Windows.Forms.Timer aRelogio = new System.Windows.Forms.Timer { Interval = 100 };
 
-        public Mensagens(DialogResult resposta = DialogResult.Yes)
+        /// <summary>Answers the message boxes in turn with the answers given (the last one from then on; Yes when none is given).</summary>
+        public Mensagens(params DialogResult[] respostas)
         {
             aRelogio.Tick += (s, e) =>
             {
                 foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
                     Textos.Add((string)caixa.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(caixa));
-                    caixa.DialogResult = resposta;
+                    caixa.DialogResult = respostas.Length == 0 ? DialogResult.Yes : respostas[Math.Min(Textos.Count, respostas.Length) - 1];
                 }
             };
             aRelogio.Start();

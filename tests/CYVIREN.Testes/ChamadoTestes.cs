@@ -58,7 +58,7 @@ namespace CYVIREN.Testes
                 DateTime abertura = new DateTime(2026, 12, 1, 9, 0, 0).AddDays(i);
                 BancoTestes.Executa("INSERT INTO dbo.tblChamado (Cha_Codigo, Pes_CodigoCliente, Cha_Assunto, Cha_Contato, Cha_Telefone, Cha_Email, ChC_Codigo, Cha_Status, Cha_Data, Cha_DataAbertura, Cha_NotaGravidade, Cha_NotaUrgencia, Cha_NotaTendencia) VALUES (@p0, 1, @p1, 'Ana', '(11) 5555-0101', 'ana@padaria.example', 1, @p2, @p3, @p3, @p4, @p5, @p6)",
                     i, "Chamado " + i, i >= 6 ? 3 : (i % 2 == 0 ? 2 : 1), abertura, i == 1 ? (object)8 : null, i == 1 ? (object)5 : null, i == 1 ? (object)5 : null);
-                BancoTestes.Executa("INSERT INTO dbo.tblChamado_Interacao (Cha_Codigo, ChI_Codigo, ChI_Comentario, ChI_Autor, ChI_Tipo, ChI_Data) VALUES (@p0, @p1, @p2, 'Ana', 1, @p3)", i, i, "Abertura do chamado " + i, abertura);
+                BancoTestes.Executa("INSERT INTO dbo.tblChamado_Interacao (Cha_Codigo, ChI_Codigo, ChI_Comentario, ChI_Autor, ChI_Tipo, ChI_Data) VALUES (@p0, @p1, @p2, 'Suporte', 1, @p3)", i, i, "Abertura do chamado " + i, abertura);
             }
         }
 
@@ -273,27 +273,43 @@ namespace CYVIREN.Testes
         [Fact]
         public void ImprimeAListaNaVisualizacaoENoPdf()
         {
-            string pdf = null;
+            string pdf = null, semInteracoes = null;
             tela.Executa(principal =>
             {
                 FRM_PesquisaChamado pesquisa = AbrePesquisa(principal);
-                using (Mensagens mensagens = new Mensagens(DialogResult.Yes))
-                    try
+                try
+                {
+                    // Yes, Yes: the current page, with the interactions.
+                    using (Mensagens mensagens = new Mensagens(DialogResult.Yes))
                     {
-                        // Yes: the current page, with the interactions.
                         pdf = Apoio.ImprimeNaVisualizacao(Apoio.Item(pesquisa, "btnImprimir").PerformClick);
                         Assert.Equal(2, mensagens.Textos.Count);
                     }
-                    finally
-                    {
-                        Fecha(pesquisa);
-                    }
+                    // Yes, No: the current page, the rows alone.
+                    using (Mensagens mensagens = new Mensagens(DialogResult.Yes, DialogResult.No))
+                        semInteracoes = Apoio.ImprimeNaVisualizacao(Apoio.Item(pesquisa, "btnImprimir").PerformClick);
+                }
+                finally
+                {
+                    Fecha(pesquisa);
+                }
             });
             string texto = string.Join("\n", ImpressaoTestes.TextoPdf(pdf));
             Assert.Contains("RELATÓRIO DE CHAMADOS", texto);
+            // Each ticket is followed by its interaction, comment and author on one line, before the next ticket.
+            List<string> linhas = texto.Split('\n').ToList();
+            int anterior = -1;
             foreach (int numero in new[] { 1, 2, 3, 4, 5 })
-                Assert.Contains("Chamado " + numero, texto);
+            {
+                int chamado = linhas.FindIndex(l => l.Contains("Chamado " + numero)), interacao = linhas.FindIndex(l => l.Contains("Abertura do chamado " + numero));
+                Assert.True(anterior < chamado && chamado < interacao, texto);
+                Assert.Contains("Suporte", linhas[interacao]);
+                anterior = interacao;
+            }
             Assert.DoesNotContain("Chamado 6", texto);
+            string soLinhas = string.Join("\n", ImpressaoTestes.TextoPdf(semInteracoes));
+            Assert.Contains("Chamado 5", soLinhas);
+            Assert.DoesNotContain("Abertura do chamado", soLinhas);
         }
 
         [Fact]
