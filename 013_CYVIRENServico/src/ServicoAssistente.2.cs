@@ -609,7 +609,7 @@ namespace CYVIREN.Servico
                     if (Dados == null)
                     {
                         if (clBiblioteca.oListaLogErros != null && clBiblioteca.oListaLogErros.Count > 0)
-                            throw new Exception(clBiblioteca.oListaLogErros[1].ToString());
+                            throw new Exception(clBiblioteca.oListaLogErros[0][1].ToString());
                     }
 
                     // Server time is used rather than the local clock, so changing the workstation
@@ -622,7 +622,7 @@ namespace CYVIREN.Servico
                     {
                         RegistraMonitoramento("Revogando permissão do usuário: " + Dados[0].ToString());
                         if (!clBiblioteca.PermissaoParaUsuario(Dados[0].ToString(), false))
-                            throw new Exception("Erro ao revogar permissão administrativa: " + ((List<object[]>)clBiblioteca.oListaLogErros)[1].ToString());
+                            throw new Exception("Erro ao revogar permissão administrativa: " + ((List<object[]>)clBiblioteca.oListaLogErros)[0][1].ToString());
 
                         // The file is deleted only after the revoke succeeds. A failed revoke
                         // keeps it, so the next tick tries again.

@@ -588,7 +588,7 @@ namespace CYVIREN.Servico
                     RegistraMonitoramento("Gravando dados de inventário...");
                     // This runs even when Equ_Codigo is still null. Equipamento is then the value
                     // collected in the fallback branch, or else the one kept from an earlier run.
-                    bool InventarioRealizado = oDAL.Inventario_GravaDados(Equipamento.Value, Sistema.Value, Rede, Inicializacao, Compartilhamentos, Seguranca, Discos, Softwares, LogEventos, StatusHardware, WindowsUpdate);
+                    bool InventarioRealizado = oDAL.Inventario_GravaDados(Equipamento.Value, Sistema.Value, Rede, Inicializacao, Compartilhamentos, (RealizaFirewall || RealizaAntiVirus || RealizaAntiSpyware) ? Seguranca : null, Discos, Softwares, LogEventos, StatusHardware, WindowsUpdate);
                     if (InventarioRealizado)
                         RegistraMonitoramento("Inventário realizado com sucesso.");
                     else

@@ -103,7 +103,7 @@ namespace CYVIREN.Servico
                     {
                         RegistraMonitoramento("Iniciando " + (Valor? "concessão":"revogação")+ " de permissão para " + Login + "...", oInstrucaoMensagem, ÉServidorSocketEviando);
                         if (!clBiblioteca.PermissaoParaUsuario(Login, Valor))
-                            throw new Exception("Erro ao mudar permissão: " + ((List<object[]>)clBiblioteca.oListaLogErros)[1].ToString());
+                            throw new Exception("Erro ao mudar permissão: " + ((List<object[]>)clBiblioteca.oListaLogErros)[0][1].ToString());
 
                         RegistraMonitoramento("Permissão administrativa concedida.", oInstrucaoMensagem, ÉServidorSocketEviando);
 
@@ -113,7 +113,7 @@ namespace CYVIREN.Servico
 
                         RegistraMonitoramento("Registrando controle concessão...", oInstrucaoMensagem, ÉServidorSocketEviando);
                         if (!clBiblioteca.CriaXMLPermissãoAdministrativa(Biblioteca.ProgramFilesx86() + @"\CYVIREN Brasil\CYVIREN Assistente\" + "Perc.xml", Login, DataServidor))
-                            throw new Exception("Erro ao mudar permissão: " + ((List<object[]>)clBiblioteca.oListaLogErros)[1].ToString());
+                            throw new Exception("Erro ao mudar permissão: " + ((List<object[]>)clBiblioteca.oListaLogErros)[0][1].ToString());
 
                         RegistraMonitoramento("Controle de concessão registrado. Permissão será revogada em 1 hora.", oInstrucaoMensagem, ÉServidorSocketEviando);
 
@@ -127,7 +127,7 @@ namespace CYVIREN.Servico
                     {
                         RegistraMonitoramento("Revogando permissão do usuário: " + Login, oInstrucaoMensagem, ÉServidorSocketEviando);
                         if (!clBiblioteca.PermissaoParaUsuario(Login, false))
-                            throw new Exception("Erro ao revogar permissão administrativa: " + ((List<object[]>)clBiblioteca.oListaLogErros)[1].ToString());
+                            throw new Exception("Erro ao revogar permissão administrativa: " + ((List<object[]>)clBiblioteca.oListaLogErros)[0][1].ToString());
                         string oCaminhoXments = Biblioteca.ProgramFilesx86() + @"\CYVIREN Brasil\CYVIREN Assistente\Perc.xml";
                         if (System.IO.File.Exists(oCaminhoXments))
                             System.IO.File.Delete(oCaminhoXments);

@@ -47,7 +47,8 @@ namespace CYVIREN.Testes
             Grupos = Path.Combine(raiz, "grupos");
             ArquivosComuns = Path.Combine(raiz, "CommonFiles");
             aTrava = Path.Combine(raiz, "servico.lock");
-            foreach (string pasta in new[] { Instalacao, Filas, Path.Combine(Trabalho, "C:", "Repositorio"), Grupos, ArquivosComuns })
+            // The working directory prepared as the README's start prepares it: both spellings of drive C:'s Repositorio.
+            foreach (string pasta in new[] { Instalacao, Filas, Path.Combine(Trabalho, "C:", "Repositorio"), Path.Combine(Trabalho, "c:", "Repositorio"), Grupos, ArquivosComuns })
                 Directory.CreateDirectory(pasta);
             File.WriteAllText(Path.Combine(Grupos, "Administrators"), "");
 
@@ -80,6 +81,13 @@ namespace CYVIREN.Testes
             servico.EnvironmentVariables["NET_GRUPOS"] = Grupos;
             servico.EnvironmentVariables["PATH"] = Path.Combine(Apoio.Raiz, "stubs", "net") + ":" + Environment.GetEnvironmentVariable("PATH");
             aServico = Process.Start(servico);
+        }
+
+        /// <summary>The plug-in installed where the watchdog looks for it, as exemplo/ holds it.</summary>
+        public void InstalaPlugIn()
+        {
+            Process.Start("ln", "-s \"" + Path.Combine(Apoio.Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.instalado.sh") + "\" \""
+                + Path.Combine(Instalacao, "CYVIREN.Assistente.PlugIn.exe") + "\"").WaitForExit();
         }
 
         /// <summary>A queue of the service, opened on its folder.</summary>
@@ -130,12 +138,8 @@ namespace CYVIREN.Testes
             return null;
         }
 
-        /// <summary>
-        /// Stops the service as the README does (kill of the process in its lock file), then the
-        /// plug-ins: the one Inicia started and any its watchdog started (a timer may start one again
-        /// while the service stops).
-        /// </summary>
-        public void Dispose()
+        /// <summary>Stops the service as the README does (kill of the process in its lock file).</summary>
+        public void Para()
         {
             if (aServico != null && !aServico.HasExited)
             {
@@ -143,6 +147,15 @@ namespace CYVIREN.Testes
                 if (!aServico.WaitForExit(15000))
                     aServico.Kill();
             }
+        }
+
+        /// <summary>
+        /// Stops the service, then the plug-ins: the one Inicia started and any its watchdog started
+        /// (a timer may start one again while the service stops).
+        /// </summary>
+        public void Dispose()
+        {
+            Para();
             if (aPlugIn != null && !aPlugIn.HasExited)
                 Apoio.Encerra(aPlugIn);
             foreach (Process plugIn in Process.GetProcessesByName("CYVIREN.Assistente.PlugIn"))

@@ -44,8 +44,8 @@ namespace CYVIREN.Testes
             {
                 using (Servico servico = new Servico(Portas))
                 {
-                    // The service writes "c:\Repositorio\…": Windows' C: in any case, a folder of its own here.
-                    string retorno = Path.Combine(Directory.CreateDirectory(Path.Combine(servico.Trabalho, "c:", "Repositorio")).FullName, "ConteudoRetornoAcaoProgramada.txt");
+                    // The service writes "c:\Repositorio\…": Windows' C: in any case, C:/Repositorio of its folder here.
+                    string retorno = Path.Combine(servico.Trabalho, "C:", "Repositorio", "ConteudoRetornoAcaoProgramada.txt");
                     string sql = "INSERT INTO dbo.tblAcao (Aco_Codigo, Aco_Descricao, Aco_ComandoExecutar, Aco_ParametrosComando, Aco_ArquivoSuplementarPatchCompleta, Aco_ArquivoSuplementarDiretorioExecucao, Aco_ExecutaComoServico, Aco_RetornaResultado, CCl_Codigo) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, 'S', @p7)";
                     BancoTestes.Executa(sql, 1, "Do FTP", "/bin/sh", nome + "/acao.sh ola", nome + "/acao.sh", Path.Combine(servico.Trabalho, "ftp"), "S", 1);
                     BancoTestes.Executa(sql, 2, "Da nuvem", "/bin/sh", "acao.sh ola", "/Acoes/acao.sh", Path.Combine(servico.Trabalho, "nuvem"), "S", 2);
@@ -57,6 +57,8 @@ namespace CYVIREN.Testes
                     Assert.NotNull(servico.Aguarda("Rotina ações concluida...", 120));
                     Assert.Contains("do ftp ola", File.ReadAllText(retorno));
                     Assert.Equal("c:\\Repositorio\\ConteudoRetornoAcaoProgramada.txt", BancoTestes.Consulta("SELECT EqA_ArquivoRetorno FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 1 AND EqA_DataExecucao IS NOT NULL"));
+                    // Done once: the next tick finds nothing to run.
+                    Assert.NotNull(servico.Aguarda("Não existem ações programadas para este computador", 30));
 
                     ProgramaAcao(2);
                     Assert.NotNull(servico.Aguarda("Rotina ações concluida...", 30));

@@ -65,23 +65,28 @@ namespace CYVIREN.Testes
         [Fact]
         public void IniciaSobOMonoServiceComFilasETimersEPara()
         {
-            Process plugIn;
+            // The socket server starts at the first keep-alive tick: its accept thread runs when the service stops.
+            BancoTestes.Executa("UPDATE dbo.tblAssistente_Timers SET Tim_SocketKeepAlive = 3000");
             using (Servico servico = new Servico(filasDoTeste: true))
             {
+                servico.InstalaPlugIn();
                 servico.Inicia();
                 // The plug-in's main window shows what the service publishes, the timers' lines too.
                 tela.Executa(principal =>
                 {
                     TextBox log = Apoio.Controle<TextBox>(principal, "txtLog");
                     Assert.True(Apoio.Aguarda(() => log.Text.Contains("Inventário realizado com sucesso.") && log.Text.Contains("Rotina monitoramento concluida...")
-                        && log.Text.Contains("Não existem ações programadas para este computador"), 120000), log.Text);
+                        && log.Text.Contains("Não existem ações programadas para este computador") && log.Text.Contains("Servidor inicializado..."), 120000), log.Text);
                 });
                 foreach (string fila in new[] { "comandosplugin", "assistente", "monitoramento", "socket" })
                     Assert.True(Directory.Exists(Path.Combine(servico.Filas, "private$", fila)), fila);
-                plugIn = servico.PlugIn;
+
+                // Stopped: OnStop ends the plug-in too, and the service's end starts no other one.
+                servico.Para();
+                Assert.True(servico.PlugIn.WaitForExit(15000));
+                System.Threading.Thread.Sleep(3000);
+                Assert.Empty(Process.GetProcessesByName("CYVIREN.Assistente.PlugIn"));
             }
-            // Stopped: OnStop ends the plug-in too.
-            Assert.True(plugIn.WaitForExit(15000));
         }
 
         [Fact]
@@ -104,6 +109,11 @@ namespace CYVIREN.Testes
                 Assert.NotNull(servico.Aguarda("A permissão do usuário será revogada ao fazer logoff."));
                 Assert.False(File.Exists(perc));
                 Assert.DoesNotContain("ana", File.ReadAllLines(grupo));
+
+                // A failed revoke: the event log carries the net command's message.
+                servico.Envia("MudaPermissao|ana|False");
+                Assert.True(Apoio.Aguarda(() => new EventLog("Application").Entries.Cast<EventLogEntry>().Any(e => e.Message.Contains(
+                    "Erro ao revogar permissão administrativa: net localgroup \"Administrators\" \"ana\" /delete: System error 1377 has occurred.")), 30000));
             }
         }
 
@@ -202,6 +212,7 @@ namespace CYVIREN.Testes
                 // The first inventory leaves Windows Update out.
                 Assert.Equal(0L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'WindowsUpdate'")));
 
+                BancoTestes.Executa("INSERT INTO dbo.tblEquipamento_Inventario (Equ_Codigo, EqI_Categoria, EqI_Item, EqI_Descricao) VALUES (1, 'Seguranca', 'Firewall', 'guardado'), (1, 'Seguranca', 'AntiVirus', 'guardado'), (1, 'Seguranca', 'AntiSpyware', 'guardado')");
                 // Inicialização, Mapeamentos, Impressoras, Discos, E-mail and Windows Update, as the plug-in sends them.
                 servico.Envia("RealizaInventarioCompletoTrue|False|True|False|False|False|False|True|True|False|True|True");
                 Assert.NotNull(servico.Aguarda("Inventário Completo realizado com sucesso."));
@@ -213,6 +224,11 @@ namespace CYVIREN.Testes
                 Assert.Contains("RealizaInventarioMapeamentos|1", pedidos);
                 Assert.Contains("RealizaInventarioImpressoras|1", pedidos);
                 Assert.Contains("RealizaInventarioEmail|1", pedidos);
+                // No security part was chosen: the stored security rows stay; with Firewall they are replaced.
+                Assert.Equal(3L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'Seguranca' AND EqI_Descricao = 'guardado'")));
+                servico.Envia("RealizaInventarioCompletoFalse|False|False|True|False|False|False|False|False|False|False|False");
+                Assert.NotNull(servico.Aguarda("Inventário Completo realizado com sucesso."));
+                Assert.Equal(0L, Convert.ToInt64(BancoTestes.Consulta("SELECT COUNT(*) FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = 'Seguranca' AND EqI_Descricao = 'guardado'")));
 
                 servico.Envia("RealizaInventario");
                 Assert.NotNull(servico.Aguarda("Comando de correção de alertas executado com sucesso."));
@@ -245,9 +261,7 @@ namespace CYVIREN.Testes
         {
             using (Servico servico = new Servico())
             {
-                // The plug-in installed where the watchdog looks for it, as exemplo/ holds it.
-                Process.Start("ln", "-s \"" + Path.Combine(Apoio.Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.instalado.sh") + "\" \""
-                    + Path.Combine(servico.Instalacao, "CYVIREN.Assistente.PlugIn.exe") + "\"").WaitForExit();
+                servico.InstalaPlugIn();
                 servico.Inicia(plugIn: false);
                 Process plugIn = null;
                 Assert.True(Apoio.Aguarda(() => (plugIn = Process.GetProcessesByName("CYVIREN.Assistente.PlugIn").FirstOrDefault()) != null, 60000));

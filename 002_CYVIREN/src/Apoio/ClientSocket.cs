@@ -209,6 +209,10 @@ namespace CYVIREN.Apoio
             {
                 // O servidor fechou a conexão.
             }
+            catch (ThreadAbortException)
+            {
+                // O runtime encerra a thread ao terminar o processo: não é erro do socket.
+            }
             catch (Exception e)
             {
                 if (oSocket == aSocket)

@@ -237,6 +237,11 @@ namespace CYVIREN.Apoio
                 {
                     oSocket = aEscuta.AcceptSocket();
                 }
+                catch (ThreadAbortException)
+                {
+                    // O runtime encerra a thread ao terminar o processo: não é erro do socket.
+                    return;
+                }
                 catch (Exception e)
                 {
                     if (aAtivo)
@@ -292,6 +297,10 @@ namespace CYVIREN.Apoio
             catch (EndOfStreamException)
             {
                 // O cliente fechou a conexão.
+            }
+            catch (ThreadAbortException)
+            {
+                // O runtime encerra a thread ao terminar o processo: não é erro do socket.
             }
             catch (Exception e)
             {
