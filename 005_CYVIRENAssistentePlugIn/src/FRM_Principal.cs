@@ -1,6 +1,10 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Messaging;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CYVIREN.Apoio;
 using CYVIREN.Assistente.Chamado;
@@ -14,12 +18,15 @@ namespace CYVIREN.Assistente.PlugIn
     /// Janela principal do plug-in: envia os comandos do usuário ao serviço pela fila ComandosPlugin e
     /// mostra no log o que o serviço publica nas filas Monitoramento, Assistente e Socket: as linhas
     /// InformesLista| vão para DAL.ListaInformes, as InventarioInforme| viram alertas e uma
-    /// MensagemAgente abre FRM_MensagemAgente.
+    /// MensagemAgente abre FRM_MensagemAgente. O que só a sessão do usuário faz, o serviço pede pela
+    /// fila Assistente: as partes do inventário (RealizaInventarioMapeamentos|, ...Impressoras| e
+    /// ...Email|, com o Equ_Codigo) e as ações programadas que rodam como o usuário (ComandosAcoes).
     /// </summary>
     public class FRM_Principal : Form
     {
         #region Variáveis Locais...
         private const string FilaComandosPlugin = ".\\Private$\\ComandosPlugin";
+        private const string ArquivoRetornoAcao = "c:\\Repositorio\\ConteudoRetornoAcaoProgramada.txt";
         private static readonly string[] FilasServico = { ".\\Private$\\Monitoramento", ".\\Private$\\Assistente", ".\\Private$\\Socket" };
 
         private static FRM_Principal aInstancia = null;
@@ -160,6 +167,128 @@ namespace CYVIREN.Assistente.PlugIn
             posicao = texto.IndexOf("InventarioInforme|");
             if (posicao >= 0)
                 aAlerta.MostraAlerta(this, "Informe", texto.Substring(posicao + "InventarioInforme|".Length));
+            if (texto.StartsWith("RealizaInventario") && texto.Contains("|"))
+                Task.Run(() => RealizaInventarioUsuario(texto));
+            else if (texto.Contains("<ComandosAcoes"))
+                Task.Run(() => ExecutaAcaoUsuario(texto));
+        }
+
+        /// <summary>
+        /// Coleta a parte do inventário pedida (mapeamentos, impressoras ou e-mails do usuário) e a
+        /// grava no equipamento que o pedido traz.
+        /// </summary>
+        private void RealizaInventarioUsuario(string texto)
+        {
+            try
+            {
+                string[] Partes = texto.Split('|');
+                int Equ_Codigo = Convert.ToInt32(Partes[1]);
+                Biblioteca clBiblioteca = new Biblioteca();
+                DAL oDAL = new DAL();
+                string Parte;
+                int Itens;
+                bool Gravou;
+                switch (Partes[0])
+                {
+                    case "RealizaInventarioMapeamentos":
+                        var Mapeamentos = clBiblioteca.InformacoesdeMapeamento();
+                        Parte = "mapeamentos";
+                        Itens = Mapeamentos.Count;
+                        Gravou = oDAL.Inventario_GravaDadosUsuario(Equ_Codigo, Mapeamentos, null, null);
+                        break;
+                    case "RealizaInventarioImpressoras":
+                        var Impressoras = clBiblioteca.InformacoesdeImpressoras();
+                        Parte = "impressoras";
+                        Itens = Impressoras.Count;
+                        Gravou = oDAL.Inventario_GravaDadosUsuario(Equ_Codigo, null, Impressoras, null);
+                        break;
+                    case "RealizaInventarioEmail":
+                        var Emails = clBiblioteca.InformacoesdeEmail();
+                        Parte = "e-mails";
+                        Itens = Emails.Count;
+                        Gravou = oDAL.Inventario_GravaDadosUsuario(Equ_Codigo, null, null, Emails);
+                        break;
+                    default:
+                        return;
+                }
+
+                foreach (object[] Erro in clBiblioteca.oListaLogErros)
+                    AppendLog(Erro[1].ToString());
+                AppendLog(Gravou ? "Inventário de " + Parte + " do equipamento " + Equ_Codigo + " gravado: " + Itens + " item(ns)."
+                                 : "Problemas ao gravar o inventário de " + Parte + ": " + oDAL.Erro);
+            }
+            catch (Exception ex)
+            {
+                AppendLog("Problemas ao realizar o inventário pedido (" + texto + "): " + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Executa a ação programada que o serviço mandou rodar como o usuário, como o serviço executa
+        /// as suas: baixa antes o arquivo da nuvem ou do FTP, quando a ação tem um, e grava o
+        /// resultado para o EqA_Codigo que o serviço pôs entre colchetes no fim dos parâmetros (a
+        /// saída no arquivo ArquivoRetornoAcao, ou um caminho vazio quando não houve saída).
+        /// </summary>
+        private void ExecutaAcaoUsuario(string texto)
+        {
+            try
+            {
+                var Lista = SocketEnumerador.RegrasComunicacao.LeComando(texto);
+                if (Lista == null)
+                    throw new Exception(SocketEnumerador.RegrasComunicacao.Erro);
+
+                foreach (SocketEnumerador.ComandosAcoes oComandosAcoes in Lista.OfType<SocketEnumerador.ComandosAcoes>())
+                {
+                    SocketEnumerador.ComandosAcoes oAcao = oComandosAcoes;
+                    int Inicio = oAcao.pParametros.LastIndexOf('[');
+                    int EqA_Codigo = Convert.ToInt32(oAcao.pParametros.Substring(Inicio + 1, oAcao.pParametros.Length - Inicio - 2));
+                    oAcao.pParametros = oAcao.pParametros.Substring(0, Inicio);
+                    AppendLog("Executando a ação programada " + EqA_Codigo + ": " + oAcao.pComando + " " + oAcao.pParametros);
+
+                    Biblioteca clBiblioteca = new Biblioteca();
+                    if (!string.IsNullOrEmpty(oAcao.pTokenCloud))
+                    {
+                        DropBox oDropBox = new DropBox();
+                        clBiblioteca.ExecutaAcao(ref oAcao, ref oDropBox);
+                    }
+                    else if (!string.IsNullOrEmpty(oAcao.pCCl_EnderecoFTP))
+                    {
+                        FtpClient ftp = new FtpClient(oAcao.pCCl_EnderecoFTP, oAcao.pCCl_UsuarioFTP, oAcao.pCCl_SenhaFTP);
+                        if (clBiblioteca.PreparaDownloadFTP(ref ftp, oAcao.pArquivoBaixar, oAcao.pDiretorioExecucao, oAcao.pSobreporDownload))
+                        {
+                            if (ftp.pListaArquivosBaixar.Count > 0)
+                                clBiblioteca.ExecutaAcao(ref oAcao, ref ftp);
+                            else
+                                clBiblioteca.ExecutaAcao(ref oAcao);
+                        }
+                    }
+                    else
+                        clBiblioteca.ExecutaAcao(ref oAcao);
+
+                    // Como no serviço, os erros vão para a saída da ação.
+                    StringBuilder sRetorno = new StringBuilder();
+                    foreach (string Linha in oAcao.pRetornoComando ?? new SocketEnumerador.ListaRetornoComando<string>())
+                        sRetorno.Append(Linha + "\r\n");
+                    foreach (object[] Erro in clBiblioteca.oListaLogErros)
+                    {
+                        AppendLog(Erro[1].ToString());
+                        sRetorno.Append(Erro[1] + "\r\n");
+                    }
+
+                    if (sRetorno.Length > 0)
+                        File.WriteAllText(ArquivoRetornoAcao, sRetorno.ToString(), Encoding.ASCII);
+
+                    DAL oDAL = new DAL();
+                    oDAL.AcoesProgamadasGravaResultado(EqA_Codigo, sRetorno.Length > 0 ? ArquivoRetornoAcao : "");
+                    if (!oDAL.Erro.Equals(""))
+                        throw new Exception(oDAL.Erro);
+                    AppendLog("Ação programada " + EqA_Codigo + " executada. Resultado gravado.");
+                }
+            }
+            catch (Exception ex)
+            {
+                AppendLog("Problemas ao executar a ação programada: " + ex.Message);
+            }
         }
 
         private void MostraMensagemAgente(MensagemAgente mensagem)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using SocketEnumerador;
 using Xunit;
@@ -15,10 +16,13 @@ namespace CYVIREN.Testes
     [Collection("Tela")]
     public class ServicoAcoesTestes
     {
+        private readonly TelaPrincipal tela;
+
         private const string Portas = "<add key=\"PortaServicoSocket\" value=\"9081\" /><add key=\"EnderecoServicoSocket\" value=\"127.0.0.1\" /><add key=\"EnderecoServicoSocketInterno\" value=\"localhost\" />";
 
-        public ServicoAcoesTestes()
+        public ServicoAcoesTestes(TelaPrincipal tela)
         {
+            this.tela = tela;
             ServicoTestes.CriaDados();
         }
 
@@ -79,6 +83,49 @@ namespace CYVIREN.Testes
             {
                 Directory.Delete(ftp, true);
                 Directory.Delete(Path.GetDirectoryName(nuvem), true);
+            }
+        }
+
+        [Fact]
+        public void AcaoDoUsuarioBaixaDoFtpRodaNoPlugInEGravaOResultadoUmaVez()
+        {
+            string nome = Guid.NewGuid().ToString("N");
+            string ftp = Path.Combine(Environment.GetEnvironmentVariable("FTP_RAIZ"), nome);
+            Directory.CreateDirectory(ftp);
+            File.WriteAllText(Path.Combine(ftp, "acao.sh"), "echo do usuario $1\n");
+            BancoTestes.Executa("INSERT INTO dbo.tblContaCloud (CCl_Codigo, CCl_Identificacao, CCl_EnderecoFTP, CCl_Tipo) VALUES (1, 'FTP', 'ftp://127.0.0.1:2121/', 'FTP')");
+            // Ticks 10 s apart: the plug-in has the time to answer before the next one.
+            BancoTestes.Executa("UPDATE dbo.tblAssistente_Timers SET Tim_Acoes = 10000");
+            string diretorio = Environment.CurrentDirectory;
+            try
+            {
+                using (Servico servico = new Servico(Portas, filasDoTeste: true))
+                {
+                    BancoTestes.Executa("INSERT INTO dbo.tblAcao (Aco_Codigo, Aco_Descricao, Aco_ComandoExecutar, Aco_ParametrosComando, Aco_ArquivoSuplementarPatchCompleta, Aco_ArquivoSuplementarDiretorioExecucao, Aco_ExecutaComoServico, Aco_RetornaResultado, CCl_Codigo) VALUES (3, 'Do usuario', '/bin/sh', @p0, @p1, @p2, 'N', 'S', 1)",
+                        nome + "/acao.sh ola", nome + "/acao.sh", Path.Combine(servico.Trabalho, "usuario"));
+                    ProgramaAcao(3);
+                    int codigo = Convert.ToInt32(BancoTestes.Consulta("SELECT EqA_Codigo FROM dbo.tblEquipamento_Acao WHERE Aco_Codigo = 3"));
+                    // The plug-in reads the service's App.config and runs in its folder, as its launcher prepares it.
+                    Environment.SetEnvironmentVariable("ProgramFiles(x86)", servico.ProgramFiles);
+                    Environment.CurrentDirectory = servico.Trabalho;
+                    servico.Inicia();
+                    tela.Executa(principal =>
+                    {
+                        TextBox log = Apoio.Controle<TextBox>(principal, "txtLog");
+                        Assert.True(Apoio.Aguarda(() => log.Text.Contains("Ação programada " + codigo + " executada. Resultado gravado."), 120000), log.Text);
+                        Assert.Equal("c:\\Repositorio\\ConteudoRetornoAcaoProgramada.txt", BancoTestes.Consulta("SELECT EqA_ArquivoRetorno FROM dbo.tblEquipamento_Acao WHERE EqA_Codigo = @p0 AND EqA_DataExecucao IS NOT NULL", codigo));
+                        Assert.Contains("do usuario ola", File.ReadAllText(Path.Combine(servico.Trabalho, "C:", "Repositorio", "ConteudoRetornoAcaoProgramada.txt")));
+                        // Done: the next tick sends it no more.
+                        int depois = log.Text.Length;
+                        Assert.True(Apoio.Aguarda(() => log.Text.Substring(depois).Contains("Não existem ações programadas para este computador"), 30000), log.Text);
+                        Assert.Single(log.Text.Split('\n').Where(l => l.StartsWith("Executando a ação programada " + codigo + ":")));
+                    });
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = diretorio;
+                Directory.Delete(ftp, true);
             }
         }
 

@@ -236,6 +236,66 @@ namespace CYVIREN.Testes
         }
 
         [Fact]
+        public void InventarioCompletoGravaOsMapeamentosImpressorasEEmailsQueOPlugInColheDoUsuario()
+        {
+            // The user's session: a mapped drive, a printer (the default) and the Outlook profile's
+            // account, where Windows keeps them; another profile's account is not the profile's.
+            string outlook = @"Software\Microsoft\Office\16.0\Outlook";
+            string[] chaves = { "Network", @"Software\Microsoft\Windows NT", @"Software\Microsoft\Office" };
+            using (RegistryKey unidade = Registry.CurrentUser.CreateSubKey(@"Network\z"))
+            {
+                unidade.SetValue("RemotePath", @"\\servidor\caixa");
+                unidade.SetValue("UserName", "ana");
+            }
+            using (RegistryKey impressoras = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Devices"))
+                impressoras.SetValue("Impressora Fiscal", "winspool,Ne01:");
+            using (RegistryKey windows = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Windows"))
+                windows.SetValue("Device", "Impressora Fiscal,winspool,Ne01:");
+            using (RegistryKey perfil = Registry.CurrentUser.CreateSubKey(outlook))
+                perfil.SetValue("DefaultProfile", "Outlook");
+            foreach (string[] conta in new[] { new[] { "Outlook", "caixa@padaria.example" }, new[] { "Antigo", "antigo@padaria.example" } })
+                using (RegistryKey chave = Registry.CurrentUser.CreateSubKey(outlook + @"\Profiles\" + conta[0] + @"\9375CFF0413111d3B88A00104B2A6676\00000002"))
+                {
+                    chave.SetValue("Account Name", System.Text.Encoding.Unicode.GetBytes(conta[1] + "\0"));
+                    chave.SetValue("Email", System.Text.Encoding.Unicode.GetBytes(conta[1] + "\0"));
+                    chave.SetValue("SMTP Server", System.Text.Encoding.Unicode.GetBytes("smtp.padaria.example\0"));
+                }
+            try
+            {
+                using (Servico servico = new Servico(filasDoTeste: true))
+                {
+                    // The plug-in reads the App.config the service reads.
+                    Environment.SetEnvironmentVariable("ProgramFiles(x86)", servico.ProgramFiles);
+                    servico.Inicia();
+                    tela.Executa(principal =>
+                    {
+                        TextBox log = Apoio.Controle<TextBox>(principal, "txtLog");
+                        int inicio = log.Text.Length;
+                        Func<bool> gravou = () => new[] { "mapeamentos", "impressoras", "e-mails" }.All(parte => log.Text.Substring(inicio).Contains("Inventário de " + parte + " do equipamento 1 gravado: 1 item(ns)."));
+                        // The start's inventory asks for them too; then the full one with Mapeamentos, Impressoras and E-mail.
+                        Assert.True(Apoio.Aguarda(gravou, 120000), log.Text);
+                        BancoTestes.Executa("DELETE FROM dbo.tblEquipamento_Inventario WHERE EqI_Categoria IN ('Mapeamento', 'Impressora', 'Email')");
+                        inicio = log.Text.Length;
+                        servico.Envia("RealizaInventarioCompletoFalse|False|True|False|False|False|False|True|False|False|True|False");
+                        Assert.True(Apoio.Aguarda(gravou, 60000), log.Text);
+                    });
+                }
+                Func<string, string, object> inventario = (coluna, categoria) => BancoTestes.Consulta("SELECT " + coluna + " FROM dbo.tblEquipamento_Inventario WHERE Equ_Codigo = 1 AND EqI_Categoria = @p0", categoria);
+                Assert.Equal("Z:", inventario("EqI_Item", "Mapeamento"));
+                Assert.Equal(@"\\servidor\caixa; ana", inventario("EqI_Descricao", "Mapeamento"));
+                Assert.Equal("Impressora Fiscal", inventario("EqI_Item", "Impressora"));
+                Assert.Equal("winspool,Ne01:; Padrão", inventario("EqI_Descricao", "Impressora"));
+                Assert.Equal("caixa@padaria.example", inventario("EqI_Item", "Email"));
+                Assert.Equal("caixa@padaria.example; smtp.padaria.example", inventario("EqI_Descricao", "Email"));
+            }
+            finally
+            {
+                foreach (string chave in chaves)
+                    Registry.CurrentUser.DeleteSubKeyTree(chave, false);
+            }
+        }
+
+        [Fact]
         public void AtualizaVersaoAchaAVersaoMaisNovaEAvisa()
         {
             using (RegistryKey chave = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CYVIREN Assistente"))

@@ -12,7 +12,8 @@ namespace CYVIREN.Apoio
 {
     /// <summary>
     /// Coleta do inventário do equipamento: sistema, rede, hardware, inicialização, compartilhamentos,
-    /// discos, segurança, Windows Update e log de eventos. Cada método põe seus erros em
+    /// discos, segurança, Windows Update e log de eventos; e, na sessão do usuário (pelo plug-in),
+    /// os mapeamentos, as impressoras e as contas de e-mail dele. Cada método põe seus erros em
     /// oListaLogErros e devolve o que pôde ser lido.
     /// </summary>
     public partial class Biblioteca
@@ -342,6 +343,130 @@ namespace CYVIREN.Apoio
             {
                 oListaLogErros.Add(new object[] { "InformacoesdeInicializacao", Raiz.Name + "\\" + Caminho + ": " + ex.Message });
             }
+        }
+
+        /// <summary>
+        /// Unidades de rede mapeadas do usuário, como o Windows as guarda (HKCU\Network\letra:
+        /// RemotePath e UserName).
+        /// </summary>
+        public List<DadosMapeamento> InformacoesdeMapeamento()
+        {
+            List<DadosMapeamento> oLista = new List<DadosMapeamento>();
+            try
+            {
+                using (RegistryKey oRede = Registry.CurrentUser.OpenSubKey("Network"))
+                {
+                    if (oRede == null)
+                        return oLista;
+
+                    foreach (string Letra in oRede.GetSubKeyNames())
+                        using (RegistryKey oUnidade = oRede.OpenSubKey(Letra))
+                            oLista.Add(new DadosMapeamento
+                            {
+                                Unidade = Letra.ToUpperInvariant() + ":",
+                                Caminho = Convert.ToString(oUnidade.GetValue("RemotePath")),
+                                Usuario = Convert.ToString(oUnidade.GetValue("UserName"))
+                            });
+                }
+            }
+            catch (Exception ex)
+            {
+                oListaLogErros.Add(new object[] { "InformacoesdeMapeamento", ex.Message });
+            }
+            return oLista;
+        }
+
+        /// <summary>
+        /// Impressoras do usuário, como o Windows as lista para ele (HKCU\...\Windows NT\
+        /// CurrentVersion\Devices: nome e porta), com a padrão (valor Device da chave Windows).
+        /// </summary>
+        public List<DadosImpressora> InformacoesdeImpressoras()
+        {
+            List<DadosImpressora> oLista = new List<DadosImpressora>();
+            try
+            {
+                string Padrao;
+                using (RegistryKey oWindows = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Windows"))
+                    Padrao = oWindows == null ? "" : Convert.ToString(oWindows.GetValue("Device")).Split(',')[0];
+
+                using (RegistryKey oDispositivos = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Devices"))
+                {
+                    if (oDispositivos == null)
+                        return oLista;
+
+                    foreach (string Nome in oDispositivos.GetValueNames())
+                        oLista.Add(new DadosImpressora { Nome = Nome, Porta = Convert.ToString(oDispositivos.GetValue(Nome)), Padrao = Nome == Padrao });
+                }
+            }
+            catch (Exception ex)
+            {
+                oListaLogErros.Add(new object[] { "InformacoesdeImpressoras", ex.Message });
+            }
+            return oLista;
+        }
+
+        /// <summary>
+        /// Contas de e-mail do perfil padrão do Outlook do usuário (DefaultProfile, cujo nome, como o
+        /// de toda chave do registro, não distingue maiúsculas; todos quando não há padrão), em cada
+        /// versão do Office: as chaves da conta em
+        /// HKCU\Software\Microsoft\Office\versão\Outlook\Profiles\perfil\9375CFF0413111d3B88A00104B2A6676.
+        /// O Outlook grava os textos da conta em binário (UTF-16).
+        /// </summary>
+        public List<DadosEmail> InformacoesdeEmail()
+        {
+            List<DadosEmail> oLista = new List<DadosEmail>();
+            try
+            {
+                using (RegistryKey oOffice = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office"))
+                {
+                    if (oOffice == null)
+                        return oLista;
+
+                    foreach (string Versao in oOffice.GetSubKeyNames())
+                        using (RegistryKey oOutlook = oOffice.OpenSubKey(Versao + @"\Outlook"))
+                        using (RegistryKey oPerfis = oOutlook == null ? null : oOutlook.OpenSubKey("Profiles"))
+                        {
+                            if (oPerfis == null)
+                                continue;
+
+                            string PerfilPadrao = Convert.ToString(oOutlook.GetValue("DefaultProfile"));
+                            foreach (string Perfil in oPerfis.GetSubKeyNames().Where(p => PerfilPadrao == "" || String.Equals(p, PerfilPadrao, StringComparison.OrdinalIgnoreCase)))
+                                using (RegistryKey oContas = oPerfis.OpenSubKey(Perfil + @"\9375CFF0413111d3B88A00104B2A6676"))
+                                {
+                                    if (oContas == null)
+                                        continue;
+
+                                    foreach (string Numero in oContas.GetSubKeyNames())
+                                        using (RegistryKey oConta = oContas.OpenSubKey(Numero))
+                                        {
+                                            if (TextoOutlook(oConta, "Email") == "")
+                                                continue;
+                                            oLista.Add(new DadosEmail
+                                            {
+                                                Conta = TextoOutlook(oConta, "Account Name"),
+                                                Email = TextoOutlook(oConta, "Email"),
+                                                Servidores = String.Join(";", new[] { "SMTP Server", "POP3 Server", "IMAP Server" }.Select(v => TextoOutlook(oConta, v)).Where(v => v != ""))
+                                            });
+                                        }
+                                }
+                        }
+                }
+            }
+            catch (Exception ex)
+            {
+                oListaLogErros.Add(new object[] { "InformacoesdeEmail", ex.Message });
+            }
+            return oLista;
+        }
+
+        /// <summary>
+        /// Texto de um valor da conta do Outlook: binário UTF-16 terminado em zero, ou texto; "" quando não existe.
+        /// </summary>
+        private static string TextoOutlook(RegistryKey oConta, string Valor)
+        {
+            object oDado = oConta.GetValue(Valor);
+            byte[] Binario = oDado as byte[];
+            return (Binario != null ? System.Text.Encoding.Unicode.GetString(Binario) : Convert.ToString(oDado)).TrimEnd('\0');
         }
 
         private Nullable<DadosSeguranca> LeDefender(string Provedor, string ValorDesligado, string Metodo)

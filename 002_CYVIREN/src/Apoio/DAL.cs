@@ -695,6 +695,35 @@ namespace CYVIREN.Apoio
         }
 
         /// <summary>
+        /// Grava no equipamento Equ_Codigo as partes do inventário que o plug-in coleta na sessão do
+        /// usuário (categorias Mapeamento, Impressora e Email); uma lista nula não é tocada.
+        /// </summary>
+        public bool Inventario_GravaDadosUsuario(int Equ_Codigo, List<DadosMapeamento> Mapeamentos, List<DadosImpressora> Impressoras, List<DadosEmail> Emails)
+        {
+            try
+            {
+                aErro = "";
+                using (SqlConnection oConexao = new SqlConnection(StringConexao()))
+                {
+                    oConexao.Open();
+                    using (SqlTransaction oTransacao = oConexao.BeginTransaction())
+                    {
+                        GravaItensInventario(oTransacao, Equ_Codigo, "Mapeamento", Mapeamentos == null ? null : Mapeamentos.Select(m => new[] { m.Unidade, string.Join("; ", m.Caminho, m.Usuario) }));
+                        GravaItensInventario(oTransacao, Equ_Codigo, "Impressora", Impressoras == null ? null : Impressoras.Select(i => new[] { i.Nome, i.Padrao ? i.Porta + "; Padrão" : i.Porta }));
+                        GravaItensInventario(oTransacao, Equ_Codigo, "Email", Emails == null ? null : Emails.Select(e => new[] { e.Conta, string.Join("; ", e.Email, e.Servidores) }));
+                        oTransacao.Commit();
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                aErro = ex.Message;
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Troca os itens de uma categoria do inventário do equipamento ({ item, descrição }); nada
         /// quando a lista não foi coletada (nula).
         /// </summary>

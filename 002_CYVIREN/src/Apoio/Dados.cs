@@ -115,6 +115,48 @@ namespace CYVIREN.Apoio
     }
 
     /// <summary>
+    /// Unidade de rede mapeada pelo usuário (coletada pelo plug-in, na sessão dele).
+    /// </summary>
+    public struct DadosMapeamento
+    {
+        /// <summary>
+        /// Letra da unidade (ex.: "Z:")
+        /// </summary>
+        public string Unidade;
+        /// <summary>
+        /// Caminho remoto (ex.: "\\servidor\pasta")
+        /// </summary>
+        public string Caminho;
+        public string Usuario;
+    }
+
+    /// <summary>
+    /// Impressora disponível para o usuário (coletada pelo plug-in, na sessão dele).
+    /// </summary>
+    public struct DadosImpressora
+    {
+        public string Nome;
+        /// <summary>
+        /// Porta, como o Windows a guarda (ex.: "winspool,Ne01:")
+        /// </summary>
+        public string Porta;
+        public bool Padrao;
+    }
+
+    /// <summary>
+    /// Conta de e-mail do perfil do Outlook do usuário (coletada pelo plug-in, na sessão dele).
+    /// </summary>
+    public struct DadosEmail
+    {
+        public string Conta;
+        public string Email;
+        /// <summary>
+        /// Servidores da conta (SMTP, POP3, IMAP), separados por ";"
+        /// </summary>
+        public string Servidores;
+    }
+
+    /// <summary>
     /// Unidade de disco do equipamento.
     /// </summary>
     public struct DadosDisco
