@@ -110,9 +110,10 @@ namespace CYVIREN.Testes
                 Assert.False(File.Exists(perc));
                 Assert.DoesNotContain("ana", File.ReadAllLines(grupo));
 
-                // A failed revoke: the event log carries the net command's message.
+                // A failed revoke: the event log (one file an entry in Mono's local log, MONO_EVENTLOG_TYPE) carries the net command's message.
                 servico.Envia("MudaPermissao|ana|False");
-                Assert.True(Apoio.Aguarda(() => new EventLog("Application").Entries.Cast<EventLogEntry>().Any(e => e.Message.Contains(
+                string eventos = Path.Combine(Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length), "Application");
+                Assert.True(Apoio.Aguarda(() => Directory.GetFiles(eventos, "*.log").Any(e => File.ReadAllText(e).Contains(
                     "Erro ao revogar permissão administrativa: net localgroup \"Administrators\" \"ana\" /delete: System error 1377 has occurred.")), 30000));
             }
         }
