@@ -198,7 +198,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                 {
                     while (ldr.Read())
                     {
-                        arrBytes = (byte[])ldr[0];
+                        arrBytes = ldr.IsDBNull(0) ? null : (byte[])ldr[0];
                         break;
                     }
 
