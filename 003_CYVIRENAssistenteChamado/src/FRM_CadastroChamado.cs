@@ -198,14 +198,13 @@ namespace CYVIREN.Assistente.Chamado
                     {
                         oChamado.pTelefone = ListaCliente[0].pTelefone1;
                         // The sponsor e-mail is kept in a field because it is read right below.
-                        // Inicializa runs again after Gravar-novo on the same form, so
-                        // txtEmail.Text += can accumulate the sponsor address.
+                        // Inicializa runs again after Gravar-novo on the same form, so the
+                        // address is set on the new ticket and shown through the new binding.
                         Pes_EmailSponsor = ListaCliente[0].pEmail_Sponsor;
                     }
                     if (!string.IsNullOrEmpty(Pes_EmailSponsor))
                     {
-                        txtEmail.Text += Pes_EmailSponsor;
-                        oChamado.pEmail = txtEmail.Text;
+                        oChamado.pEmail = Pes_EmailSponsor;
                     }
                 }
                 // The enum items are added only once, because Inicializa can run again on the same
