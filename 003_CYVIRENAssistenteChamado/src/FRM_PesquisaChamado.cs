@@ -238,8 +238,7 @@ namespace CYVIREN.Assistente.Chamado
             txtRegistrosporPagina.EditValue = 50;
             bllChamado.pDALChamado.pPaginacao.UsaPaginacao = true;
 
-            // The sort lookup is filled only to validate the attribute list, then cleared again.
-            repositorioLookUpOrdenacao.DataSource = null;
+            // The sort lookup keeps the filtered attribute list as its data source.
             grid.DataSource = bs;
 
             //Se não colocar campo de digitação do repositoriotxtPesquisa igual ao do txtPesquisa da barra de ferramentas
@@ -1140,9 +1139,9 @@ namespace CYVIREN.Assistente.Chamado
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
-                // Assumes a registration form exists; the field is null until a ticket is opened
-                // or created.
-                frmCadastroChamados.WindowState = FormWindowState.Minimized;
+                // The field is null until a ticket is opened or created.
+                if (frmCadastroChamados != null)
+                    frmCadastroChamados.WindowState = FormWindowState.Minimized;
             }
         }
 
@@ -1172,6 +1171,9 @@ namespace CYVIREN.Assistente.Chamado
                 ResolvePaginacao();
 
                 bllChamado.pDALChamado.pPaginacao.UsaPaginacao = lTemporario;
+
+                if (!SelecionaDados())
+                    return;
 
                 timerPesquisar.Start();
             }
