@@ -979,7 +979,7 @@ namespace CYVIREN.Assistente.Chamado
 
                 // Ids are assigned locally from the highest existing one. For example, with a
                 // highest id of 100, three items get 101, 102 and 103.
-                var IdInteracao = db.tblChamado_Interacaos.Max(c => c.ChI_Codigo) + 1;
+                var IdInteracao = (db.tblChamado_Interacaos.Max(c => (int?)c.ChI_Codigo) ?? 0) + 1;
 
                 foreach (ENT_Chamado item in oHelpDesk.pListaChamados)
                 {
