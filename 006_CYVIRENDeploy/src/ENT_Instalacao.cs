@@ -387,6 +387,7 @@ namespace CYVIREN.Deploy
                 }
                 else
                 {
+                    MessageBox.Show("Problemas ao executar comando: " + Erro.Message);
                     return false;
                 }
             }
