@@ -55,12 +55,11 @@ namespace CYVIREN.Deploy
             }
             set 
             {
-                // Every occurrence of this machine's name is stripped, so a value read back with
-                // the host prefix does not gain a second prefix when written again. The separating
-                // underscore stays, and a name that merely contains the machine name loses that
-                // part too.
-                if (!String.IsNullOrEmpty(value))
-                    value = value.Replace(Environment.MachineName, "");
+                // A leading host prefix (machine name plus underscore) is stripped, so a value read
+                // back with the prefix does not gain a second prefix when written again. Other
+                // occurrences of the machine name are kept.
+                if (!String.IsNullOrEmpty(value) && value.StartsWith(Environment.MachineName + "_", StringComparison.Ordinal))
+                    value = value.Substring(Environment.MachineName.Length + 1);
                 
                 aNomeArquivoLogInstalacao = value; }
         }
