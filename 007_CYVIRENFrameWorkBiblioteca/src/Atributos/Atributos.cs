@@ -94,7 +94,7 @@ namespace CYVIREN.FrameWork.Biblioteca.Atributos
                 foreach (PropertyInfo nomePropriedade in Propriedades)
                 {
                     //Seleciona o atributo da propriedade
-                    if (LeAtributo(Objeto, nomePropriedade.Name).Campo.ToString().Equals("") == false)
+                    if (LeAtributo(Objeto, nomePropriedade.Name) != null && string.IsNullOrEmpty(LeAtributo(Objeto, nomePropriedade.Name).Campo) == false)
                     {
                         // Each LeAtributo call repeats the reflection lookup, so building one
                         // entry reads the same attribute ten more times.
