@@ -50,6 +50,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                 System.Data.SqlClient.SqlClientFactory.Instance, aStringConexao) :
                     new SqlConnection(aStringConexao);
 
+                using (SqlConnection ConexaoPropria = (DbConnectionScope.Current == null) ? Conexao : null)
                 using (SqlCommand Cmd = new SqlCommand(String.ToString(), Conexao))
                 {
                     AdicionaParametros(Cmd, ValorChave, Chave.Length);
@@ -145,6 +146,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
             System.Data.SqlClient.SqlClientFactory.Instance, aStringConexao) :
                 new SqlConnection(aStringConexao);
 
+            using (SqlConnection ConexaoPropria = (DbConnectionScope.Current == null) ? Conexao : null)
             using (SqlCommand Cmd = new SqlCommand(String.ToString(), Conexao))
             {
                 AdicionaParametros(Cmd, ValorChave, Chave.Length);
