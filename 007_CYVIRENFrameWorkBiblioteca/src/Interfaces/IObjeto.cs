@@ -183,7 +183,7 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
         }
 
         /// <summary>
-        /// Returns false on a null argument, a public property missing on this type, a list count
+        /// Returns false on a null argument, a property missing on this type, a list count
         /// mismatch, or the first scalar value that is unequal. Pairs where either side is null or
         /// the empty-string literal are treated as equal.
         /// </summary>
@@ -200,9 +200,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                     object value1;
                     Type IList;
                     Type IDictionary;
-                    // This lookup is public-only, while the loop includes non-public properties,
-                    // so a non-public property on the argument returns false here.
-                    if (GetType().GetProperty(p.Name) == null) return false;
+                    // A property of the argument that this type lacks returns false here.
+                    if (GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null) return false;
                     if (GetType().GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).CanRead &&
                         p.CanRead)
                     {
@@ -228,12 +227,12 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                                 foreach (object obj in iColl)
                                 {
                                     Type iClone = obj.GetType().GetInterface("ICloneable", true);
-                                    if (iClone != null)
+                                    if (iClone != null && obj is IObjeto)
                                     {
                                         IObjeto item = (IObjeto)(obj);
                                         // Nested results are not used, so differences inside list
-                                        // items do not change the outcome. An ICloneable item that
-                                        // is not an IObjeto throws on the cast.
+                                        // items do not change the outcome. Items that are not
+                                        // IObjeto are skipped.
                                         item.Compare(List1[count]);
                                     }
                                     count++;
@@ -246,16 +245,16 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                             // interned instance is skipped.
                             if (value != null && value != (object)"" && value1 != null && value1 != (object)"")
                             {
-                                // Only non-serializable class values recurse. For them, the nested
-                                // result is ignored and comparison continues with the next
-                                // property.
+                                // Only non-serializable class values recurse. For them, a nested
+                                // difference returns false, otherwise comparison continues with
+                                // the next property.
                                 if (value.GetType().IsClass && !value.GetType().IsSerializable)
                                 {
                                     Type iClone = value.GetType().GetInterface("ICloneable", true);
                                     if (iClone != null)
                                     {
                                         IObjeto item = (IObjeto)(value);
-                                        item.Compare(value1);
+                                        if (!item.Compare(value1)) return false;
                                         continue;
                                     }
                                 }
