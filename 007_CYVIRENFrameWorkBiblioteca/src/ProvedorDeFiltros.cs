@@ -388,7 +388,12 @@ namespace CYVIREN.FrameWork.Biblioteca
                             else if (Atributos.Atributos.LeAtributo(_ObjetoTemplate, pi.Name).TipoCampo.Equals(Atributos.TiposdeCampos.Senha))
                                 ((RepositoryItemTextEdit)repositorio).PasswordChar = '*';
                             else if (Atributos.Atributos.LeAtributo(_ObjetoTemplate, pi.Name).TipoCampo.Equals(Atributos.TiposdeCampos.Imagem))
-                                ((RepositoryItemImageEdit)repositorio).SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Clip;
+                            {
+                                if (repositorio is RepositoryItemImageEdit)
+                                    ((RepositoryItemImageEdit)repositorio).SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Clip;
+                                else if (repositorio is RepositoryItemPictureEdit)
+                                    ((RepositoryItemPictureEdit)repositorio).SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Clip;
+                            }
 
 
                             // Visivel is compared through its string form against "True", so only

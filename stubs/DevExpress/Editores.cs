@@ -712,7 +712,10 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public class RepositoryItemPictureEdit : RepositoryItem { }
+    public class RepositoryItemPictureEdit : RepositoryItem
+    {
+        public Controls.PictureSizeMode SizeMode { get; set; }
+    }
     public class RepositoryItemRadioGroup : RepositoryItem { }
     public class RepositoryItemProgressBar : RepositoryItem { }
     public class RepositoryItemMarqueeProgressBar : RepositoryItem { }
