@@ -138,10 +138,8 @@ namespace CYVIREN.FrameWork.Grafico
                     }
 
 
-                    // Contador starts at the number of series left after clearing, normally 0, and
-                    // advances once per template; it assumes each template added exactly one
-                    // series at that index, otherwise points go to the wrong series or the index
-                    // is out of range.
+                    // Contador is set at the start of each template to the index of the first series
+                    // that template adds; points are loaded only when the template added a series.
                     int Contador = this.Series.Count;
 
                     bool inteiro = true;
@@ -167,7 +165,8 @@ namespace CYVIREN.FrameWork.Grafico
                             inteiro = false;
                         }
 
-                        Series series1 = new Series();
+                        Contador = this.Series.Count;
+                        Series series1 = null;
 
                         //verifica se o objeto e um Objeto do Tipo ICustom... Esse tipo de Objeto tem uma clase pai com attributos proprios, caso tenha esses
                         //attributos ele gera o gráfico aqui e so os usa.
@@ -374,15 +373,15 @@ namespace CYVIREN.FrameWork.Grafico
                             }
                         }
                         // Carrega o Chart com os valores...
-                        if (pAnalise != null)
-                            CarregaSource(item.pListaSource, item.pPosicaoDivididaEm, Contador++);
-                        else
+                        if (pAnalise != null && this.Series.Count > Contador)
+                            CarregaSource(item.pListaSource, item.pPosicaoDivididaEm, Contador);
+                        else if (pAnalise == null)
                         {
                             // A plain object without an analysis gets its points from the data
                             // binding set above, so only descriptor objects are loaded by hand
                             // here.
-                            if (tipoObj != null)
-                                CarregaICustomDescriptor(item.pListaSource, item.pPosicaoDivididaEm, Contador++);
+                            if (tipoObj != null && this.Series.Count > Contador)
+                                CarregaICustomDescriptor(item.pListaSource, item.pPosicaoDivididaEm, Contador);
                         }
                     }
                 }
@@ -496,14 +495,14 @@ namespace CYVIREN.FrameWork.Grafico
                         diagram3d.RotationType = DevExpress.XtraCharts.RotationType.UseMouseAdvanced;
                         diagram3d.RuntimeRotation = true;
 
-                        if (diagram3d != null)
+                        if (diagram3d != null && oMedidorBase != null)
                             oMedidorBase.ConfigAxisX(diagram3d.AxisX);
                     }
                 }
                 else
                 {
                     diagram = this.Diagram as XYDiagram;
-                    if (diagram != null)
+                    if (diagram != null && oMedidorBase != null)
                         oMedidorBase.ConfigAxisX(diagram.AxisX);
 
                 }
