@@ -66,7 +66,7 @@ namespace CYVIREN.FrameWork.GridControl
             /// When true, group summaries get a text prefix in front of the format, for example Sum
             /// with "{0:c}" becomes "Soma={0:c}".
             /// </summary>
-            private Boolean _UsaFormatacaoSumarizacao;
+            private Boolean _UsaFormatacaoSumarizacao = true;
 
         [DefaultValue((Boolean)(true))]
             
@@ -141,6 +141,7 @@ namespace CYVIREN.FrameWork.GridControl
 
                     //Isso limpa as bandas, para cada atualização o sistema não duplicar  
                     this.Bands.Clear();
+                    this.GroupSummary.Clear();
 
                     // Stop here after clearing, so a null Template leaves no bands or columns
                     // behind.
@@ -468,8 +469,11 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "c";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:c}";//Valores sumarizados
                                 // Numbers are right-aligned so digits line up across rows.
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
@@ -479,8 +483,11 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "c3";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:c3}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
@@ -488,8 +495,11 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "n";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:n}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
@@ -497,8 +507,11 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "n3";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:n3}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
@@ -506,8 +519,11 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "d";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "d";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "d";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:d}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
@@ -516,16 +532,22 @@ namespace CYVIREN.FrameWork.GridControl
                                 //Não é formatado 
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "";
+                                }
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Int64))
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "##,###.####";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "##,###.####";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "##,###.####";
+                                }
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:##,###.####}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
@@ -533,29 +555,41 @@ namespace CYVIREN.FrameWork.GridControl
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
+                                }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.UInteger))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
+                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "d";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "d";
+                                }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Data))
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.DataSmall))
                             {
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                                 ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy";
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                if (objcoluna.ColumnEdit != null)
+                                {
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                }
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.CpfCnpj))
                             {
