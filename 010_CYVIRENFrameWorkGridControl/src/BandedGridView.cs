@@ -89,11 +89,11 @@ namespace CYVIREN.FrameWork.GridControl
         {
             // Rebuilds every column from the assigned object. It clears the columns, builds a list
             // of new ones from the metadata, and adds them back sorted by VisibleIndex. Assigning
-            // null fails in both paths because _Objeto.GetType() is called on it.
+            // null only clears the columns.
             set 
             {
                 _Objeto = value;
-                if (_Objeto == null) value = null;
+                if (_Objeto == null) { this.Columns.Clear(); return; }
 
                 List<BandedGridColumn> colunas = new List<BandedGridColumn>();
 
@@ -471,8 +471,8 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (Atributos.LeAtributo(_Objeto, obj.Name).TipoCampo.Equals(TiposdeCampos.Cpf))
                             {
-                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
+                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
                                 ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
                                 ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
                                 ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
@@ -589,12 +589,15 @@ namespace CYVIREN.FrameWork.GridControl
                         object TravarColuna = temp.GetType().GetProperty("TravarColuna").GetValue(temp, null);
                         object TipoSumarizacao = temp.GetType().GetProperty("TipoSumarizacao").GetValue(temp, null);
 
-                        // Unlike the reflection path, this path creates no bands. Columns are not
-                        // assigned to a band here.
+                        // Unlike the reflection path, every shown column goes to the
+                        // "BandaNaoInformada" band here.
                         BandedGridColumn coluna = new BandedGridColumn();
 
                         if (!Campo.ToString().Equals("") && !Convert.ToBoolean(Nunca))
                         {
+                            if (!this.Bands.Cast<GridBand>().Any(b => b.Name == "BandaNaoInformada"))
+                                this.Bands.Add(new GridBand() { Caption = "BandaNaoInformada", Name = "BandaNaoInformada" });
+                            this.Bands["BandaNaoInformada"].Columns.Add(coluna);
 
                             coluna.Caption = Caption.ToString();
                             coluna.Name = Caption.ToString();
@@ -868,8 +871,8 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Cpf))
                             {
-                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
+                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
                                 ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
                                 ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
                                 ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
