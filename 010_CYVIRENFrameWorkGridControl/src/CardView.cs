@@ -91,7 +91,10 @@ namespace CYVIREN.FrameWork.GridControl
                 _Objeto = value;
 
                 if (_Objeto == null)
-                    value = null;
+                {
+                    this.Columns.Clear();
+                    return;
+                }
 
                 // Columns from both passes are collected here first and added to the view only at
                 // the end, sorted by visible index.
@@ -305,8 +308,11 @@ namespace CYVIREN.FrameWork.GridControl
                             // Editing uses "n" so the currency symbol is not part of the edited
                             // text.
                             Coluna.DisplayFormat.FormatString = "c";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:c}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -316,8 +322,11 @@ namespace CYVIREN.FrameWork.GridControl
                             // The three-decimal variant: 1234.5 is shown as "R$ 1.234,500" under
                             // pt-BR and edited as "1.234,500".
                             Coluna.DisplayFormat.FormatString = "c3";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:c3}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -325,8 +334,11 @@ namespace CYVIREN.FrameWork.GridControl
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "n";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:n}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -334,8 +346,11 @@ namespace CYVIREN.FrameWork.GridControl
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "n3";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:n3}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -345,8 +360,11 @@ namespace CYVIREN.FrameWork.GridControl
                             // "d" is the integer format with no group separators, so 1500 is shown
                             // as "1500".
                             Coluna.DisplayFormat.FormatString = "d";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "d";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "d";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:d}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -356,8 +374,11 @@ namespace CYVIREN.FrameWork.GridControl
                             // are. They are still right-aligned.
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "";
+                            }
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
                         else if (CYVIREN.FrameWork.Biblioteca.Atributos.Atributos.LeAtributo(_Objeto, Campos.Name).TipoCampo.Equals(TiposdeCampos.Numerico))
@@ -367,8 +388,11 @@ namespace CYVIREN.FrameWork.GridControl
                             // zeros. With invariant separators, 1234.5 becomes "1,234.5". Zero
                             // becomes an empty string because every digit placeholder is optional.
                             Coluna.DisplayFormat.FormatString = "##,###.####";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "##,###.####";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "##,###.####";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:##,###.####}";
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
@@ -407,24 +431,27 @@ namespace CYVIREN.FrameWork.GridControl
                         }
                         else if (CYVIREN.FrameWork.Biblioteca.Atributos.Atributos.LeAtributo(_Objeto, Campos.Name).TipoCampo.Equals(TiposdeCampos.Porcentagem))
                         {
-                            ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
-                            ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                            if (Repositorio is RepositoryItemTextEdit)
+                            {
+                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
+                                ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                            }
                             // Percent mask "P": a stored 0.25 is shown as "25,00 %" under pt-BR.
                             // UseMaskAsDisplayFormat makes the cell show the masked text when it
                             // is not being edited. This branch casts the editor to
                             // RepositoryItemTextEdit.
                             Coluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                         }
-                        else if (CYVIREN.FrameWork.Biblioteca.Atributos.Atributos.LeAtributo(_Objeto, Campos.Name).TipoCampo.Equals(TiposdeCampos.SenhaTexto))
+                        else if (CYVIREN.FrameWork.Biblioteca.Atributos.Atributos.LeAtributo(_Objeto, Campos.Name).TipoCampo.Equals(TiposdeCampos.SenhaTexto) && Repositorio is RepositoryItemTextEdit)
                             ((RepositoryItemTextEdit)Repositorio).PasswordChar = '*';
                         else if (CYVIREN.FrameWork.Biblioteca.Atributos.Atributos.LeAtributo(_Objeto, Campos.Name).TipoCampo.Equals(TiposdeCampos.Imagem))
                         {
                             // The exact type check means only a plain image editor is set to
                             // stretch. Derived editor types are left unchanged.
-                            if (Repositorio.GetType() == typeof(DevExpress.XtraEditors.Repository.RepositoryItemImageEdit))
+                            if (Repositorio != null && Repositorio.GetType() == typeof(DevExpress.XtraEditors.Repository.RepositoryItemImageEdit))
                                 ((RepositoryItemImageEdit)Repositorio).SizeMode = DevExpress.XtraEditors.Controls.PictureSizeMode.Stretch;
                         }
 
@@ -654,55 +681,76 @@ namespace CYVIREN.FrameWork.GridControl
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "c";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:c}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Moeda_3D))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "c3";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:c3}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Numerico_2D))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "n";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:n}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Numerico_3D))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "n3";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "n3";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:n3}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Numerico_0D))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "d";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "d";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "d";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:d}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Texto))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
                             Coluna.DisplayFormat.FormatString = "";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "";
+                            }
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Numerico))
                         {
                             Coluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
                             Coluna.DisplayFormat.FormatString = "##,###.####";
-                            Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                            Coluna.ColumnEdit.EditFormat.FormatString = "##,###.####";
+                            if (Coluna.ColumnEdit != null)
+                            {
+                                Coluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
+                                Coluna.ColumnEdit.EditFormat.FormatString = "##,###.####";
+                            }
                             Coluna.SummaryItem.DisplayFormat = "{0:##,###.####}";
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.DataHora))
@@ -735,13 +783,16 @@ namespace CYVIREN.FrameWork.GridControl
                         }
                         else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Porcentagem))
                         {
-                            ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
-                            ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
-                            ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                            if (Repositorio is RepositoryItemTextEdit)
+                            {
+                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
+                                ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
+                                ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                            }
                         }
-                        else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.SenhaTexto))
+                        else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.SenhaTexto) && Repositorio is RepositoryItemTextEdit)
                         {
                             ((RepositoryItemTextEdit)Repositorio).PasswordChar = '*';
                         }
