@@ -80,6 +80,7 @@ namespace CYVIREN.FrameWork.GridControl
                 // twice does not duplicate them.
                 if (this.Columns.Count > 0)
                     this.Columns.Clear();
+                this.GroupSummary.Clear();
 
                 // A null template leaves the view with no columns. It also empties the grid
                 // control's whole RepositoryItems collection, including editors this view did not
