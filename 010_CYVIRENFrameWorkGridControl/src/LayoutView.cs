@@ -30,9 +30,9 @@ namespace CYVIREN.FrameWork.GridControl {
             // that reassigning does not add a second set of fields.
             set {
                 _Objeto = value;
-                if ( _Objeto == null ) value = null;
                 if ( Columns.Count > 0 )
                     Columns.Clear();
+                if ( _Objeto == null ) return;
 
                 // Holds only the visible fields with their order, sub-order and group keys. The
                 // second loop places each of them on the card from this list.
@@ -266,12 +266,12 @@ namespace CYVIREN.FrameWork.GridControl {
                             Columns[oOrdenacaoTmp == null ? oOrdenacao1.pNomePropriedade : oOrdenacaoTmp.pNomePropriedade].LayoutViewField.Move( new LayoutItemDragController( Columns[oOrdenacaoTmp == null ? oOrdenacao1.pNomePropriedade : oOrdenacaoTmp.pNomePropriedade].LayoutViewField, Columns[oOrdenacao1.pNomePropriedade].LayoutViewField, DevExpress.XtraLayout.Utils.InsertLocation.After, DevExpress.XtraLayout.Utils.LayoutType.Vertical ) );
                         } else {
                             // Same order but a new sub-order: the field goes to the right of a
-                            // field in the same row with a lower sub-order. Take(1) makes this the
-                            // first such field in sort order.
+                            // field in the same row with a lower sub-order. LastOrDefault makes
+                            // this the last such field in sort order.
                             if ( oOrdenacao1.pSubOrdemCampo != iSubOrdem ) {
-                                // With sub-orders 0, 1, 2 in one row, both the field with 1 and
-                                // the field with 2 are placed after the field with 0.
-                                Ordenacao oOrdenacaoTmp2 = Lista.Where( c => ( c.pOrdemCampo == oOrdenacao1.pOrdemCampo ) && ( c.pSubOrdemCampo < oOrdenacao1.pSubOrdemCampo ) ).Take( 1 ).LastOrDefault();
+                                // With sub-orders 0, 1, 2 in one row, the field with 1 is placed
+                                // after the field with 0 and the field with 2 after the field with 1.
+                                Ordenacao oOrdenacaoTmp2 = Lista.Where( c => ( c.pOrdemCampo == oOrdenacao1.pOrdemCampo ) && ( c.pSubOrdemCampo < oOrdenacao1.pSubOrdemCampo ) ).LastOrDefault();
                                 Columns[oOrdenacao1.pNomePropriedade].LayoutViewField.Move( new LayoutItemDragController( Columns[oOrdenacao1.pNomePropriedade].LayoutViewField, Columns[oOrdenacaoTmp2 == null ? oOrdenacao1.pNomePropriedade : oOrdenacaoTmp2.pNomePropriedade].LayoutViewField, DevExpress.XtraLayout.Utils.InsertLocation.After, DevExpress.XtraLayout.Utils.LayoutType.Horizontal ) );
                             } else {
                                 // Same order and same sub-order: the field is stacked vertically
