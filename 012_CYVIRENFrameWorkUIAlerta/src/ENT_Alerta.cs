@@ -10,14 +10,14 @@ namespace CYVIREN.FrameWork.UI.Alerta
     public class ENT_ControleAlerta : AlertControl
     {
 	    /// <summary>
-	    /// Static, so every ENT_ControleAlerta instance reads and writes the same image list.
+	    /// Per instance, so each ENT_ControleAlerta keeps its own image list.
 	    /// </summary>
-	    private static ImageList aListaImagens;
+	    private ImageList aListaImagens;
         private ImageList pListaImagensBotao;
         /// <summary>
-        /// Static as well, so the button set is shared across all instances.
+        /// Per instance as well, so each control keeps its own button set.
         /// </summary>
-        private static BindingList<Botoes> aListaBotoes;
+        private BindingList<Botoes> aListaBotoes;
         private int? aIndiceImagemMaior;
 
         public ImageList pListaImagens
