@@ -745,9 +745,8 @@ namespace CYVIREN.Servico
                     {
 
                         String TextoLinha = TextoLinhaAtual;
-                        // Lines of 5 characters or fewer are skipped, which also protects the
-                        // Substring(21) below from short lines. A line between 6 and 20 characters
-                        // that is not an error line still throws there.
+                        // Lines of 5 characters or fewer are skipped. A line between 6 and 20
+                        // characters that is not an error line is skipped before Substring(21).
                         if (TextoLinha.Length <= 5)
                             continue;
                         if (TextoLinha.StartsWith("ERR") || TextoLinha.StartsWith("Host"))
@@ -756,6 +755,9 @@ namespace CYVIREN.Servico
                                 Erros.Add(TextoLinha);
                             continue;
                         }
+
+                        if (TextoLinha.Length < 21)
+                            continue;
 
                         // The first 21 characters of a line are its timestamp. The message text
                         // starts after them.
