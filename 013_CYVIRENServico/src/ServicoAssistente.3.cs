@@ -848,7 +848,7 @@ namespace CYVIREN.Servico
                                         // An end on the run date or on the next day stays as
                                         // parsed. For a run on 25/06/2013, an end at 26/06/2013
                                         // 00:40 keeps its own date.
-                                        if (vDataFinal.ToString().Substring(0, 10) != vDataExecucaoLog && vDataFinal.AddDays(1).ToString().Substring(0, 10) != vDataExecucaoLog)
+                                        if (vDataFinal.ToString().Substring(0, 10) != vDataExecucaoLog && vDataFinal.AddDays(-1).ToString().Substring(0, 10) != vDataExecucaoLog)
                                         {
                                             vDataFinal = Convert.ToDateTime(vDataExecucaoLog).AddHours(vDataFinal.Hour).AddMinutes(vDataFinal.Minute);
                                         }
