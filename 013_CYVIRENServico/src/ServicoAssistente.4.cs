@@ -188,8 +188,9 @@ namespace CYVIREN.Servico
                                                 // run started the previous day. The start is assumed
                                                 // to be 21:00 yesterday, e.g. a finish at 02:30
                                                 // gives an elapsed time of 5h30.
-                                                if (NomeTarefa != ArquivoErro)
+                                                if (string.IsNullOrEmpty(ArquivoErro))
                                                 {
+                                                    NomeTarefa = "Backup Nuvem";
                                                     oBackupLog = new ENT_Backup_Log();
                                                     oBackupLog.pEBL_ArquivoRetorno = oListaLogError != null ? LinhasErrosLog : ArquivoLog;
                                                     oBackupLog.pEBL_NomeTarefa = NomeTarefa;
