@@ -108,13 +108,13 @@ namespace CYVIREN.Servico
 
                             try
                             {
-                                MQAssistente.SetPermissions("Todos", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                MQAssistente.SetPermissions("Todos", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
                             }
                             catch
                             {
                                 try
                                 {
-                                    MQAssistente.SetPermissions("Everyone", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                    MQAssistente.SetPermissions("Everyone", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
 
                                 }
                                 catch (Exception e)
@@ -134,13 +134,13 @@ namespace CYVIREN.Servico
 
                             try
                             {
-                                MQMonitoramento.SetPermissions("Todos", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                MQMonitoramento.SetPermissions("Todos", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
                             }
                             catch
                             {
                                 try
                                 {
-                                    MQMonitoramento.SetPermissions("Everyone", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                    MQMonitoramento.SetPermissions("Everyone", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
                                 }
                                 catch (Exception e)
                                 {
@@ -159,13 +159,13 @@ namespace CYVIREN.Servico
 
                              try
                              {
-                                MQSocket.SetPermissions("Todos", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                MQSocket.SetPermissions("Todos", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
                              }
                             catch
                             {
                                 try
                                 {
-                                    MQSocket.SetPermissions("Everyone", MessageQueueAccessRights.FullControl, AccessControlEntryType.Allow);
+                                    MQSocket.SetPermissions("Everyone", MessageQueueAccessRights.ReceiveMessage | MessageQueueAccessRights.PeekMessage | MessageQueueAccessRights.GetQueueProperties, AccessControlEntryType.Set);
                                 }
                                 catch (Exception e)
                                 {

@@ -22,9 +22,9 @@ using IOPath = System.IO.Path;
 
 namespace System.Messaging
 {
-    public enum MessageQueueAccessRights { FullControl = 0xF003F }
+    public enum MessageQueueAccessRights { ReceiveMessage = 0x3, PeekMessage = 0x2, GetQueueProperties = 0x20, FullControl = 0xF003F }
 
-    public enum AccessControlEntryType { Allow = 1 }
+    public enum AccessControlEntryType { Allow = 1, Set = 2 }
 
     public delegate void ReceiveCompletedEventHandler(object sender, ReceiveCompletedEventArgs e);
 
