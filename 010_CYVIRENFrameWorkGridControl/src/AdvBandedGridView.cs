@@ -593,8 +593,8 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.CpfCnpj))
                             {
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.EditMask = "P";
+                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
                                 ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
                                 ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
                                 ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
