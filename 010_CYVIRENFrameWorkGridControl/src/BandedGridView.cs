@@ -22,7 +22,7 @@ namespace CYVIREN.FrameWork.GridControl
         private object _Objeto = null;
         private bool _ObjetoCriado = false;
         RepositoryItem Repositorio;
-        private bool _UsaFormatacaoSumarizacao;
+        private bool _UsaFormatacaoSumarizacao = true;
 
         private System.ComponentModel.IContainer components = null;
 

@@ -24,7 +24,7 @@ namespace CYVIREN.FrameWork.GridControl
     {
         #region Variáveis
         private bool _ObjetoCriado;
-        private bool _UsaFormatacaoSumarizacao;
+        private bool _UsaFormatacaoSumarizacao = true;
         private RepositoryItem Repositorio;
         private object _Objeto=null;
         private IContainer components = null;
