@@ -101,6 +101,7 @@ namespace CYVIREN.FrameWork.GridControl
                 // set instead of adding to it.
                 if (this.Columns.Count > 0)
                     this.Columns.Clear();
+                this.GroupSummary.Clear();
 
                 // Reflection path: every public property of the object's runtime type is processed
                 // in the order GetProperties returns it.
