@@ -749,7 +749,7 @@ namespace CYVIREN.Assistente.Chamado
                 var tblChamado = new tblChamado();
 
                 // Pega últimas PK
-                oHelpDesk.pId = db.tblChamados.Max(c => c.Cha_Codigo) + 1;
+                oHelpDesk.pId = (db.tblChamados.Max(c => (int?)c.Cha_Codigo) ?? 0) + 1;
 
                 tblChamado.Cha_Codigo = oHelpDesk.pId.Value;
                 tblChamado.Pes_CodigoCliente = oHelpDesk.pIdCliente.Value;
