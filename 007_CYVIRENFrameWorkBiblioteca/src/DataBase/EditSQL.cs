@@ -118,7 +118,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
 
         /// <summary>
         /// Returns the first column of the first matching row as bytes. Returns null for an empty
-        /// first key value or when no row matches. The cast requires the value to be a byte array.
+        /// first key value, when no row matches or when the column holds a database null.
         /// </summary>
         public byte[] BuscaArquivo(string Campo, string Tabela, string[] Chave, string[] ValorChave)
         {
@@ -157,7 +157,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                 {
                     while (TempReader.Read())
                     {
-                        return (byte[])TempReader[0];
+                        return TempReader.IsDBNull(0) ? null : (byte[])TempReader[0];
                     }
                 }
             }
