@@ -230,10 +230,9 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                                     if (iClone != null && obj is IObjeto)
                                     {
                                         IObjeto item = (IObjeto)(obj);
-                                        // Nested results are not used, so differences inside list
-                                        // items do not change the outcome. Items that are not
-                                        // IObjeto are skipped.
-                                        item.Compare(List1[count]);
+                                        // A difference inside a list item returns false. Items
+                                        // that are not IObjeto are skipped.
+                                        if (!item.Compare(List1[count])) return false;
                                     }
                                     count++;
                                 }
@@ -251,7 +250,7 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                                 if (value.GetType().IsClass && !value.GetType().IsSerializable)
                                 {
                                     Type iClone = value.GetType().GetInterface("ICloneable", true);
-                                    if (iClone != null)
+                                    if (iClone != null && value is IObjeto)
                                     {
                                         IObjeto item = (IObjeto)(value);
                                         if (!item.Compare(value1)) return false;
