@@ -56,7 +56,7 @@ namespace CYVIREN.FrameWork.Biblioteca.Atributos
                 {
                     //Seta os atributos
                     TiposAtributos.NomePropriedade = tipo.NomePropriedade;
-                    TiposAtributos.Campo = tipo.Campo;
+                    TiposAtributos.Campo = tipo.Campo ?? "";
                     TiposAtributos.OrdemVisualizacao = tipo.OrdemVisualizacao;
                     TiposAtributos.Tamanho = tipo.Tamanho;
                     TiposAtributos.Titulo = tipo.Titulo;
