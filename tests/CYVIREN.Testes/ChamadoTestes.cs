@@ -217,6 +217,41 @@ namespace CYVIREN.Testes
         }
 
         [Fact]
+        public void PrimeiroChamadoDoBancoGravaONumeroUm()
+        {
+            foreach (string tabela in new[] { "tblChamado_Interacao", "tblChamado_GrupoProblema", "tblChamado_SubGrupoProblema", "tblChamado" })
+                BancoTestes.Executa("DELETE FROM dbo." + tabela);
+            tela.Executa(principal =>
+            {
+                ((ToolStripMenuItem)Apoio.Item(principal, "miChamados")).PerformClick();
+                FRM_PesquisaChamado pesquisa = Application.OpenForms.OfType<FRM_PesquisaChamado>().Single();
+                using (Mensagens mensagens = new Mensagens())
+                    try
+                    {
+                        Apoio.Item(pesquisa, "btnIncluir").PerformClick();
+                        FRM_CadastroChamado cadastro = Application.OpenForms.OfType<FRM_CadastroChamado>().Single();
+                        Campo<LookUpEdit>(cadastro, "leCategoria").EditValue = "PROBLEMA";
+                        Campo<TextEdit>(cadastro, "txtAssunto").Text = "Primeiro chamado";
+                        Campo<TextEdit>(cadastro, "txtAutor").Text = "Bruno";
+                        Campo<TextEdit>(cadastro, "txtEmailResponsavel").Text = "bruno@padaria.example";
+                        Campo<TextEdit>(cadastro, "txtContato").Text = "Carla";
+                        Campo<TextEdit>(cadastro, "txtEquipamentos").Text = "cx-01";
+                        Campo<MemoEdit>(cadastro, "txtComentario").Text = "Sem rede no caixa.";
+
+                        Campo<SimpleButton>(cadastro, "btnGravarRetornar").PerformClick();
+                        Assert.StartsWith("Chamado registrado com sucesso.", mensagens.Textos.Last());
+                    }
+                    finally
+                    {
+                        Fecha(pesquisa);
+                    }
+            });
+            // The empty tables give the ticket and its first interaction number 1.
+            Assert.Equal("Primeiro chamado", BancoTestes.Consulta("SELECT Cha_Assunto FROM dbo.tblChamado WHERE Cha_Codigo = 1"));
+            Assert.Equal(1, BancoTestes.Consulta("SELECT ChI_Codigo FROM dbo.tblChamado_Interacao WHERE Cha_Codigo = 1"));
+        }
+
+        [Fact]
         public void RespostaVoltaAPendenteEEnviaEmail()
         {
             int emails = Apoio.Emails().Count;
