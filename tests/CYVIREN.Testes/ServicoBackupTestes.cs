@@ -39,6 +39,8 @@ namespace CYVIREN.Testes
                     Cobian(hoje.AddHours(1).AddSeconds(2870), "** Backup terminado para a tarefa \"Sistema\". Erros: 2. Arquivos processados: 1.250. Arquivos backupeados: 1.248. Tamanho total: 3,2 GB **"));
                 Escreve(cobian.Replace('\\', '/') + "2014-08-13.txt",
                     Cobian(dia.AddHours(23), "** Backupeando a tarefa \"Fotos\" **"),
+                    // A short line that is no error line is skipped, and the day's rows are still read.
+                    "Compactando...",
                     Cobian(dia.AddHours(23).AddSeconds(330), "** Backup terminado para a tarefa \"Fotos\". Erros: 0. Arquivos processados: 35. Arquivos backupeados: 35. Tamanho total: 80 MB **"));
 
                 // SQL Backup And FTP (en-US dates) and MySQL (pt-BR): a run marker, then dd/MM or MM/dd timestamps.
