@@ -64,15 +64,19 @@ namespace CYVIREN.Testes
                     GBackup(hoje.AddHours(2).AddMinutes(9), "erro", "Falha ao enviar C:\\Docs\\grande.zip"), GBackup(hoje.AddHours(2).AddSeconds(1815), "info", "Backup Concluído com avisos"));
                 Escreve(Path.Combine(gbackup, hoje.AddDays(-1).ToString("yyyy-MM-dd") + " 02-00-00.log"), GBackup(hoje.AddDays(-1), "info", "Iniciar backup \"Documentos\""),
                     GBackup(hoje.AddDays(-1).AddMinutes(1), "info", "Backup Concluído"));
+                // A run started yesterday: today's file has no start line, so it is taken to have started at 21:00.
+                string gbackupOntem = Path.Combine(servico.Trabalho, "GBackupOntem");
+                Escreve(Path.Combine(gbackupOntem, nome), GBackup(hoje.AddHours(1), "info", "Número Total de Novos Arquivos = 3"), GBackup(hoje.AddHours(1).AddMinutes(30), "info", "Backup Concluído com sucesso"));
 
                 servico.Inicia();
                 Assert.NotNull(servico.Aguarda("Inventário realizado com sucesso.", 120));
                 foreach (string comando in new[] { "RegistraBackup", "RegistraBackup 2014-08-13", "RegistraBackup 2014-08-14", "RegistraBackupFTP", "RegistraBackupPostgreFTP",
-                                                   "RegistraBackupMySQLFTP", "RegistraGBackup " + gbackup, "RegistraBackupWindowsOK", "RegistraBackupWindowsFail", "RegistraBackupAzureOK", "RegistraBackupAzureFail" })
+                                                   "RegistraBackupMySQLFTP", "RegistraGBackup " + gbackup, "RegistraGBackup " + gbackupOntem, "RegistraBackupWindowsOK", "RegistraBackupWindowsFail", "RegistraBackupAzureOK", "RegistraBackupAzureFail" })
                     servico.Envia(comando);
                 AguardaFim(servico, "Leitura de Log do backup do Cobian realizada com sucesso", 3);
-                foreach (string produto in new[] { "SQL FTP Backup", "Postgre FTP Backup", "MySQL FTP Backup", "CYVIREN Backup Nuvem" })
+                foreach (string produto in new[] { "SQL FTP Backup", "Postgre FTP Backup", "MySQL FTP Backup" })
                     AguardaFim(servico, "Leitura de Log do backup do " + produto + " realizada com sucesso");
+                AguardaFim(servico, "Leitura de Log do backup do CYVIREN Backup Nuvem realizada com sucesso", 2);
                 AguardaFim(servico, "Leitura de backup do windows realizada com sucesso", 2);
                 AguardaFim(servico, "Leitura de backup do azure realizada com sucesso", 2);
 
@@ -85,6 +89,7 @@ namespace CYVIREN.Testes
                 {
                     "Backup Azure||0|0|0|", "Backup Azure||0|0|1|",
                     // Mono's Directory.GetFiles names a file of "dir\" as "dir\/name".
+                    "Backup Nuvem|" + hoje.AddDays(-1).ToString("yyyy-MM-dd") + " 21:00:00|16200|3|0|" + gbackupOntem + "\\/" + nome,
                     "Backup Nuvem|" + hoje.ToString("yyyy-MM-dd") + " 02:00:00|1815|15|2|" + gbackup + "\\/" + nome,
                     "Backup Windows||0|0|0|", "Backup Windows||0|0|1|",
                     "ERP|2014-08-13 22:00:05|750|1|2|C:\\ProgramData\\SqlBackupAndFtp\\SqlBackupAndFtp_Log.txt",
