@@ -4,8 +4,8 @@
 // legend, the panes of its XY diagram with the primary or a secondary Y axis of each series, and the
 // point labels in their number format; it copies itself to a bitmap for printing (Impressao.cs).
 // The other views, the 3D diagram and the annotations are only the types and plain properties the
-// code names: they are not drawn. Only the members the project calls (009 and the dashboard in
-// 003's FRM_Chamados_Resumo).
+// code names: they are not drawn. Only the members the project calls (CYVIREN.FrameWork.Grafico and the dashboard in
+// CYVIREN.Assistente.Chamado's FRM_Chamados_Resumo).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -459,22 +459,22 @@ namespace DevExpress.XtraCharts
         public PieExplodeMode ExplodeMode { get; set; } = PieExplodeMode.None;
     }
 
-    /// <summary>Named by 009's view checks; not made by ChangeView, not drawn.</summary>
+    /// <summary>Named by CYVIREN.FrameWork.Grafico's view checks; not made by ChangeView, not drawn.</summary>
     public class AreaSeriesView : SeriesViewBase
     {
     }
 
-    /// <summary>Named by 009's view checks; not made by ChangeView, not drawn.</summary>
+    /// <summary>Named by CYVIREN.FrameWork.Grafico's view checks; not made by ChangeView, not drawn.</summary>
     public class PointSeriesView : SeriesViewBase
     {
     }
 
-    /// <summary>Named by 009's view checks; not made by ChangeView, not drawn.</summary>
+    /// <summary>Named by CYVIREN.FrameWork.Grafico's view checks; not made by ChangeView, not drawn.</summary>
     public class Line3DSeriesView : SeriesViewBase
     {
     }
 
-    /// <summary>Named by 009's view checks; not made by ChangeView, not drawn.</summary>
+    /// <summary>Named by CYVIREN.FrameWork.Grafico's view checks; not made by ChangeView, not drawn.</summary>
     public class Area3DSeriesView : SeriesViewBase
     {
     }
@@ -608,7 +608,7 @@ namespace DevExpress.XtraCharts
         public void EndInit() { }
     }
 
-    /// <summary>Named by 009 for 3D views, which the stand-in does not make; its settings are plain properties.</summary>
+    /// <summary>Named by CYVIREN.FrameWork.Grafico for 3D views, which the stand-in does not make; its settings are plain properties.</summary>
     public class XYDiagram3D : Diagram
     {
         public RotationType RotationType { get; set; }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>Desktop alerts (012): ENT_ControleAlerta over the DevExpress alert stand-in.</summary>
+    /// <summary>Desktop alerts (CYVIREN.FrameWork.UI.Alerta): ENT_ControleAlerta over the DevExpress alert stand-in.</summary>
     [Collection("Tela")]
     public class AlertaTestes
     {

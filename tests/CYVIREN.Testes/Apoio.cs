@@ -94,7 +94,7 @@ namespace CYVIREN.Testes
         /// <summary>Starts the plug-in with the README's launcher.</summary>
         public static Process IniciaPlugIn(params string[] args)
         {
-            ProcessStartInfo inicio = new ProcessStartInfo(Path.Combine(Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.sh"), string.Join(" ", args))
+            ProcessStartInfo inicio = new ProcessStartInfo(Path.Combine(Raiz, "CYVIREN.Assistente.PlugIn", "CYVIREN.Assistente.PlugIn.sh"), string.Join(" ", args))
             {
                 UseShellExecute = false
             };

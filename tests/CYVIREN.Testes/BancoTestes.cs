@@ -10,7 +10,7 @@ using Xunit;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The data access (007 DataBase, FuncoesData) and the cloud accounts (004) through the SQL Server stand-in.</summary>
+    /// <summary>The data access (CYVIREN.FrameWork.Biblioteca DataBase, FuncoesData) and the cloud accounts (CYVIREN.Assistente.Cloud) through the SQL Server stand-in.</summary>
     public class BancoTestes
     {
         public const string Conexao = "Data Source=127.0.0.1,14330;Initial Catalog=NetworkSolution;User ID=sa;Password=sa;Encrypt=false";

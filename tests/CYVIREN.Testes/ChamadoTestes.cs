@@ -12,7 +12,7 @@ using VisaoGrade = CYVIREN.FrameWork.GridControl.GridView;
 namespace CYVIREN.Testes
 {
     /// <summary>
-    /// Tickets (003) as the user works them: the search screen opened from the plug-in's main
+    /// Tickets (CYVIREN.Assistente.Chamado) as the user works them: the search screen opened from the plug-in's main
     /// window, the registration screen it opens, the database through the SQL Server stand-in and
     /// the e-mails through the local SMTP server.
     /// </summary>

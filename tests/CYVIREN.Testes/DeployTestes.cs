@@ -12,7 +12,7 @@ using VisaoGrade = CYVIREN.FrameWork.GridControl.GridView;
 namespace CYVIREN.Testes
 {
     /// <summary>
-    /// The deploy screen (006) opened from the plug-in's main window for this client's address:
+    /// The deploy screen (CYVIREN.Deploy) opened from the plug-in's main window for this client's address:
     /// packages from the local FTP server and the cloud stand-in, installed through the msiexec
     /// stand-in, found installed in the registry.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The framework library (007): dates, apportionment, cryptography, waiting form.</summary>
+    /// <summary>The framework library (CYVIREN.FrameWork.Biblioteca): dates, apportionment, cryptography, waiting form.</summary>
     [Collection("Tela")]
     public class FrameWorkTestes
     {

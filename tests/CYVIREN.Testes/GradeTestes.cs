@@ -18,7 +18,7 @@ using VisaoGrade = CYVIREN.FrameWork.GridControl.GridView;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The grid views of the framework (010): columns built from an entity's attributes, on the DevExpress stand-in.</summary>
+    /// <summary>The grid views of the framework (CYVIREN.FrameWork.GridControl): columns built from an entity's attributes, on the DevExpress stand-in.</summary>
     [Collection("Tela")]
     public class GradeTestes
     {

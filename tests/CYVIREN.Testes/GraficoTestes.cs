@@ -22,7 +22,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The framework's chart (009): series built from a template's attributes, analyses by period and printing, on the DevExpress stand-in.</summary>
+    /// <summary>The framework's chart (CYVIREN.FrameWork.Grafico): series built from a template's attributes, analyses by period and printing, on the DevExpress stand-in.</summary>
     [Collection("Tela")]
     public class GraficoTestes
     {

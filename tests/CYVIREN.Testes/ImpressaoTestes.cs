@@ -11,7 +11,7 @@ using Xunit;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The standard printout (011): a grid's rows under a title, parameters and page footer, in the preview and in a PDF.</summary>
+    /// <summary>The standard printout (CYVIREN.FrameWork.ImpressaoPadrao): a grid's rows under a title, parameters and page footer, in the preview and in a PDF.</summary>
     [Collection("Tela")]
     public class ImpressaoTestes
     {
@@ -44,7 +44,7 @@ namespace CYVIREN.Testes
             bool paginaDesenhada = false;
             tela.Executa(principal =>
             {
-                // The framework's grid and view (010), as the suite's screens build them.
+                // The framework's grid and view (CYVIREN.FrameWork.GridControl), as the suite's screens build them.
                 CYVIREN.FrameWork.GridControl.GridControl grid = new CYVIREN.FrameWork.GridControl.GridControl
                 {
                     DataSource = Enumerable.Range(1, 70).Select(i => new Chamado { Numero = 1000 + i, Cliente = "Cliente " + i, Abertura = new DateTime(2025, 3, 1).AddDays(i) }).ToList()

@@ -18,9 +18,9 @@ using Grafico = CYVIREN.FrameWork.Grafico.ChartControl;
 namespace CYVIREN.Testes
 {
     /// <summary>
-    /// The ticket summary (FRM_Chamados_Resumo, 003) opened from the plug-in's main window, with
+    /// The ticket summary (FRM_Chamados_Resumo, CYVIREN.Assistente.Chamado) opened from the plug-in's main window, with
     /// the report procedures of database/ through the SQL Server stand-in, and the contacts
-    /// (008/001) it finds the client's e-mail with.
+    /// (CYVIREN.FrameWork.Contato, CYVIREN.FrameWork.UI.Contato) it finds the client's e-mail with.
     /// </summary>
     [Collection("Tela")]
     public class ResumoTestes

@@ -10,7 +10,7 @@ using CYVIREN.FrameWork.Biblioteca.Criptografia;
 namespace CYVIREN.Testes
 {
     /// <summary>
-    /// The service (013) started as the README starts it, under mono-service, with folders of its
+    /// The service (CYVIREN.Servico) started as the README starts it, under mono-service, with folders of its
     /// own: ProgramFiles(x86) with its App.config, the queues (MSMQ_PASTA), the working directory
     /// (where a path "C:\…" lands), the local groups of the net stand-in and CommonProgramFiles(x86).
     /// The service writes to its queues only while a plug-in runs: Inicia starts one, hidden, on
@@ -67,14 +67,14 @@ namespace CYVIREN.Testes
         {
             if (plugIn)
             {
-                ProcessStartInfo inicio = new ProcessStartInfo(Path.Combine(Apoio.Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.sh"), "/min") { UseShellExecute = false };
+                ProcessStartInfo inicio = new ProcessStartInfo(Path.Combine(Apoio.Raiz, "CYVIREN.Assistente.PlugIn", "CYVIREN.Assistente.PlugIn.sh"), "/min") { UseShellExecute = false };
                 inicio.EnvironmentVariables["ProgramFiles(x86)"] = ProgramFiles;
                 inicio.EnvironmentVariables["MSMQ_PASTA"] = Path.Combine(Trabalho, "msmq-plugin");
                 aPlugIn = Process.Start(inicio);
             }
 
             ProcessStartInfo servico = new ProcessStartInfo("mono", "/usr/lib/mono/4.5/mono-service.exe -l:" + aTrava + " -d:" + Trabalho + " "
-                + Path.Combine(Apoio.Raiz, "013_CYVIRENServico", "bin", "Debug", "net48", "CYVIREN.Servico.exe")) { UseShellExecute = false };
+                + Path.Combine(Apoio.Raiz, "CYVIREN.Servico", "bin", "Debug", "net48", "CYVIREN.Servico.exe")) { UseShellExecute = false };
             servico.EnvironmentVariables["ProgramFiles(x86)"] = ProgramFiles;
             servico.EnvironmentVariables["CommonProgramFiles(x86)"] = ArquivosComuns;
             servico.EnvironmentVariables["MSMQ_PASTA"] = Filas;
@@ -86,7 +86,7 @@ namespace CYVIREN.Testes
         /// <summary>The plug-in installed where the watchdog looks for it, as exemplo/ holds it.</summary>
         public void InstalaPlugIn()
         {
-            Process.Start("ln", "-s \"" + Path.Combine(Apoio.Raiz, "005_CYVIRENAssistentePlugIn", "CYVIREN.Assistente.PlugIn.instalado.sh") + "\" \""
+            Process.Start("ln", "-s \"" + Path.Combine(Apoio.Raiz, "CYVIREN.Assistente.PlugIn", "CYVIREN.Assistente.PlugIn.instalado.sh") + "\" \""
                 + Path.Combine(Instalacao, "CYVIREN.Assistente.PlugIn.exe") + "\"").WaitForExit();
         }
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace CYVIREN.Testes
 {
     /// <summary>
-    /// The service (013) started as the README starts it, with the plug-in running: commands on its
+    /// The service (CYVIREN.Servico) started as the README starts it, with the plug-in running: commands on its
     /// command queue, answers on its Monitoramento queue, data through the SQL Server stand-in.
     /// </summary>
     [Collection("Tela")]

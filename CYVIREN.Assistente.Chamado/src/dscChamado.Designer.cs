@@ -120,7 +120,7 @@ namespace CYVIREN.Assistente.Chamado {
 							|| (this._tblContato.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
-					// tblContato is the contacts module's (008): its tblCliente_Contatos holds that
+					// tblContato is the contacts module's (CYVIREN.FrameWork.Contato): its tblCliente_Contatos holds that
 					// module's link class, so this one is not added to or removed from it.
 					if ((previousValue != null))
 					{
