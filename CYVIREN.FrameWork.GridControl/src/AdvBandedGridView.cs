@@ -68,7 +68,7 @@ namespace CYVIREN.FrameWork.GridControl
             /// </summary>
             private Boolean _UsaFormatacaoSumarizacao = true;
 
-        [DefaultValue((Boolean)(true))]
+        [DefaultValue(true)]
             
             public System.Boolean UsaFormatacaoSumarizacao
             {
@@ -467,128 +467,128 @@ namespace CYVIREN.FrameWork.GridControl
                             //-->Configura Display do grid(formatação de exibição de valores dos campos)
                             if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Moeda))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "c";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "c";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "n";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:c}";//Valores sumarizados
+                                objcoluna.SummaryItem.DisplayFormat = "{0:c}";//Valores sumarizados
                                 // Numbers are right-aligned so digits line up across rows.
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
 
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Moeda_3))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "c3";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "c3";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "n3";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:c3}";
+                                objcoluna.SummaryItem.DisplayFormat = "{0:c3}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Decimal))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "n";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "n";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "n";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:n}";
+                                objcoluna.SummaryItem.DisplayFormat = "{0:n}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Decimal_3))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "n3";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "n3";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "n3";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "n3";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:n3}";
+                                objcoluna.SummaryItem.DisplayFormat = "{0:n3}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Int32))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "d";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "d";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "d";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "d";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:d}";
+                                objcoluna.SummaryItem.DisplayFormat = "{0:d}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Null))
                             {
                                 //Não é formatado 
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "";
                                 }
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Int64))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "##,###.####";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
+                                objcoluna.DisplayFormat.FormatString = "##,###.####";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "##,###.####";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Custom;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "##,###.####";
                                 }
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).SummaryItem.DisplayFormat = "{0:##,###.####}";
+                                objcoluna.SummaryItem.DisplayFormat = "{0:##,###.####}";
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.DataHora))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                objcoluna.DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
                                 }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.UInteger))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "d";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                objcoluna.DisplayFormat.FormatString = "d";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "d";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "d";
                                 }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Data))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                objcoluna.DisplayFormat.FormatString = "dd/MM/yyyy";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
                                 }
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.DataSmall))
                             {
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).DisplayFormat.FormatString = "dd/MM/yyyy";
+                                objcoluna.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                objcoluna.DisplayFormat.FormatString = "dd/MM/yyyy";
                                 if (objcoluna.ColumnEdit != null)
                                 {
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-                                    ((DevExpress.XtraGrid.Columns.GridColumn)objcoluna).ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
+                                    objcoluna.ColumnEdit.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
+                                    objcoluna.ColumnEdit.EditFormat.FormatString = "dd/MM/yyyy";
                                 }
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.CpfCnpj))
