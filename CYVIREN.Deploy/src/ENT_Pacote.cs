@@ -102,7 +102,7 @@ namespace CYVIREN.Deploy
         /// </summary>
         [Atributos(NomePropriedade = "pPac_DataInicioInstacao", Campo = "Pac_DataInicioInstacao", Tamanho = 60, Titulo = "Iniciou Instalação", Visivel = false, OrdemVisualizacao = 2, TipoCampo = TiposdeCampos.cDATETIME)]
         [Templates(TipoTemplate = TiposTemplate.cDATETIME, ReadOnly = true)]
-        public Nullable<DateTime> pPac_DataInicioInstacao { get { var rRetorno = pPac_LogInstacao.DataInicio; return pPac_LogInstacao.DataInicio; } }
+        public Nullable<DateTime> pPac_DataInicioInstacao { get { return pPac_LogInstacao.DataInicio; } }
 
         /// <summary>
         /// Hidden column whose value comes from the install log, so pPac_LogInstacao must be set
@@ -110,7 +110,7 @@ namespace CYVIREN.Deploy
         /// </summary>
         [Atributos(NomePropriedade = "pPac_DataTerminoInstacao", Campo = "Pac_DataTerminoInstacao", Tamanho = 60, Titulo = "Terminou Instalação", Visivel = false, OrdemVisualizacao = 3, TipoCampo = TiposdeCampos.cDATETIME)]
         [Templates(TipoTemplate = TiposTemplate.cDATETIME, ReadOnly = true)]
-        public Nullable<DateTime> pPac_DataTerminoInstacao { get { var rRetorno = pPac_LogInstacao.DataFinal; return pPac_LogInstacao.DataFinal; } }
+        public Nullable<DateTime> pPac_DataTerminoInstacao { get { return pPac_LogInstacao.DataFinal; } }
 
         public ENT_Pacote_Parametros pPac_ParametrosInstalacao { get { return aPac_ParametrosInstalacao; } set { aPac_ParametrosInstalacao = value; } }
 
