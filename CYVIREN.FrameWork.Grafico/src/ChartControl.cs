@@ -179,12 +179,12 @@ namespace CYVIREN.FrameWork.Grafico
                             PropertyDescriptorCollection properties = (PropertyDescriptorCollection)item.pObjetoTemplate.GetType().InvokeMember("GetProperties", BindingFlags.InvokeMethod, null, item.pObjetoTemplate, new AtributosdasPropriedades[] { });
 
                             //Percorre as propriedades do objeto, à procura de atributos.............
-                            foreach (PropertyDescriptor ABC in properties)
+                            foreach (PropertyDescriptor Propriedade in properties)
                             {
                                 // The cast returns null when the property has no
                                 // AtributosdasPropriedades attribute, and the reflective reads
                                 // below then throw instead of skipping that property.
-                                AtributosdasPropriedades atributos = (AtributosdasPropriedades)ABC.Attributes[typeof(AtributosdasPropriedades)];
+                                AtributosdasPropriedades atributos = (AtributosdasPropriedades)Propriedade.Attributes[typeof(AtributosdasPropriedades)];
 
                                 object NomePropriedade = atributos.GetType().GetProperty("NomePropriedade").GetValue(atributos, null);
                                 object Campo = atributos.GetType().GetProperty("Campo").GetValue(atributos, null);
@@ -207,7 +207,7 @@ namespace CYVIREN.FrameWork.Grafico
                                     // field attributes.
                                     PropertyDescriptorCollection properties1 = (PropertyDescriptorCollection)item.pObjetoTemplate.GetType().InvokeMember("GetProperties", BindingFlags.InvokeMethod, null, item.pObjetoTemplate, new TemplatesdoGrafico[] { });
 
-                                    foreach (PropertyDescriptor ABCD in properties1)
+                                    foreach (PropertyDescriptor PropriedadeGrafico in properties1)
                                     {
                                         Series atributos1 = new Series();
                                         atributos1.Name = Convert.ToString(Titulo) + (item.pLegendaComplemento != null ? " - " + item.pLegendaComplemento : "");
@@ -215,7 +215,7 @@ namespace CYVIREN.FrameWork.Grafico
                                         // Each property returned here must carry a
                                         // TemplatesdoGrafico attribute; a missing one gives null
                                         // and the property reads below throw.
-                                        TemplatesdoGrafico propriedadesTemplate1 = (TemplatesdoGrafico)ABCD.Attributes[typeof(TemplatesdoGrafico)];
+                                        TemplatesdoGrafico propriedadesTemplate1 = (TemplatesdoGrafico)PropriedadeGrafico.Attributes[typeof(TemplatesdoGrafico)];
 
                                         object ResolveSobrePosicaoLabel = propriedadesTemplate1.GetType().GetProperty("ResolveSobrePosicaoLabel").GetValue(propriedadesTemplate1, null);
                                         object FormatacaoNumerica = propriedadesTemplate1.GetType().GetProperty("FormatacaoNumerica").GetValue(propriedadesTemplate1, null);
