@@ -26,18 +26,18 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
             if ((ValorChave.Length == 0) || (ValorChave[0].Equals("")))
                 return "";
 
-            StringBuilder String = new StringBuilder();
+            StringBuilder Sql = new StringBuilder();
 
-            String.Append("SELECT " + Campo + " FROM " + Tabela + " WHERE ");
+            Sql.Append("SELECT " + Campo + " FROM " + Tabela + " WHERE ");
 
             for (int i = 0; i < Chave.Length; i++)
             {
                 // Key columns become numbered parameters joined with AND; two keys give "A=@p0 AND
                 // B=@p1".
-                String.Append(Chave.GetValue(i) + "=@p" + i);
+                Sql.Append(Chave.GetValue(i) + "=@p" + i);
                 if (i < Chave.Length - 1)
                 {
-                    String.Append(" AND ");
+                    Sql.Append(" AND ");
                 }
             }
 
@@ -51,7 +51,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                     new SqlConnection(aStringConexao);
 
                 using (SqlConnection ConexaoPropria = (DbConnectionScope.Current == null) ? Conexao : null)
-                using (SqlCommand Cmd = new SqlCommand(String.ToString(), Conexao))
+                using (SqlCommand Cmd = new SqlCommand(Sql.ToString(), Conexao))
                 {
                     AdicionaParametros(Cmd, ValorChave, Chave.Length);
                     // A scope connection arrives already open; only a newly created one is still
@@ -75,7 +75,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                 // is active.
                 using (SqlConnection Conexao = new SqlConnection(aStringConexao))
                 {
-                    using (SqlCommand Cmd = new SqlCommand(String.ToString(), Conexao))
+                    using (SqlCommand Cmd = new SqlCommand(Sql.ToString(), Conexao))
                     {
                         AdicionaParametros(Cmd, ValorChave, Chave.Length);
                         if (Conexao.State == ConnectionState.Closed)
@@ -125,16 +125,16 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
             if ((ValorChave.Length == 0) || (ValorChave[0].Equals("")))
                 return null;
 
-            StringBuilder String = new StringBuilder();
+            StringBuilder Sql = new StringBuilder();
 
-            String.Append("SELECT " + Campo + " FROM " + Tabela + " WHERE ");
+            Sql.Append("SELECT " + Campo + " FROM " + Tabela + " WHERE ");
 
             for (int i = 0; i < Chave.Length; i++)
             {
-                String.Append(Chave.GetValue(i) + "=@p" + i);
+                Sql.Append(Chave.GetValue(i) + "=@p" + i);
                 if (i < Chave.Length - 1)
                 {
-                    String.Append(" AND ");
+                    Sql.Append(" AND ");
                 }
             }
 
@@ -147,7 +147,7 @@ namespace CYVIREN.FrameWork.Biblioteca.DataBase
                 new SqlConnection(aStringConexao);
 
             using (SqlConnection ConexaoPropria = (DbConnectionScope.Current == null) ? Conexao : null)
-            using (SqlCommand Cmd = new SqlCommand(String.ToString(), Conexao))
+            using (SqlCommand Cmd = new SqlCommand(Sql.ToString(), Conexao))
             {
                 AdicionaParametros(Cmd, ValorChave, Chave.Length);
                 if (Conexao.State == ConnectionState.Closed)
