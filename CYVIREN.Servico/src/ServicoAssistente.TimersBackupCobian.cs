@@ -11,7 +11,6 @@ using System.IO;
 using System.Diagnostics;
 using System.Data.SqlClient;
 using System.Management;
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
