@@ -183,10 +183,15 @@ namespace CYVIREN.Deploy
                         sArquivoToken.Dispose();
                     }
 
-                    if (!oDropBox.Autenticacao(endDestino))
-                        throw new Exception("Autenticação: " + oDropBox.pErro);
-
-                    System.IO.File.Delete(endDestino);
+                    try
+                    {
+                        if (!oDropBox.Autenticacao(endDestino))
+                            throw new Exception("Autenticação: " + oDropBox.pErro);
+                    }
+                    finally
+                    {
+                        System.IO.File.Delete(endDestino);
+                    }
 
                 }
 
