@@ -37,7 +37,7 @@ namespace CYVIREN.Deploy
 		}
 
         public DeployMapping()
-            : base("Data Source=\"servidor.example, 10309\";Initial Catalog=NetworkSolution;Persist Security Info=True;User ID=sa", mappingSource)
+            : base(new CYVIREN.FrameWork.Biblioteca.Criptografia.Criptografia().PegaChaveApp("ConnectionString"), mappingSource)
 		{
 		}
 
