@@ -225,6 +225,21 @@ namespace CYVIREN.Deploy
                     String enderecoMsi = oInstalacaoVigente.pRepositorio.pDiretorioPacotesMSI;
                     if (opacote.pCloud.pCCL_Tipo == TipoCloud.Dropbox)
                     {
+                        // The session of the package's account is opened before the folder lookup,
+                        // which needs it.
+                        if (opacote.pCloud.pCCl_Codigo != null && opacote.pCloud.pCCl_Codigo != iCodigoSincronizaCloud)
+                        {
+                            if (oDropBox.pAutenticado)
+                            {
+                                if (!oDropBox.FechaSessao())
+                                    throw new Exception("Fechando Sessão: " + oDropBox.pErro);
+                            }
+                            if (!AutenticaDropBox(opacote))
+                                return false;
+
+                            iCodigoSincronizaCloud = opacote.pCloud.pCCl_Codigo;
+                        }
+
                         bool bIsDir = false;
                         ICloudDirectoryEntry oFolder = null;
                         try
@@ -254,19 +269,6 @@ namespace CYVIREN.Deploy
                             txtLog.Refresh();
                             if (opacote.pCloud.pCCl_Codigo != null)
                             {
-                                if (opacote.pCloud.pCCl_Codigo != iCodigoSincronizaCloud)
-                                {
-                                    if (oDropBox.pAutenticado)
-                                    {
-                                        if (!oDropBox.FechaSessao())
-                                            throw new Exception("Fechando Sessão: " + oDropBox.pErro);
-                                    }
-                                    if (!AutenticaDropBox(opacote))
-                                        return false;
-
-                                    iCodigoSincronizaCloud = opacote.pCloud.pCCl_Codigo;
-                                }
-
                                 if (!bIsDir)
                                 {
                                     if (!oDropBox.Download(opacote.pPac_ArquivoSuplementarPatchCompleta, oInstalacaoVigente.pRepositorio.pDiretorioPacotesMSI))
