@@ -22,6 +22,7 @@ namespace CYVIREN.Deploy
         BackgroundWorker backgroundWorker1 = new BackgroundWorker();
         DropBox oDropBox = new DropBox();
         CYVIREN.Apoio.FtpClient ftp = null;
+        int? iCodigoSincronizaFTP = null;
         CYVIREN.Apoio.Biblioteca clBiblioteca = new CYVIREN.Apoio.Biblioteca();
         System.Windows.Forms.Timer timerFTPDownload = new System.Windows.Forms.Timer();
         ENT_Instalacao oInstalacaoVigente = null;
@@ -298,8 +299,12 @@ namespace CYVIREN.Deploy
                     }
                     else if (!String.IsNullOrEmpty(opacote.pCloud.pCCl_EnderecoFTP))
                     {
-                        if (ftp == null)
+                        // A package of another account gets a client of its own server and credentials.
+                        if (ftp == null || opacote.pCloud.pCCl_Codigo != iCodigoSincronizaFTP)
+                        {
                             ftp = new FtpClient(opacote.pCloud.pCCl_EnderecoFTP, opacote.pCloud.pCCl_UsuarioFTP, opacote.pCloud.pCCl_SenhaFTP);
+                            iCodigoSincronizaFTP = opacote.pCloud.pCCl_Codigo;
+                        }
 
                         bool bIsDir = false;
                         bIsDir = clBiblioteca.FTP_IsDirectory(opacote.pPac_ArquivoSuplementarPatchCompleta, ref ftp);

@@ -177,6 +177,17 @@ namespace CYVIREN.Testes
         [Fact]
         public void VerificaRepositorioBaixaDoFtpEDaNuvem()
         {
+            // A cloud folder first in the Ordem, before any session is open, and a package of a
+            // second FTP account, whose files are in another folder of the server.
+            BancoTestes.Executa("INSERT INTO dbo.tblContaCloud (CCl_Codigo, CCl_Identificacao, CCl_ArquivoToken, CCl_EnderecoFTP, CCl_Tipo) VALUES (4, 'FTP da matriz', NULL, 'ftp://127.0.0.1:2121/matriz/', 'FTP')");
+            BancoTestes.Executa("INSERT INTO dbo.tblDeploy_Pacote (Pac_ID, Pac_Nome, Pac_Versao, Pac_NomeMsi, Pac_ParametrosMsi, Pac_PrecisaInteracaoUsuario, Pac_GeraNomeArquivoLogComHostName, Pac_GeraLogSomenteErros, Pac_NomeArquivoLogInstalacao, Pac_Quiet, Pac_TipoInterface, Pac_TipoReinicializacao, CCl_Codigo, Pac_ArquivoSuplementarPatchCompleta) VALUES "
+                + "(6, 'Drivers', '1.0', 'drivers.msi', '', 'N', 'N', 'N', 'drivers.log', 'S', 0, 0, 2, '/Pacotes/Drivers/'), "
+                + "(7, 'Relatorios', '4.0', 'relatorios.msi', '', 'N', 'N', 'N', 'relatorios.log', 'S', 0, 0, 4, 'relatorios.msi')");
+            BancoTestes.Executa("INSERT INTO dbo.tblDeploy_Instalacao_Pacote (Ins_ID, Pac_ID, Ordem) VALUES (1, 6, 0), (1, 7, 5)");
+            Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("SHARPBOX_PASTA"), "conta-loja", "Pacotes", "Drivers"));
+            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("SHARPBOX_PASTA"), "conta-loja", "Pacotes", "Drivers", "drivers.msi"), "pacote dos drivers");
+            Directory.CreateDirectory(Path.Combine(Environment.GetEnvironmentVariable("FTP_RAIZ"), "matriz"));
+            File.WriteAllText(Path.Combine(Environment.GetEnvironmentVariable("FTP_RAIZ"), "matriz", "relatorios.msi"), "pacote de relatorios");
             tela.Executa(principal =>
             {
                 FRM_Deploy deploy = AbreDeploy(principal);
@@ -192,6 +203,8 @@ namespace CYVIREN.Testes
                         Assert.Equal("pacote do backup", File.ReadAllText(Repositorio("backup.msi")));
                         Assert.True(NaOrdem(Log(deploy), "leitorpdf.msi não existe", "backup.msi não existe", "antivirus.msi não existe"), Log(deploy));
                         Assert.False(File.Exists(Repositorio("navegador.msi")));
+                        Assert.Equal("pacote dos drivers", File.ReadAllText(Path.Combine(aPasta, "Pacotes", "Drivers", "drivers.msi")));
+                        Assert.True(Apoio.Aguarda(() => File.Exists(Repositorio("relatorios.msi")) && File.ReadAllText(Repositorio("relatorios.msi")) == "pacote de relatorios"), Log(deploy));
                     }
                     finally
                     {
