@@ -466,9 +466,7 @@ namespace CYVIREN.Deploy
                 if (e.FocusedRowHandle < 0)
                     return;
 
-                BindingList<ENT_Instalacao> lstInstalacao =
-                    (BindingList<ENT_Instalacao>)gridViewProjetosInstalacao.DataSource;
-                ENT_Instalacao oInstalacaoSelecionada = lstInstalacao[e.FocusedRowHandle];
+                ENT_Instalacao oInstalacaoSelecionada = (ENT_Instalacao)gridViewProjetosInstalacao.GetRow(e.FocusedRowHandle);
 
                 AtualizaPacotesInstalacao(oInstalacaoSelecionada);
 
