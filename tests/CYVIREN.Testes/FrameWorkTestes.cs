@@ -82,6 +82,8 @@ namespace CYVIREN.Testes
             Assert.Equal(new DateTime(2026, 9, 30, 23, 59, 59, 999), FuncoesData.RetornaUltimoDiaTrimestre(2026, Trimestre.Terceiro));
             Assert.Equal("13 Dezembro 2026", FuncoesData.RetornaPrimeiroDiaSemanaComMesAno(new DateTime(2026, 12, 16)));
             Assert.Equal("13 Dezembro 2026", FuncoesData.RetornaPrimeiroDiaSemanaComMesAno(new DateTime(2026, 12, 13)));
+            Assert.Equal(new DateTime(2026, 12, 13), FuncoesData.RetornaPrimeiroDiaSemana(new DateTime(2026, 12, 16, 14, 30, 0)));
+            Assert.Equal(new DateTime(2026, 12, 13), FuncoesData.RetornaPrimeiroDiaSemana(new DateTime(2026, 12, 13, 9, 0, 0)));
             Assert.Equal("Fevereiro/2024", FuncoesData.RetornaMeseAno(new DateTime(2024, 2, 10)));
             Assert.Equal(29, FuncoesData.RetornaUltimoDiaMes(2, 2024).Day);
 

@@ -397,9 +397,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Funcoes.Data
         /// <param name="data"></param>
         public static DateTime RetornaPrimeiroDiaSemana(DateTime data)
         {
-            // Subtracting DayOfWeek + 7 lands on the Sunday of the previous week, not of the week
-            // of data; e.g. Wednesday (3) minus 10 days is the Sunday one week earlier.
-            int iDayOfWeek = (int)data.DayOfWeek + 7; //Chama =  "DayOfWeek + 7" por causa dos números negativos, ex: (-2 - 7 = -5 , -2 - 8 = -6).
+            // Sunday is 0, so on a Sunday the result is that same day.
+            int iDayOfWeek = (int)data.DayOfWeek;
 
             DateTime De = data.Subtract(System.TimeSpan.FromDays(iDayOfWeek));
 
