@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -9,11 +10,12 @@ using CYVIREN.FrameWork.Biblioteca.Dynamic;
 using CYVIREN.FrameWork.Biblioteca.Forms;
 using CYVIREN.FrameWork.Biblioteca.Funcoes.Data;
 using CYVIREN.FrameWork.Biblioteca.Funcoes.Matematicas;
+using CYVIREN.FrameWork.Biblioteca.Interfaces;
 using Xunit;
 
 namespace CYVIREN.Testes
 {
-    /// <summary>The framework library (CYVIREN.FrameWork.Biblioteca): dates, apportionment, cryptography, waiting form.</summary>
+    /// <summary>The framework library (CYVIREN.FrameWork.Biblioteca): dates, object copies, apportionment, cryptography, waiting form.</summary>
     [Collection("Tela")]
     public class FrameWorkTestes
     {
@@ -90,6 +92,29 @@ namespace CYVIREN.Testes
             Assert.True(FuncoesData.ValidaPeriodo(new DateTime(2026, 1, 1, 10, 0, 0), new DateTime(2026, 1, 1, 8, 0, 0)));
             Assert.False(FuncoesData.ValidaPeriodo(new DateTime(2026, 1, 2), new DateTime(2026, 1, 1)));
             Assert.Equal("Data final é menor que a data inicial.", FuncoesData.pErro);
+        }
+
+        /// <summary>An object with lists its constructor fills or leaves null.</summary>
+        public class Cadastro : IObjeto
+        {
+            public List<int> pCodigos { get; set; } = new List<int>();
+            public string[] pTelefones { get; set; }
+            public BindingList<Endereco> pEnderecos { get; set; }
+        }
+
+        [Fact]
+        public void CloneCopiaListasDeValoresVetoresEListasQueOConstrutorNaoCria()
+        {
+            Endereco endereco = new Endereco { End_Codigo = 10 };
+            Cadastro original = new Cadastro { pCodigos = { 3, 5 }, pTelefones = new[] { "3333-0000", "9999-0000" }, pEnderecos = new BindingList<Endereco> { endereco } };
+
+            Cadastro copia = (Cadastro)original.Clone();
+
+            Assert.Equal(new[] { 3, 5 }, copia.pCodigos);
+            Assert.Equal(new[] { "3333-0000", "9999-0000" }, copia.pTelefones);
+            Assert.NotSame(original.pTelefones, copia.pTelefones);
+            Assert.Equal(new[] { endereco }, copia.pEnderecos);
+            Assert.NotSame(original.pEnderecos, copia.pEnderecos);
         }
 
         [Fact]

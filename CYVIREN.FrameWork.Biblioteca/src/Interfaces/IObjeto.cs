@@ -15,7 +15,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
         /// <summary>
         /// Returns a new instance of the runtime type with every readable non-null property carried
         /// over. ICloneable values are cloned, other values are assigned by reference, and IList or
-        /// IDictionary contents are cloned into the collection the new instance already holds.
+        /// IDictionary contents are cloned into the collection the new instance already holds (a
+        /// list it lacks is created like the original's, and an array is copied).
         /// </summary>
         public object Clone()
         {
@@ -73,20 +74,24 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                             if (IList != null)
                             {
                                 // Items are added to whatever list the new instance's constructor
-                                // created. If that property is null or fixed-size, nothing is
-                                // copied, and items that are not ICloneable are left out.
+                                // created. Where that property is null, a new list of the
+                                // original's type is set on it; an array is set as a copy of the
+                                // original's. Items that are not ICloneable are carried over as
+                                // they are.
                                 IList List = (IList)(pClone.GetValue(clonedObject, null));
+                                if ((List == null || value is Array) && pClone.CanWrite)
+                                {
+                                    List = value is Array ? (IList)((Array)value).Clone() : (IList)Activator.CreateInstance(value.GetType());
+                                    pClone.SetValue(clonedObject, List, null);
+                                }
                                 foreach (object obj in objEnum)
                                 {
                                     Type iClone = obj.GetType().GetInterface("ICloneable", true);
-                                    if (iClone != null)
+                                    object item = iClone != null ? ((ICloneable)(obj)).Clone() : obj;
+                                    if (List != null)
                                     {
-                                        ICloneable item = (ICloneable)(obj);
-                                        if (List != null)
-                                        {
-                                            if (!List.IsFixedSize)
-                                                List.Add(item.Clone());
-                                        }
+                                        if (!List.IsFixedSize)
+                                            List.Add(item);
                                     }
                                     count++;
                                 }
