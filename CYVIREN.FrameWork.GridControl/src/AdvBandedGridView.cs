@@ -593,11 +593,15 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.CpfCnpj))
                             {
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
-                                ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                                // A field with no text editor keeps its editor as it is, without the mask.
+                                if (Repositorio is DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)
+                                {
+                                    ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                    ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
+                                    ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
+                                    ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
+                                    ((DevExpress.XtraEditors.Repository.RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                                }
                                 objcoluna.AppearanceCell.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                             }
                             else if(Atributos.LeAtributo(_Objeto, prop.Name).TipoCampo.Equals(TiposdeCampos.Senha))

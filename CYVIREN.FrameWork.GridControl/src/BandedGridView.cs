@@ -472,15 +472,17 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (Atributos.LeAtributo(_Objeto, obj.Name).TipoCampo.Equals(TiposdeCampos.Cpf))
                             {
-                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
-                                ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
-                                // The casts above require the editor to be a
-                                // RepositoryItemTextEdit or a subclass. A property marked Cpf
-                                // needs a TextEdit or MaskedEdit template. Any other template, or
-                                // none, makes the cast throw.
+                                // The mask needs a RepositoryItemTextEdit or a subclass (a TextEdit
+                                // or MaskedEdit template); a field with another editor, or none,
+                                // keeps it as it is, without the mask.
+                                if (Repositorio is RepositoryItemTextEdit)
+                                {
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                                }
                                 coluna.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
                             }
                             else if (Atributos.LeAtributo(_Objeto, obj.Name).TipoCampo.Equals(TiposdeCampos.Senha))
@@ -872,11 +874,14 @@ namespace CYVIREN.FrameWork.GridControl
                             }
                             else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Cpf))
                             {
-                                ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
-                                ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
-                                ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                                if (Repositorio is RepositoryItemTextEdit)
+                                {
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.EditMask = @"\d{3}\.\d{3}\.\d{3}-\d{2}|\d{2}\.\d{3}\.\d{3}/\d{4}-\d{2}";
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.UseMaskAsDisplayFormat = true;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.SaveLiteral = true;
+                                    ((RepositoryItemTextEdit)Repositorio).Mask.IgnoreMaskBlank = true;
+                                }
                             }
                             else if (((TiposdeCampos)TipoCampo).Equals(TiposdeCampos.Senha))
                                 ((RepositoryItemTextEdit)Repositorio).PasswordChar = '*';

@@ -54,6 +54,29 @@ namespace CYVIREN.Testes
             public bool pConferido { get; set; }
         }
 
+        /// <summary>A supplier whose CNPJ has no template, so no editor of its own.</summary>
+        public class ENT_Fornecedor
+        {
+            [AtributosdasPropriedades(NomePropriedade = "pRazao", Campo = "Razao", Tamanho = 160, Titulo = "Razão social", Visivel = true, OrdemVisualizacao = 1, TipoCampo = TiposdeCampos.Texto)]
+            [TemplatesdasPropriedades(TipoTemplate = TiposTemplate.TextEdit)]
+            public string pRazao { get; set; }
+
+            [AtributosdasPropriedades(NomePropriedade = "pCnpj", Campo = "Cnpj", Tamanho = 120, Titulo = "CNPJ", Visivel = true, OrdemVisualizacao = 2, TipoCampo = TiposdeCampos.CpfCnpj)]
+            public string pCnpj { get; set; }
+        }
+
+        /// <summary>The same supplier, its CNPJ in a check editor, which is no text editor.</summary>
+        public class ENT_FornecedorConferido
+        {
+            [AtributosdasPropriedades(NomePropriedade = "pRazao", Campo = "Razao", Tamanho = 160, Titulo = "Razão social", Visivel = true, OrdemVisualizacao = 1, TipoCampo = TiposdeCampos.Texto)]
+            [TemplatesdasPropriedades(TipoTemplate = TiposTemplate.TextEdit)]
+            public string pRazao { get; set; }
+
+            [AtributosdasPropriedades(NomePropriedade = "pCnpj", Campo = "Cnpj", Tamanho = 120, Titulo = "CNPJ", Visivel = true, OrdemVisualizacao = 2, TipoCampo = TiposdeCampos.CpfCnpj)]
+            [TemplatesdasPropriedades(TipoTemplate = TiposTemplate.CheckEdit, ReadOnly = true)]
+            public string pCnpj { get; set; }
+        }
+
         private static BindingList<ENT_Lancamento> Lancamentos()
         {
             return new BindingList<ENT_Lancamento>
@@ -156,6 +179,22 @@ namespace CYVIREN.Testes
             visao.Template = null;
             Assert.Empty(visao.Columns);
             Assert.Empty(grade.RepositoryItems);
+        }
+
+        [Fact]
+        public void GradesEmBandasMontamUmCnpjSemEditorDeTexto()
+        {
+            Grade grade = new Grade();
+            CYVIREN.FrameWork.GridControl.AdvBandedGridView bandasAvancadas = new CYVIREN.FrameWork.GridControl.AdvBandedGridView(grade);
+            bandasAvancadas.Template = new ENT_Fornecedor();
+            Assert.Equal(new[] { "Razão social", "CNPJ" }, bandasAvancadas.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.Caption));
+
+            bandasAvancadas.Template = new ENT_FornecedorConferido();
+            Assert.Equal(new[] { "Razão social", "CNPJ" }, bandasAvancadas.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.Caption));
+
+            CYVIREN.FrameWork.GridControl.BandedGridView bandas = new CYVIREN.FrameWork.GridControl.BandedGridView(grade);
+            bandas.Template = new ENT_FornecedorConferido();
+            Assert.Equal(new[] { "Razão social", "CNPJ" }, bandas.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Select(c => c.Caption));
         }
     }
 }
