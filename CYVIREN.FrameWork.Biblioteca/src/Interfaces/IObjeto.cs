@@ -88,11 +88,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                                 {
                                     Type iClone = obj.GetType().GetInterface("ICloneable", true);
                                     object item = iClone != null ? ((ICloneable)(obj)).Clone() : obj;
-                                    if (List != null)
-                                    {
-                                        if (!List.IsFixedSize)
-                                            List.Add(item);
-                                    }
+                                    if (List != null && !List.IsFixedSize)
+                                        List.Add(item);
                                     count++;
                                 }
                             }
