@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -56,7 +56,10 @@ namespace CYVIREN.Testes
                 .Concat(chave.ToLowerInvariant().Split('\\')).Concat(new[] { "values.xml" }).ToArray());
             if (!File.Exists(arquivo))
                 return null;
-            XElement valor = XDocument.Load(arquivo).Root.Elements("value").FirstOrDefault(v => (string)v.Attribute("name") == nome);
+            XDocument documento;
+            try { documento = XDocument.Load(arquivo); }
+            catch (System.Xml.XmlException) { return null; } // the service is still writing the file: read it again later
+            XElement valor = documento.Root.Elements("value").FirstOrDefault(v => (string)v.Attribute("name") == nome);
             return valor == null ? null : valor.Value;
         }
 
