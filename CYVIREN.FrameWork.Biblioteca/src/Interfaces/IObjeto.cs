@@ -87,9 +87,8 @@ namespace CYVIREN.FrameWork.Biblioteca.Interfaces
                                 foreach (object obj in objEnum)
                                 {
                                     Type iClone = obj.GetType().GetInterface("ICloneable", true);
-                                    object item = iClone != null ? ((ICloneable)(obj)).Clone() : obj;
                                     if (List != null && !List.IsFixedSize)
-                                        List.Add(item);
+                                        List.Add(iClone != null ? ((ICloneable)(obj)).Clone() : obj);
                                     count++;
                                 }
                             }
